@@ -1,0 +1,334 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Printing;
+using System.IO;
+using System.Windows.Media;
+using System.Configuration;
+using System.Windows.Media.Effects;
+using System.Windows.Shapes;
+
+namespace Server
+{
+    /// <summary>
+    /// Interaction logic for ucImageViewer.xaml
+    /// </summary>
+    public partial class ucImageViewer : UserControl
+    {
+        public static RoutedEvent CloseEvent = EventManager.RegisterRoutedEvent("Close", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(ucImageViewer));
+
+        public event RoutedEventHandler OnClose
+        {
+            add { AddHandler(CloseEvent, value); }
+            remove { RemoveHandler(CloseEvent, value); }
+        }
+
+        private String m_strFile = "";
+
+        private int m_intViewType = 0;
+        public int ViewType
+        {
+            get { return m_intViewType; }
+            set { m_intViewType = value; }
+        }
+
+        private System.Windows.Controls.PrintDialog pd;
+
+        public ucImageViewer()
+        {
+            pd = new PrintDialog();
+            InitializeComponent();
+        }
+
+        private void cmdClose_Click(object sender, RoutedEventArgs e)
+        {
+            //Close
+            tbID.Text = "ID:";
+            tbUserName.Text = "UserName:";
+            tbClientTime.Text = "ClientTime:";
+            tbServerTime.Text = "ServerTime:";
+            for (int i = 0; i < 12; i++)
+            {
+                System.Windows.Controls.TextBlock tb = (System.Windows.Controls.TextBlock)this.FindName("tbField" + (i + 1).ToString());
+                tb.Text = "";
+            }
+            for (int i = 1; i <= 6; i ++)
+            {
+                DevExpress.Xpf.LayoutControl.LayoutGroup lg = (DevExpress.Xpf.LayoutControl.LayoutGroup)this.FindName("lg" + i.ToString());
+                lg.Visibility = Visibility.Collapsed;
+            }
+
+            //Raise Event
+            RoutedEventArgs eventArgs = new RoutedEventArgs();
+            eventArgs.RoutedEvent = ucImageViewer.CloseEvent;
+            this.RaiseEvent(eventArgs);
+        }
+
+        public void LoadImage(String strFile)
+        {
+            if (File.Exists(strFile))
+            {
+                imgPicture.Source = App.LoadImage(strFile);
+                svwImage.Visibility = Visibility.Visible;
+                m_strFile = strFile;
+            }
+            else
+            {
+                svwImage.Visibility = Visibility.Collapsed;
+                m_strFile = "";
+            }
+        }
+
+        public void LoadData(int id, string userName, DateTime clientTime, DateTime serverTime, List<String> lFields)
+        {
+            tbID.Text = "ID: " + id;
+            tbUserName.Text = "UserName: " + userName;
+            tbClientTime.Text = "ClientTime: " + clientTime.ToString("G");
+            tbServerTime.Text = "ServerTime: " + serverTime.ToString("G");
+
+            for (int i = 0; i < lFields.Count; i++)
+            {
+                System.Windows.Controls.TextBlock tb = (System.Windows.Controls.TextBlock)this.FindName("tbField" + (i + 1).ToString());
+                tb.Text = lFields[i];
+                DevExpress.Xpf.LayoutControl.LayoutGroup lg = (DevExpress.Xpf.LayoutControl.LayoutGroup)this.FindName("lg" + ((i + 2) / 2).ToString());
+                lg.Visibility = Visibility.Visible;
+            }
+        }
+
+        private void ucImageViewer_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Print Setting
+            MainWindow w1 = (MainWindow)Window.GetWindow(this);
+            if (w1 == null)
+            {
+                return;
+            }
+
+            // ScaleTransform
+            System.Windows.Data.Binding bindingScale = new System.Windows.Data.Binding();
+            bindingScale.Source = w1.bScaleSlider;
+            bindingScale.Path = new PropertyPath("Value");
+            bindingScale.Mode = System.Windows.Data.BindingMode.OneWay;
+            System.Windows.Data.BindingOperations.SetBinding(this.stfImage, ScaleTransform.ScaleXProperty, bindingScale);
+            System.Windows.Data.BindingOperations.SetBinding(this.stfImage, ScaleTransform.ScaleYProperty, bindingScale);
+
+            // PrintQueue
+
+            if (Properties.Settings.Default.PrintQueue.Length > 0 )
+            {
+                try
+                {
+                    pd.PrintQueue = new System.Printing.PrintQueue(new System.Printing.PrintServer(Properties.Settings.Default.PrintServer), Properties.Settings.Default.PrintQueue);
+                }
+                catch
+                {
+                }
+            }
+            else
+            {
+                return;
+            }
+            
+            
+
+            //PrintTicket
+            String strPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+            if (strPath.Substring(strPath.Length - 1) != "\\")
+            {
+                strPath = strPath + "\\";
+            }
+            strPath = strPath + "AIO_OCR_Server\\photo_print_setting.bin";
+            if (File.Exists(strPath))
+            {
+                using (System.IO.FileStream fs1 = new System.IO.FileStream(strPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+                {
+                    pd.PrintTicket = new PrintTicket(fs1);
+                }
+            }
+
+        }
+
+        private void cmdFilePrint_Click(object sender, RoutedEventArgs e)
+        {
+            Nullable<Boolean> result = pd.ShowDialog();
+            if (result == true)
+            {
+
+                PrintCapabilities printCapabilities = pd.PrintQueue.GetPrintCapabilities(pd.PrintTicket);
+
+                if (svwImage.Visibility == Visibility.Visible)
+                {
+                    //打印图片
+                    MainWindow w1 = (MainWindow)Window.GetWindow(this);
+                    double dblTopMM = 0;
+                    double dblBottomMM = 0;
+                    double dblLeftMM = 0;
+                    double dblRightMM = 0;
+                    switch (m_intViewType)
+                    {
+                        case 0:
+                            //图片
+                            dblTopMM = (double)w1.sptPrintTopPhoto.Value;
+                            dblBottomMM = (double)w1.sptPrintBottomPhoto.Value;
+                            dblLeftMM = (double)w1.sptPrintLeftPhoto.Value;
+                            dblRightMM = (double)w1.sptPrintRightPhoto.Value;
+                            break;
+                        case 1:
+                            //区域
+                            dblTopMM = (double)w1.sptPrintTopWindow.Value;
+                            dblBottomMM = (double)w1.sptPrintBottomWindow.Value;
+                            dblLeftMM = (double)w1.sptPrintLeftWindow.Value;
+                            dblRightMM = (double)w1.sptPrintRightWindow.Value;
+                            break;
+                        case 2:
+                            //识别墨迹
+                            dblTopMM = (double)w1.sptPrintTopInk.Value;
+                            dblBottomMM = (double)w1.sptPrintBottomInk.Value;
+                            dblLeftMM = (double)w1.sptPrintLeftInk.Value;
+                            dblRightMM = (double)w1.sptPrintRightInk.Value;
+                            break;
+                    }
+                    double dblScaleRate = Math.Min(printCapabilities.PageImageableArea.ExtentWidth / imgPicture.ActualWidth, printCapabilities.PageImageableArea.ExtentHeight / imgPicture.ActualHeight);
+                    System.Windows.Media.Transform OriginalTransform = imgPicture.LayoutTransform;
+                    imgPicture.LayoutTransform = new ScaleTransform(dblScaleRate, dblScaleRate);
+                    //每96个单位是1英寸   每2.54厘米有96个单位
+                    Size sizPrint = new Size((double)(printCapabilities.PageImageableArea.ExtentWidth - (dblLeftMM + dblRightMM) * 96 / 2.54), (double)(printCapabilities.PageImageableArea.ExtentHeight - (dblTopMM + dblBottomMM) * 96 / 2.54));
+
+                    imgPicture.Measure(sizPrint);
+                    imgPicture.Arrange(new Rect(new Point(printCapabilities.PageImageableArea.OriginWidth + dblLeftMM * 96 / 2.54, printCapabilities.PageImageableArea.OriginHeight + dblTopMM * 96 / 2.54), sizPrint));
+                    pd.PrintVisual(imgPicture, "Image");
+                    imgPicture.LayoutTransform = OriginalTransform;
+                }
+
+                //保存打印设置
+                String strPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+                if (strPath.Substring(strPath.Length - 1) != "\\")
+                {
+                    strPath = strPath + "\\";
+                }
+
+                strPath = strPath + "AIO_OCR_Server\\photo_print_setting.bin";
+
+                using (FileStream fs = new FileStream(strPath.ToString(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    pd.PrintTicket.SaveTo(fs);
+
+                    Properties.Settings.Default.PrintServer = pd.PrintQueue.HostingPrintServer.Name;
+                    Properties.Settings.Default.PrintQueue = pd.PrintQueue.Name;
+                    Properties.Settings.Default.Save();
+                }
+            }
+        }
+
+    }
+
+    public partial class ucRotateImage : System.Windows.Controls.UserControl
+    {
+        private System.Windows.Media.ImageSource _Source;
+
+        public System.Windows.Media.ImageSource Source
+        {
+            get { return _Source; }
+            set
+            {
+                _Source = value;
+                imgPicture.Source = value;
+            }
+        }
+
+        private int _AnimationDuration = 0;
+
+        public int AnimationDuration
+        {
+            get { return _AnimationDuration; }
+            set { _AnimationDuration = value; }
+        }
+
+        public ucRotateImage()
+        {
+            InitializeComponent();
+        }
+
+        public void BeginAnimation(int intEnlargeMode)
+        {
+            System.Windows.Media.Animation.Storyboard sb = new System.Windows.Media.Animation.Storyboard();
+
+            System.Windows.Media.Animation.Rotation3DAnimation ra1 = new System.Windows.Media.Animation.Rotation3DAnimation();
+            ra1.Duration = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
+            ra1.DecelerationRatio = 1;
+
+            if (intEnlargeMode == 4)
+            {
+                ra1.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, 1, 0), 0);
+                ra1.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, 1, 0), 90);
+            }
+
+            if (intEnlargeMode == 5)
+            {
+                ra1.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(1, 0, 0), 0);
+                ra1.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(1, 0, 0), 90);
+            }
+            ra1.BeginTime = TimeSpan.FromMilliseconds(0);
+
+            System.Windows.Media.Animation.Rotation3DAnimation ra2 = new System.Windows.Media.Animation.Rotation3DAnimation();
+            ra2.Duration = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
+            ra2.DecelerationRatio = 1;
+            if (intEnlargeMode == 4)
+            {
+                ra2.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, -1, 0), -90);
+                ra2.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, -1, 0), 0);
+            }
+            if (intEnlargeMode == 5)
+            {
+                ra2.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(-1, 0, 0), -90);
+                ra2.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(-1, 0, 0), 0);
+            }
+            ra2.BeginTime = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
+
+            sb.Children.Add(ra1);
+            sb.Children.Add(ra2);
+
+            System.Windows.Media.Animation.Storyboard.SetTarget(ra1, v2dPlane);
+            System.Windows.Media.Animation.Storyboard.SetTarget(ra2, v2dPlane);
+            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra1, new PropertyPath("(0).(1)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, 1));
+            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra2, new PropertyPath("(0).(1)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, 1));
+
+            sb.Freeze();
+            sb.Begin(imgPicture);
+        }
+
+        private void ucRotateImage_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            imgPicture.Width = this.Width;
+            imgPicture.Height = this.Height;
+
+            if (imgPicture.Source == null)
+            {
+                return;
+            }
+
+            double dblScale;
+            dblScale = imgPicture.Source.Height / imgPicture.Source.Width;
+            // Define the Geometry
+            System.Windows.Media.Media3D.MeshGeometry3D _PlaneGeometry;
+            _PlaneGeometry = new System.Windows.Media.Media3D.MeshGeometry3D();
+            _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(-1, dblScale, 0));
+            _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(-1, -dblScale, 0));
+            _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(1, -dblScale, 0));
+            _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(1, dblScale, 0));
+            _PlaneGeometry.TextureCoordinates.Add(new System.Windows.Point(0, 0));
+            _PlaneGeometry.TextureCoordinates.Add(new System.Windows.Point(0, 1));
+            _PlaneGeometry.TextureCoordinates.Add(new System.Windows.Point(1, 1));
+            _PlaneGeometry.TextureCoordinates.Add(new System.Windows.Point(1, 0));
+            _PlaneGeometry.TriangleIndices.Add(0);
+            _PlaneGeometry.TriangleIndices.Add(1);
+            _PlaneGeometry.TriangleIndices.Add(2);
+            _PlaneGeometry.TriangleIndices.Add(0);
+            _PlaneGeometry.TriangleIndices.Add(2);
+            _PlaneGeometry.TriangleIndices.Add(3);
+            v2dPlane.Geometry = _PlaneGeometry;
+        }
+    }
+}

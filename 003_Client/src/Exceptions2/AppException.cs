@@ -1,0 +1,10 @@
+using System;
+
+namespace Exceptions2
+{
+    internal class AppException : Exception
+    {
+        public AppException(string message, Exception innerException) : base(message, innerException) { }
+        public AppException(string message) : base(message) { }
+    }
+}
