@@ -335,7 +335,7 @@ namespace Attendance
             DataTable dataTable;
             DataRow newRow;
             bool result;
-            selectCommandText = "SELECT * FROM PresenceLog WHERE GuestID = " + this.guestId.ToString();
+            selectCommandText = "SELECT * FROM PresenceLog WHERE PresenceID = " + this.presenceId.ToString();
             selectCommand = new SQLiteCommand(App.Licensing.LicenseStore.Connection);
             selectCommand.CommandText = selectCommandText;
             sqliteDataAdapter = new SQLiteDataAdapter(selectCommand);

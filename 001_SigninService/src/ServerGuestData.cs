@@ -13,61 +13,61 @@ namespace SigninService {
             set;
         }
         [DataMember]
-        public String Detail1
+        public String Field1
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail2
+        public String Field2
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail3
+        public String Field3
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail4
+        public String Field4
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail5
+        public String Field5
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail6
+        public String Field6
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail7
+        public String Field7
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail8
+        public String Field8
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail9
+        public String Field9
         {
             get;
             set;
         }
         [DataMember]
-        public String Detail10
+        public String Field10
         {
             get;
             set;

@@ -124,7 +124,7 @@ namespace FormFields
 
         public void LoadAll()
         {
-            string cmd1 = "Select FieldName, Fieldid From T_Field";
+            string cmd1 = "Select FieldName, Fieldid, Visible From T_Field";
             SQLiteCommand cmdSql = new SQLiteCommand(App.Licensing.LicenseStore.Connection);
             cmdSql.CommandText = cmd1;
             m_dr = cmdSql.ExecuteReader();

@@ -9,7 +9,7 @@ using App.Licensing;
 
 namespace Scenes
 {
-    internal class SceneData
+    internal partial class SceneData
     {
         private bool isNew = false;
         private int m_SceneID = 0;
@@ -221,11 +221,11 @@ namespace Scenes
                 + "PictureWidth,PictureHeight,PictureAngle,PictureOpacity,PictureMaskEnabled,PictureMaskPicture,FrameEnabled,FramePicture,"
                 + "FrameOpacity,Interval,TransitionEffect,TimeEnabled,TimeFormat,TimeLeft,TimeTop,TimeAngle,TimeColor,TimeFontName,TimeFontSize,"
                 + "TimeFontBold,TimeFontItalic,VideoEnabled,VideoFile,VideoFileName,VideoLeft,VideoTop,VideoWidth,VideoHeight,VideoAngle,"
-                + "VideoOpacity,VideoMaskEnabled,VideoMaskPicture) values(@ID,@SceneName,@BackPicture,@BackColor,@PictureEnabled,@ShowMode,@PictureType,@PictureLeft,@PictureTop,"
+                + "VideoOpacity,VideoMaskEnabled,VideoMaskPicture,Video) values(@ID,@SceneName,@BackPicture,@BackColor,@PictureEnabled,@ShowMode,@PictureType,@PictureLeft,@PictureTop,"
                 + "@PictureWidth,@PictureHeight,@PictureAngle,@PictureOpacity,@PictureMaskEnabled,@PictureMaskPicture,@FrameEnabled,@FramePicture,"
                 + "@FrameOpacity,@Interval,@TransitionEffect,@TimeEnabled,@TimeFormat,@TimeLeft,@TimeTop,@TimeAngle,@TimeColor,@TimeFontName,@TimeFontSize,"
                 + "@TimeFontBold,@TimeFontItalic,@VideoEnabled,@VideoFile,@VideoFileName,@VideoLeft,@VideoTop,@VideoWidth,@VideoHeight,@VideoAngle,"
-                + "@VideoOpacity,@VideoMaskEnabled,@VideoMaskPicture)", LicenseStore.Connection);
+                + "@VideoOpacity,@VideoMaskEnabled,@VideoMaskPicture,@Video)", LicenseStore.Connection);
             sda.InsertCommand.Parameters.Add("@ID", System.Data.DbType.Int32, 4, "ID");
             sda.InsertCommand.Parameters.Add("@SceneName", System.Data.DbType.String, 255, "SceneName");
             sda.InsertCommand.Parameters.Add("@BackColor", System.Data.DbType.String, 16, "BackColor");
@@ -255,6 +255,7 @@ namespace Scenes
             sda.InsertCommand.Parameters.Add("@TimeFontItalic", System.Data.DbType.Int32, 4, "TimeFontItalic");
             sda.InsertCommand.Parameters.Add("@VideoEnabled", System.Data.DbType.Int32, 4, "VideoEnabled");
             sda.InsertCommand.Parameters.Add("@VideoFile", System.Data.DbType.String, 255, "VideoFile");
+            sda.InsertCommand.Parameters.Add("@VideoFileName", System.Data.DbType.String, 255, "VideoFileName");
             sda.InsertCommand.Parameters.Add("@VideoLeft", System.Data.DbType.Int32, 4, "VideoLeft");
             sda.InsertCommand.Parameters.Add("@VideoTop", System.Data.DbType.Int32, 4, "VideoTop");
             sda.InsertCommand.Parameters.Add("@VideoWidth", System.Data.DbType.Int32, 4, "VideoWidth");
@@ -272,11 +273,11 @@ namespace Scenes
                 + "PictureWidth,PictureHeight,PictureAngle,PictureOpacity,PictureMaskEnabled,PictureMaskPicture,FrameEnabled,FramePicture,"
                 + "FrameOpacity,Interval,TransitionEffect,TimeEnabled,TimeFormat,TimeLeft,TimeTop,TimeAngle,TimeColor,TimeFontName,TimeFontSize,"
                 + "TimeFontBold,TimeFontItalic,VideoEnabled,VideoFile,VideoFileName,VideoLeft,VideoTop,VideoWidth,VideoHeight,VideoAngle,"
-                + "VideoOpacity,VideoMaskEnabled,VideoMaskPicture) values(@ID,@SceneName,@BackPicture,@BackColor,@PictureEnabled,@ShowMode,@PictureType,@PictureLeft,@PictureTop,"
+                + "VideoOpacity,VideoMaskEnabled,VideoMaskPicture,Video) values(@ID,@SceneName,@BackPicture,@BackColor,@PictureEnabled,@ShowMode,@PictureType,@PictureLeft,@PictureTop,"
                 + "@PictureWidth,@PictureHeight,@PictureAngle,@PictureOpacity,@PictureMaskEnabled,@PictureMaskPicture,@FrameEnabled,@FramePicture,"
                 + "@FrameOpacity,@Interval,@TransitionEffect,@TimeEnabled,@TimeFormat,@TimeLeft,@TimeTop,@TimeAngle,@TimeColor,@TimeFontName,@TimeFontSize,"
                 + "@TimeFontBold,@TimeFontItalic,@VideoEnabled,@VideoFile,@VideoFileName,@VideoLeft,@VideoTop,@VideoWidth,@VideoHeight,@VideoAngle,"
-                + "@VideoOpacity,@VideoMaskEnabled,@VideoMaskPicture)", LicenseStore.Connection);
+                + "@VideoOpacity,@VideoMaskEnabled,@VideoMaskPicture,@Video)", LicenseStore.Connection);
             sda.UpdateCommand.Parameters.Add("@ID", System.Data.DbType.Int32, 4, "ID");
             sda.UpdateCommand.Parameters.Add("@SceneName", System.Data.DbType.String, 255, "SceneName");
             sda.UpdateCommand.Parameters.Add("@BackColor", System.Data.DbType.String, 16, "BackColor");
@@ -308,6 +309,7 @@ namespace Scenes
             sda.UpdateCommand.Parameters.Add("@TimeFontItalic", System.Data.DbType.Int32, 4, "TimeFontItalic");
             sda.UpdateCommand.Parameters.Add("@VideoEnabled", System.Data.DbType.Int32, 4, "VideoEnabled");
             sda.UpdateCommand.Parameters.Add("@VideoFile", System.Data.DbType.String, 255, "VideoFile");
+            sda.UpdateCommand.Parameters.Add("@VideoFileName", System.Data.DbType.String, 255, "VideoFileName");
             sda.UpdateCommand.Parameters.Add("@VideoLeft", System.Data.DbType.Int32, 4, "VideoLeft");
             sda.UpdateCommand.Parameters.Add("@VideoTop", System.Data.DbType.Int32, 4, "VideoTop");
             sda.UpdateCommand.Parameters.Add("@VideoWidth", System.Data.DbType.Int32, 4, "VideoWidth");
@@ -372,6 +374,7 @@ namespace Scenes
             dr["VideoMaskEnabled"] = this.VideoMaskEnabled ? 1 : 0;
 
             sda.Update(ds);
+            SaveEllipsePicture();
             return true;
         }
 
@@ -524,6 +527,7 @@ namespace Scenes
                     SaveMusicFile(buffer);
                 }
 
+                LoadEllipsePicture();
                 return true;
             }
             return false;

@@ -1,0 +1,8 @@
+namespace App.Licensing
+{
+	internal enum LicenseType
+	{
+		Trial,
+		Licensed
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.ServiceModel;
+using System.Threading;
+using System.Threading.Tasks;
+using SigninService;
+using Xunit;
+
+namespace Tests
+{
+    public class StopNotificationTests
+    {
+        private class Callback : ISigninServiceCallback
+        {
+            public readonly ManualResetEvent Stopped = new ManualResetEvent(false);
+
+            public void OnServiceStop()
+            {
+                Stopped.Set();
+            }
+        }
+
+        // Mono's WCF leaves an ambient transaction on the threads it runs on, which SQLite connections opened later there would
+        // join: the service and its client run on a thread of their own
+        [Fact]
+        public void SubscribedClientHearsTheServiceStop()
+        {
+            Task.Run(() => SubscribeAndStop()).Wait();
+        }
+
+        private static void SubscribeAndStop()
+        {
+            Uri address = new Uri("net.tcp://localhost:18000/SigninService");
+            NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
+            ServiceHost host = new ServiceHost(typeof(Service), address);
+            try
+            {
+                host.AddServiceEndpoint(typeof(ISigninService), binding, "");
+                host.Open();
+                Callback callback = new Callback();
+                DuplexChannelFactory<ISigninService> factory = new DuplexChannelFactory<ISigninService>(new InstanceContext(callback), binding, new EndpointAddress(address));
+                Assert.True(factory.CreateChannel().SubscribeToServiceStopEvent());
+                // Mono's duplex channel never brings the callback's reply back: the notification waits for it on its own thread
+                new Thread(() => new Service().SendServiceStopNotification()) { IsBackground = true }.Start();
+                Assert.True(callback.Stopped.WaitOne(10000));
+                factory.Abort();
+            }
+            finally
+            {
+                host.Abort();
+            }
+        }
+    }
+}
