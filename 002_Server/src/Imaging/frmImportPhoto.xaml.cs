@@ -12,7 +12,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using DevExpress.Xpf.Editors;
-using Server.SigninService;
+using SigninService;
 
 namespace Server
 {

@@ -211,6 +211,7 @@ namespace Server
 
                 strPath = strPath + "AIO_OCR_Server\\photo_print_setting.bin";
 
+                Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strPath));
                 using (FileStream fs = new FileStream(strPath.ToString(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
                     pd.PrintTicket.SaveTo(fs);
@@ -292,8 +293,8 @@ namespace Server
 
             System.Windows.Media.Animation.Storyboard.SetTarget(ra1, v2dPlane);
             System.Windows.Media.Animation.Storyboard.SetTarget(ra2, v2dPlane);
-            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra1, new PropertyPath("(0).(1)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, 1));
-            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra2, new PropertyPath("(0).(1)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, 1));
+            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra1, new PropertyPath("(0).(1)[1].(2)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, System.Windows.Media.Media3D.RotateTransform3D.RotationProperty));
+            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra2, new PropertyPath("(0).(1)[1].(2)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, System.Windows.Media.Media3D.RotateTransform3D.RotationProperty));
 
             sb.Freeze();
             sb.Begin(imgPicture);

@@ -67,7 +67,7 @@ namespace Server
 					if(fieldvalue.Length > 0)
 					{
 						string sext = GetImageExt(guest.PhotoFile);
-						fieldvalue += "." + sext;
+						fieldvalue += sext;
 
 						File.Copy(guest.PhotoFile, txtFolder.Text + fieldvalue, true);
 						count++;
@@ -197,7 +197,7 @@ namespace Server
 					if(fieldvalue.Length > 0)
 					{
 						string sext = GetImageExt(guest.PhotoFile);
-						txtPreview.Text += fieldvalue + "." + sext + "\r\n";
+						txtPreview.Text += fieldvalue + sext + "\r\n";
 						count++;
 					}
 					else

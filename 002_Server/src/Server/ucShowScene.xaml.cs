@@ -2180,6 +2180,8 @@ namespace Server
                 this.sptTimeLeft.EditValue = showscene.TimeLeft;
                 this.sptTimeTop.EditValue = showscene.TimeTop;
                 this.sptTimeAngle.EditValue = showscene.TimeAngle;
+                chkTimeFontBold.IsChecked = showscene.TimeFontBold;
+                chkTimeFontItalic.IsChecked = showscene.TimeFontItalic;
 
                 this.optShowEllipsePicture.IsChecked = showscene.EllipsePictureEnabled;
                 this.cmbEllipsePictureType.SelectedIndex = showscene.EllipsePictureType;

@@ -732,7 +732,7 @@ namespace Server
                             if (element is Image)
                             {
                                 (element as Image).Source = null;
-                                ellipsePictureList[i].ImageControlName = "";
+                                ellipsePictureList[i].ImageFile = "";
                             }
                         }
                     }
