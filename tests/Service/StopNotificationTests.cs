@@ -22,9 +22,9 @@ namespace Tests
         // Mono's WCF leaves an ambient transaction on the threads it runs on, which SQLite connections opened later there would
         // join: the service and its client run on a thread of their own
         [Fact]
-        public void SubscribedClientHearsTheServiceStop()
+        public async Task SubscribedClientHearsTheServiceStop()
         {
-            Task.Run(() => SubscribeAndStop()).Wait();
+            await Task.Run(() => SubscribeAndStop());
         }
 
         private static void SubscribeAndStop()
