@@ -284,7 +284,7 @@ namespace FieldSettings
             adapter.Update(ds);
             return true;
         }
-        public bool ReadNext()
+        public bool ReadRecord()
         {
             int i = 0;
             if (reader.Read())
@@ -349,7 +349,7 @@ namespace FieldSettings
         {
             if (!reader.IsClosed) reader.Close();
         }
-        public void OpenByFieldId(Int32 id)
+        public void QueryRecord(Int32 id)
         {
             String sSQL = "Select * From TblProjectPlanFields Where FieldID = " + id.ToString();
             SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL };
@@ -366,6 +366,12 @@ namespace FieldSettings
             String sSQL = "Select * From TblAttFields WHERE FieldID > 100";
             SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL };
             reader = cmd.ExecuteReader();
+        }
+        public void DeleteAll()
+        {
+            String sSQL = "Delete From TblProjectPlanFields";
+            SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL };
+            cmd.ExecuteNonQuery();
         }
         #endregion
         #region NEW & DISPOSE

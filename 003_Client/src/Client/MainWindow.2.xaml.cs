@@ -28,11 +28,11 @@ namespace Client
 	{
 		
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void LoadFieldSettings()
+		private void LoadFieldLayouts()
 		{
 			FieldRecord fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID1);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID1);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField1.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull1.IsChecked = fieldRecord.FieldNotNull;
@@ -60,11 +60,11 @@ namespace Client
 				chkHeaderFontItalic1.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField1Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID2);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID2);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField2.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull2.IsChecked = fieldRecord.FieldNotNull;
@@ -92,11 +92,11 @@ namespace Client
 				chkHeaderFontItalic2.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField2Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID3);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID3);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField3.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull3.IsChecked = fieldRecord.FieldNotNull;
@@ -124,11 +124,11 @@ namespace Client
 				chkHeaderFontItalic3.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField3Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID4);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID4);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField4.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull4.IsChecked = fieldRecord.FieldNotNull;
@@ -156,11 +156,11 @@ namespace Client
 				chkHeaderFontItalic4.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField4Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID5);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID5);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField5.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull5.IsChecked = fieldRecord.FieldNotNull;
@@ -188,11 +188,11 @@ namespace Client
 				chkHeaderFontItalic5.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField5Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID6);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID6);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField6.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull6.IsChecked = fieldRecord.FieldNotNull;
@@ -220,11 +220,11 @@ namespace Client
 				chkHeaderFontItalic6.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField6Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID7);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID7);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField7.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull7.IsChecked = fieldRecord.FieldNotNull;
@@ -252,11 +252,11 @@ namespace Client
 				chkHeaderFontItalic7.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField7Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID8);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID8);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField8.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull8.IsChecked = fieldRecord.FieldNotNull;
@@ -284,11 +284,11 @@ namespace Client
 				chkHeaderFontItalic8.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField8Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID9);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID9);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField9.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull9.IsChecked = fieldRecord.FieldNotNull;
@@ -316,11 +316,11 @@ namespace Client
 				chkHeaderFontItalic9.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField9Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 			fieldRecord = new FieldRecord();
-			fieldRecord.LoadById(App.FieldID10);
-			if (fieldRecord.Read())
+			fieldRecord.QueryRecord(App.FieldID10);
+			if (fieldRecord.ReadRecord())
 			{
 				chkField10.IsChecked = fieldRecord.FieldEnabled;
 				chkFieldNotNull10.IsChecked = fieldRecord.FieldNotNull;
@@ -348,7 +348,7 @@ namespace Client
 				chkHeaderFontItalic10.IsChecked = fieldRecord.HeaderFontItalic;
 				ApplyField10Style(null, null);
 			}
-			fieldRecord.Close();
+			fieldRecord.CloseReader();
 			fieldRecord = null;
 		}
 	}

@@ -369,7 +369,7 @@ namespace Client
             }
             else
             {
-                if (Client.Properties.Settings.Default.ShowSamples == true)
+                if (Client.Properties.Settings.Default.ShowSamples == "Yes")
                 {
                     frmSamples frm = new frmSamples();
                     {

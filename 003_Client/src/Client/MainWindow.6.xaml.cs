@@ -38,9 +38,9 @@ namespace Client
             Canvas.SetLeft(txtField7, (double)sptFieldLeft7.Value);
             Canvas.SetTop(txtField7, (double)sptFieldTop7.Value);
 
-            this.Resources["FIELD1_BORDER_BRUSH"] = FieldBorderColor7.Color;
-            this.Resources["FIELD1_BORDER_THICKNESS"] = new Thickness((double)sptFieldBorderThickness7.Value);
-            this.Resources["FIELD1_CORNER_RADIUS"] = new CornerRadius((double)sptFieldCornerRadius7.Value);
+            this.Resources["Field7BorderColor"] = FieldBorderColor7.Color;
+            this.Resources["Field7BorderThickness"] = new Thickness((double)sptFieldBorderThickness7.Value);
+            this.Resources["Field7CornerRadius"] = new CornerRadius((double)sptFieldCornerRadius7.Value);
             txtField7.Opacity = 1 - (double)sptFieldOpacity7.Value / 100;
             txtField7.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor7.Color);
             txtField7.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName7.Text);
@@ -120,9 +120,9 @@ namespace Client
             Canvas.SetLeft(txtField8, (double)sptFieldLeft8.Value);
             Canvas.SetTop(txtField8, (double)sptFieldTop8.Value);
 
-            this.Resources["FIELD2_BORDER_BRUSH"] = FieldBorderColor8.Color;
-            this.Resources["FIELD2_BORDER_THICKNESS"] = new Thickness((double)sptFieldBorderThickness8.Value);
-            this.Resources["FIELD2_CORNER_RADIUS"] = new CornerRadius((double)sptFieldCornerRadius8.Value);
+            this.Resources["Field8BorderColor"] = FieldBorderColor8.Color;
+            this.Resources["Field8BorderThickness"] = new Thickness((double)sptFieldBorderThickness8.Value);
+            this.Resources["Field8CornerRadius"] = new CornerRadius((double)sptFieldCornerRadius8.Value);
             txtField8.Opacity = 1 - (double)sptFieldOpacity8.Value / 100;
             txtField8.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor8.Color);
             txtField8.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName8.Text);
@@ -202,9 +202,9 @@ namespace Client
             Canvas.SetLeft(txtField9, (double)sptFieldLeft9.Value);
             Canvas.SetTop(txtField9, (double)sptFieldTop9.Value);
 
-            this.Resources["FIELD3_BORDER_BRUSH"] = FieldBorderColor9.Color;
-            this.Resources["FIELD3_BORDER_THICKNESS"] = new Thickness((double)sptFieldBorderThickness9.Value);
-            this.Resources["FIELD3_CORNER_RADIUS"] = new CornerRadius((double)sptFieldCornerRadius9.Value);
+            this.Resources["Field9BorderColor"] = FieldBorderColor9.Color;
+            this.Resources["Field9BorderThickness"] = new Thickness((double)sptFieldBorderThickness9.Value);
+            this.Resources["Field9CornerRadius"] = new CornerRadius((double)sptFieldCornerRadius9.Value);
             txtField9.Opacity = 1 - (double)sptFieldOpacity9.Value / 100;
             txtField9.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor9.Color);
             txtField9.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName9.Text);
@@ -284,9 +284,9 @@ namespace Client
             Canvas.SetLeft(txtField10, (double)sptFieldLeft10.Value);
             Canvas.SetTop(txtField10, (double)sptFieldTop10.Value);
 
-            this.Resources["FIELD4_BORDER_BRUSH"] = FieldBorderColor10.Color;
-            this.Resources["FIELD4_BORDER_THICKNESS"] = new Thickness((double)sptFieldBorderThickness10.Value);
-            this.Resources["FIELD4_CORNER_RADIUS"] = new CornerRadius((double)sptFieldCornerRadius10.Value);
+            this.Resources["Field10BorderColor"] = FieldBorderColor10.Color;
+            this.Resources["Field10BorderThickness"] = new Thickness((double)sptFieldBorderThickness10.Value);
+            this.Resources["Field10CornerRadius"] = new CornerRadius((double)sptFieldCornerRadius10.Value);
             txtField10.Opacity = 1 - (double)sptFieldOpacity10.Value / 100;
             txtField10.Foreground = new System.Windows.Media.SolidColorBrush(FieldForeColor10.Color);
             txtField10.FontFamily = new System.Windows.Media.FontFamily(cmbFieldFontName10.Text);
@@ -609,7 +609,7 @@ namespace Client
         {
             string videoSource = Properties.Settings.Default.EnableContextMenu;
 
-            if (videoSource == "1")
+            if (videoSource != "false")
             {
                 App.EnableContextMenu = true;
             }

@@ -12,7 +12,7 @@ namespace Client
         {
             var record = new ButtonRecord();
             record.QueryRecord(App.CaptureButtonID);
-            if (record.THOA87ZC1K())
+            if (record.ReadRecord())
             {
                 chkCaptureButton.IsChecked = record.Visible;
                 CaptureButtonBitmap = record.Picture;
@@ -33,7 +33,7 @@ namespace Client
             record = null;
             record = new ButtonRecord();
             record.QueryRecord(App.RecaptureButtonID);
-            if (record.THOA87ZC1K())
+            if (record.ReadRecord())
             {
                 chkRecaptureButton.IsChecked = record.Visible;
                 RecaptureButtonBitmap = record.Picture;
@@ -54,7 +54,7 @@ namespace Client
             record = null;
             record = new ButtonRecord();
             record.QueryRecord(App.WriteColorButtonID);
-            if (record.THOA87ZC1K())
+            if (record.ReadRecord())
             {
                 chkWriteColorButton.IsChecked = record.Visible;
                 WriteColorButtonBitmap = record.Picture;
@@ -75,7 +75,7 @@ namespace Client
             record = null;
             record = new ButtonRecord();
             record.QueryRecord(App.RewriteButtonID);
-            if (record.THOA87ZC1K())
+            if (record.ReadRecord())
             {
                 chkRewriteButton.IsChecked = record.Visible;
                 RewriteButtonBitmap = record.Picture;
@@ -96,10 +96,10 @@ namespace Client
             record = null;
             record = new ButtonRecord();
             record.QueryRecord(App.SaveButtonID);
-            if (record.THOA87ZC1K())
+            if (record.ReadRecord())
             {
                 chkSaveButton.IsChecked = record.Visible;
-                OnvaBR1nT0 = record.Picture;
+                SaveButtonBitmap = record.Picture;
                 imgSaveButton.Source = record.Picture;
                 if (record.Picture != null)
                 {
@@ -117,7 +117,7 @@ namespace Client
             record = null;
             record = new ButtonRecord();
             record.QueryRecord(App.QueryButtonID);
-            if (record.THOA87ZC1K())
+            if (record.ReadRecord())
             {
                 chkQueryButton.IsChecked = record.Visible;
                 QueryButtonBitmap = record.Picture;

@@ -217,6 +217,14 @@ namespace Storage
             reader = command.ExecuteReader();
         }
 
+        public void DeleteAll()
+        {
+            string sql = "delete from MAINICONS";
+            SQLiteCommand command = new SQLiteCommand(App.ConnectionProject);
+            command.CommandText = sql;
+            command.ExecuteNonQuery();
+        }
+
         public ButtonRecord()
         {
             visible = true;

@@ -1576,7 +1576,7 @@ namespace Client
         private void DoSaveData()
         {
             //檔名設置----------------------------------------------------------
-            string BasePath = App.ProjectFile.Substring(0, App.ProjectFile.Length - 5) + @"\";
+            string BasePath = Path.ChangeExtension(App.ProjectFile, null) + @"\";
             string myGuid = Guid.NewGuid().ToString();
             this.DoCheckFolders();    //檢查目錄
             string outPhotoPath = BasePath + @"Ink\" + myGuid + ".jpg";
@@ -1784,7 +1784,7 @@ namespace Client
         /// </summary>
         private void DoCheckFolders()
         {
-            string BasePath = App.ProjectFile.Substring(0, App.ProjectFile.Length - 5);
+            string BasePath = Path.ChangeExtension(App.ProjectFile, null);
             if (Directory.Exists(BasePath) == false)
             {
                 Directory.CreateDirectory(BasePath);

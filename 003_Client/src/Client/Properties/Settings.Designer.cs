@@ -36,5 +36,13 @@ this["PassportOffsetY"] = value;} }
         public string EnableContextMenu  { [MethodImpl(MethodImplOptions.NoInlining)]get{
 return (string) this["EnableContextMenu"];} [MethodImpl(MethodImplOptions.NoInlining)]set{
 this["EnableContextMenu"] = value;} }
+        [DefaultSettingValue("#0000a0"), UserScopedSetting, DebuggerNonUserCode]
+        public string PassportFrameBorderColor  { [MethodImpl(MethodImplOptions.NoInlining)]get{
+return (string) this["PassportFrameBorderColor"];} [MethodImpl(MethodImplOptions.NoInlining)]set{
+this["PassportFrameBorderColor"] = value;} }
+        [DefaultSettingValue("#0000f0"), UserScopedSetting, DebuggerNonUserCode]
+        public string PassportCenterMarkColor  { [MethodImpl(MethodImplOptions.NoInlining)]get{
+return (string) this["PassportCenterMarkColor"];} [MethodImpl(MethodImplOptions.NoInlining)]set{
+this["PassportCenterMarkColor"] = value;} }
     }
 }

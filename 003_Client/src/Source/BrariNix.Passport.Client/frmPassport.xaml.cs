@@ -513,13 +513,13 @@ namespace Client
             sOutput.OpenReaderFor(iNewPasportID);
             if (sOutput.ReadRecord())
             {
-                zMi3wte8Oc9JC1fuPh.PassportTextRecord sPsInput = new zMi3wte8Oc9JC1fuPh.PassportTextRecord();
-                zMi3wte8Oc9JC1fuPh.PassportTextRecord sPsOutput = null;
+                PassportTextRecord sPsInput = new PassportTextRecord();
+                PassportTextRecord sPsOutput = null;
 
-                sPsInput.GetPassportText(iPassportID);
-                while (sPsInput.ReadRecord())
+                sPsInput.GetData(iPassportID);
+                while (sPsInput.Read())
                 {
-                    sPsOutput = new zMi3wte8Oc9JC1fuPh.PassportTextRecord();
+                    sPsOutput = new PassportTextRecord();
                     sPsOutput.NewRecord = true;
                     sPsOutput.PassportID = iNewPasportID;
                     sPsOutput.Angle = sPsInput.Angle;
@@ -536,12 +536,12 @@ namespace Client
                     sPsOutput.Save();
                     sPsOutput = null;
                 }
-                sPsInput.Close();
+                sPsInput.CloseReader();
 
                 PictureStorage.PictureRecord sPpInput = new PictureStorage.PictureRecord();
                 PictureStorage.PictureRecord sPpOutput = null;
                 sPpInput.LoadById(iPassportID);
-                while (sPpInput.ReadRecord())
+                while (sPpInput.ReadPassportPictureList())
                 {
                     sPpOutput = new PictureStorage.PictureRecord();
                     sPpOutput.NewRecord = true;
@@ -550,7 +550,7 @@ namespace Client
                     sPpOutput.Top = sPpInput.Top;
                     sPpOutput.Width = sPpInput.Width;
                     sPpOutput.Height = sPpInput.Height;
-                    sPpOutput.Height = sPpInput.Height;
+                    sPpOutput.PictureName = sPpInput.PictureName;
                     sPpOutput.Picture = sPpInput.Picture;
                     sPpOutput.PictureID = sPpInput.PictureID;
                     sPpOutput.Save();

@@ -148,7 +148,7 @@ namespace Client
         private void SaveButtons()
         {
             Storage.ButtonRecord button = new Storage.ButtonRecord();
-            button.OpenRecentRecords();
+            button.DeleteAll();
             button = null;
             button = new Storage.ButtonRecord();
             button.NewRecord = true;
@@ -197,7 +197,7 @@ namespace Client
             button = new Storage.ButtonRecord();
             button.NewRecord = true;
             button.ButtonID = App.SaveButtonID;
-            button.Picture = OnvaBR1nT0;
+            button.Picture = SaveButtonBitmap;
             button.Visible = chkSaveButton.IsChecked.Value;
             button.Left = (int)sptSaveButtonLeft.Value;
             button.Top = (int)sptSaveButtonTop.Value;

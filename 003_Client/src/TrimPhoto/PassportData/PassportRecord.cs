@@ -139,7 +139,7 @@ namespace PassportData {
         }
 
         public int DeletePassport(int PassportID){
-            string SQL_DeletePhoto = @"DELETE FROM Photo WHERE PassportID = @PassportID";
+            string SQL_DeletePhoto = @"DELETE FROM Passport_PictureList WHERE PassportID = @PassportID";
             SQLiteCommand CMD = new SQLiteCommand(Client.App.ConnectionProject);
             CMD.CommandText = SQL_DeletePhoto;
             CMD.Parameters.AddWithValue("@PassportID", PassportID);
@@ -174,7 +174,7 @@ namespace PassportData {
             CMD.CommandText = SQL_DeletePassportDesign;
             return CMD.ExecuteNonQuery();
         }
-        public int GetMaxID(){
+        public int GetMax(){
             int ID = 0;
             int Ordinal = 0;
 

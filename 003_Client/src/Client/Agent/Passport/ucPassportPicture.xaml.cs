@@ -118,7 +118,7 @@ namespace Client
             m_dtPicture.Clear();
             PictureStorage.PictureRecord mdlPassportPicture = new PictureStorage.PictureRecord();
             mdlPassportPicture.LoadById(voucherID);
-            while (mdlPassportPicture.Read())
+            while (mdlPassportPicture.ReadPassportPictureList())
             {
                 m_dtPicture.Add(new PassportPictureData
                 {

@@ -166,12 +166,12 @@ namespace PictureStorage
             }
         }
 
-        public Int32 DeletePassportPictureList(int pictureID)
+        public Int32 DeletePassportPicture(int passportID)
         {
-            String query = @"DELETE FROM Passport_PictureList WHERE PictureID = @PictureID";
+            String query = @"DELETE FROM Passport_PictureList WHERE PassportID = @PassportID";
             var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject);
             sqlCmd.CommandText = query;
-            sqlCmd.Parameters.AddWithValue("@PictureID", pictureID);
+            sqlCmd.Parameters.AddWithValue("@PassportID", passportID);
             return sqlCmd.ExecuteNonQuery();
         }
 

@@ -390,7 +390,7 @@ namespace Client
             chkHeaderFontBold9.IsChecked = false;
             chkHeaderFontItalic9.IsChecked = false;
 
-            ToggleField9Visibility(null, null);
+            OnField9Toggled(null, null);
             ApplyField9Style(null, null);
 
             chkField10.IsChecked = false;

@@ -8,7 +8,7 @@ using System.Windows.Media.Imaging;
 using Client.NativeWindowInterop;
 using nL69DFMT3xX2ikNdZb;
 using StringLookup;
-using Exceptions;
+using Exceptions2;
 
 namespace ScreenCapture
 {
@@ -65,7 +65,7 @@ namespace ScreenCapture
 
         }
 
-        public static BitmapSource _CaptureRegion(int x, int y, int width, int height, bool ignoreCursor)
+        public static BitmapSource CaptureScreen(int x, int y, int width, int height, bool ignoreCursor)
         {
             return CaptureBitmap(NativeWindowMethods.GetDesktopWindow(), x, y, width, height, ignoreCursor);
         }

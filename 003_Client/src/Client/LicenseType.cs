@@ -1,0 +1,11 @@
+namespace Client
+{
+    /// <summary>
+    /// What App.License() reports (AboutWindow).
+    /// </summary>
+    public enum LicenseType
+    {
+        Trial,
+        Licensed
+    }
+}
