@@ -19,8 +19,10 @@ using UserData2;
 namespace SigninService
 {
     /// <summary>
-    /// The service: each operation joins the records of the project file that LicenseStore.Connection holds.
+    /// The service: each operation joins the records of the project file that LicenseStore.Connection holds. That one
+    /// connection serves every kiosk and the Server, so the calls are served one at a time.
     /// </summary>
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Reentrant)]
     public class Service : ISigninService
     {
         private const string ProjectVersion = "2.6.8";
