@@ -84,7 +84,7 @@ namespace SigninService {
             get;
             set;
         }
-        [DataMember]
+        // not sent: a BitmapImage does not cross the wire, and the photo travels as PhotoFile
         public BitmapImage Photo
         {
             get;

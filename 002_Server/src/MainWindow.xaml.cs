@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using System.Windows;
 using System.Windows.Threading;
 using DevExpress.Xpf.Grid;
@@ -29,7 +30,18 @@ namespace Server
 
 			// new sign-ins come from the kiosks: look for them now and then
 			mtmrPresences.Interval = TimeSpan.FromSeconds(5);
-			mtmrPresences.Tick += delegate { DoGetPresences(); };
+			mtmrPresences.Tick += delegate
+			{
+				try
+				{
+					DoGetPresences();
+				}
+				catch (CommunicationException)
+				{
+					// the service has stopped
+					mtmrPresences.Stop();
+				}
+			};
 		}
 
 		private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -271,8 +283,12 @@ namespace Server
 
 		private void mnuDeleteShowScene_Click(object sender, RoutedEventArgs e)
 		{
-			mblnSceneChanged = false;
+			object objScene = uShowScene.navGroupScene.SelectedItem;
 			uShowScene.DoDeleteShowScene();
+			if (uShowScene.navGroupScene.SelectedItem != objScene)
+			{
+				mblnSceneChanged = false;
+			}
 		}
 
 		private void mnuSaveShowScene_Click(object sender, RoutedEventArgs e)
@@ -333,8 +349,16 @@ namespace Server
 			{
 				DoHandImages(p, true);
 			}
+			// the record in view stays in view
+			int i = tvPresence.FocusedRowHandle;
+			int intPresenceID = i >= 0 && i < mlstPresences.Count ? mlstPresences[i].PresenceID : 0;
 			mlstPresences = lstPresences;
 			gridPresence.ItemsSource = mlstPresences;
+			int intFocused = mlstPresences.FindIndex(p => p.PresenceID == intPresenceID);
+			if (intFocused >= 0)
+			{
+				tvPresence.FocusedRowHandle = intFocused;
+			}
 		}
 
 		// hands the ink and photo of a new or deleted sign-in to the show window

@@ -79,7 +79,9 @@ namespace SigninService
                 {
                     Execute(sql);
                 }
-                SettingsRecord settings = new SettingsRecord { IsNewRecord = true, SaveFolder = Path.ChangeExtension(value, null), TcpPort = 8000 };
+                // the show window (frmShow) draws on a canvas of 1024 x 768
+                SettingsRecord settings = new SettingsRecord { IsNewRecord = true, SaveFolder = Path.ChangeExtension(value, null), TcpPort = 8000,
+                    ShowWindowWidth = 1024, ShowWindowHeight = 768 };
                 settings.SaveSettingsToDatabase();
                 VersionStore version = new VersionStore { Version = ProjectVersion };
                 version.SetIsNewRecord(true);
