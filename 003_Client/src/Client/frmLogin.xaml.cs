@@ -30,6 +30,8 @@ namespace Client
             {
                 server += ":8000";
             }
+            // a new callback context each try: an aborted try closes its own (the callback is frmSignin, the owner)
+            App.ClientContext = new InstanceContext(Owner);
             SigninService.SigninServiceClient proxy = new SigninService.SigninServiceClient(App.ClientContext, "NetTcpBinding_ISigninService");
             proxy.Endpoint.Address = new EndpointAddress("net.tcp://" + server + "/SigninService");
             string result;
