@@ -297,7 +297,15 @@ namespace SigninService
         {
             List<ServerGuestData> list = new List<ServerGuestData>();
             GuestRecord guest = new GuestRecord();
-            guest.QueryAll();
+            // reading a guest writes its photo to a file: narrow the rows down to the barcode first
+            if (string.IsNullOrEmpty(barcode))
+            {
+                guest.QueryAll();
+            }
+            else
+            {
+                guest.SearchByTerms(barcode);
+            }
             while (guest.ReadNext(0))
             {
                 if (barcode != null && guest.Barcode != barcode)
