@@ -321,6 +321,14 @@ namespace Server
 			// the show's timers are made on Loaded
 			mfrmShow.Loaded += delegate { mfrmShow.DoGetShowScene(intSceneID); };
 			mfrmShow.Closed += frmShow_Closed;
+			// the show opens, maximised, on the screen that holds the project's show window place
+			ProjectData pd = App.WCFService.GetProject();
+			if (pd != null)
+			{
+				mfrmShow.WindowStartupLocation = WindowStartupLocation.Manual;
+				mfrmShow.Left = pd.ShowWindowLeft;
+				mfrmShow.Top = pd.ShowWindowTop;
+			}
 			mfrmShow.Show();
 		}
 

@@ -48,6 +48,7 @@ namespace Server
 
 		private void cmdOK_Click(object sender, RoutedEventArgs e)
 		{
+			gridData.RefreshData(); // commits the cell still in edit
 			App.WCFService.SaveGuests(GuestList.ToList());
 			Close();
 		}
@@ -56,6 +57,7 @@ namespace Server
 		{
 			if (mblnDataChanged && MessageBox.Show("Save the changes of the guest list?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
 			{
+				gridData.RefreshData();
 				App.WCFService.SaveGuests(GuestList.ToList());
 			}
 			Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
@@ -164,11 +165,17 @@ namespace Client
                 {
                     PictureStorage.PictureRecord picture = new PictureStorage.PictureRecord();
                     picture.LoadById(passportID);
+                    // as in the designer, the last row is drawn first, so the first picture and the first text lie on top
+                    List<Action> draws = new List<Action>();
                     while (picture.ReadPassportPictureList())
                     {
-                        dc.DrawImage(picture.Picture, MillimetreRect(picture.Left, picture.Top, picture.Width, picture.Height));
+                        ImageSource source = picture.Picture;
+                        Rect area = MillimetreRect(picture.Left, picture.Top, picture.Width, picture.Height);
+                        draws.Insert(0, () => dc.DrawImage(source, area));
                     }
                     picture.CloseReader();
+                    draws.ForEach(draw => draw());
+                    draws.Clear();
                     if (passport.UsePhoto && photo != null)
                     {
                         BitmapImage image = new BitmapImage();
@@ -197,11 +204,16 @@ namespace Client
                         if (text.FontItalic)
                             formatted.SetFontStyle(FontStyles.Italic);
                         Rect place = MillimetreRect(text.Left, text.Top, 0, 0);
-                        dc.PushTransform(new RotateTransform(text.Angle, place.X, place.Y));
-                        dc.DrawText(formatted, place.TopLeft);
-                        dc.Pop();
+                        RotateTransform rotation = new RotateTransform(text.Angle, place.X, place.Y);
+                        draws.Insert(0, () =>
+                        {
+                            dc.PushTransform(rotation);
+                            dc.DrawText(formatted, place.TopLeft);
+                            dc.Pop();
+                        });
                     }
                     text.CloseReader();
+                    draws.ForEach(draw => draw());
                 }
                 new PrintDialog().PrintVisual(visual, Title);
             }));
