@@ -358,7 +358,7 @@ namespace Server
 				DoHandImages(p, true);
 			}
 			// the record in view stays in view
-			int i = tvPresence.FocusedRowHandle;
+			int i = gridPresence.GetRowListIndex(tvPresence.FocusedRowHandle);
 			int intPresenceID = i >= 0 && i < mlstPresences.Count ? mlstPresences[i].PresenceID : 0;
 			mlstPresences = lstPresences;
 			gridPresence.ItemsSource = mlstPresences;
@@ -395,7 +395,7 @@ namespace Server
 
 		private void cmdDeletePresence_Click(object sender, RoutedEventArgs e)
 		{
-			int i = tvPresence.FocusedRowHandle;
+			int i = gridPresence.GetRowListIndex(tvPresence.FocusedRowHandle);
 			if (i < 0 || i >= mlstPresences.Count)
 			{
 				MessageBox.Show("Select a sign-in record to delete.", App.Title, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -439,7 +439,7 @@ namespace Server
 		// shows the focused sign-in record with its photo, window or ink picture
 		private void DoViewPresence()
 		{
-			int i = tvPresence.FocusedRowHandle;
+			int i = gridPresence.GetRowListIndex(tvPresence.FocusedRowHandle);
 			if (i < 0 || i >= mlstPresences.Count)
 			{
 				return;

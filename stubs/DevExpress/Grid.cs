@@ -150,6 +150,15 @@ namespace DevExpress.Xpf.Grid
 
         public event CurrentItemChangedEventHandler CurrentItemChanged;
 
+        // the index in ItemsSource of the item that the row at rowHandle shows, -1 for none
+        public int GetRowListIndex(int rowHandle)
+        {
+            if (rowHandle < 0 || rowHandle >= Grid.Items.Count)
+                return -1;
+            IList list = Grid.ItemsSource as IList;
+            return list == null ? rowHandle : list.IndexOf(Grid.Items[rowHandle]);
+        }
+
         // reads the source again (an edit in progress is committed first)
         public void RefreshData()
         {

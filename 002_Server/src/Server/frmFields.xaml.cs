@@ -72,7 +72,7 @@ namespace Server
 		#region  ---------- (private void tvData_FocusedRowChanged) ----------
 		private void tvData_FocusedRowChanged(object sender, CurrentItemChangedEventArgs e)
 		{
-			int index = tvData.FocusedRowHandle;
+			int index = gridData.GetRowListIndex(tvData.FocusedRowHandle);
 
 			if(index >= 0 && index < FieldList.Count)
 			{
@@ -92,7 +92,7 @@ namespace Server
 				return;
 			}
 
-			int index = tvData.FocusedRowHandle;
+			int index = gridData.GetRowListIndex(tvData.FocusedRowHandle);
 			if(index < 0 || index >= FieldList.Count)
 				return;
 			FieldList[index].FieldName = txtFieldName.Text;

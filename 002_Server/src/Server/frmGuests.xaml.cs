@@ -97,7 +97,7 @@ namespace Server
 
 		private void cmdDelete_Click(object sender, RoutedEventArgs e)
 		{
-			int i = tvData.FocusedRowHandle;
+			int i = gridData.GetRowListIndex(tvData.FocusedRowHandle);
 			if (i < 0 || i >= GuestList.Count)
 			{
 				MessageBox.Show("Select a guest to delete from grid.", App.Title, MessageBoxButton.OK, MessageBoxImage.Information);

@@ -468,7 +468,7 @@ namespace Server
             }
             else
             {
-                oldPicture.OpacityMask = null;
+                oldPicture.OpacityMask = currentPicture.OpacityMask = null;
             }
             if (isloading)
                 return;
@@ -493,7 +493,7 @@ namespace Server
         private void cmdDeletePictureMaskPicture_Click(object sender, RoutedEventArgs e)
         {
             this.photomaskimage = null;
-            this.oldPicture.OpacityMask = null;
+            this.oldPicture.OpacityMask = this.currentPicture.OpacityMask = null;
             DoViewChange(null, null);
         }
 
@@ -507,7 +507,7 @@ namespace Server
             flippedImage.EndInit();
             ImageBrush maskimg = new ImageBrush(flippedImage);
             maskimg.Stretch = Stretch.Fill;
-            this.oldPicture.OpacityMask = maskimg;
+            this.oldPicture.OpacityMask = this.currentPicture.OpacityMask = maskimg;
         }
         private void chkTimeEnabled_EditValueChanged(object sender, EditValueChangedEventArgs e)
         {
@@ -1263,13 +1263,13 @@ namespace Server
             if (this.circularanimatimer == null)
             {
                 this.circularanimatimer = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
-                this.circularanimatimer.Interval = System.TimeSpan.FromMilliseconds((int)this.sptCircularInterval.Value * 1000);
+                this.circularanimatimer.Interval = System.TimeSpan.FromMilliseconds((double)this.sptCircularInterval.Value * 1000);
                 this.circularanimatimer.Tick += new EventHandler(circularanimatimer_Tick);
                 this.circularanimatimer.Start();
             }
             else
             {
-                this.circularanimatimer.Interval = System.TimeSpan.FromMilliseconds((int)this.sptCircularInterval.Value * 1000);
+                this.circularanimatimer.Interval = System.TimeSpan.FromMilliseconds((double)this.sptCircularInterval.Value * 1000);
                 this.circularanimatimer.Start();
             }
 
@@ -1318,23 +1318,23 @@ namespace Server
             if (this.enlargedkeeptimer == null)
             {
                 this.enlargedkeeptimer = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
-                this.enlargedkeeptimer.Interval = System.TimeSpan.FromMilliseconds((int)this.sptEnlargedEllipsePictureKeepDuration.Value * 1000);
+                this.enlargedkeeptimer.Interval = System.TimeSpan.FromMilliseconds((double)this.sptEnlargedEllipsePictureKeepDuration.Value * 1000);
                 this.enlargedkeeptimer.Tick += new EventHandler(enlargedkeeptimer_Tick);
             }
             else
             {
-                this.enlargedkeeptimer.Interval = System.TimeSpan.FromMilliseconds((int)this.sptEnlargedEllipsePictureKeepDuration.Value * 1000);
+                this.enlargedkeeptimer.Interval = System.TimeSpan.FromMilliseconds((double)this.sptEnlargedEllipsePictureKeepDuration.Value * 1000);
             }
             if (this.enlargeanimatimer == null)
             {
                 this.enlargeanimatimer = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
-                this.enlargeanimatimer.Interval = System.TimeSpan.FromMilliseconds((int)this.sptEllipsePictureEnlargeInterval.Value * 1000);
+                this.enlargeanimatimer.Interval = System.TimeSpan.FromMilliseconds((double)this.sptEllipsePictureEnlargeInterval.Value * 1000);
                 this.enlargeanimatimer.Tick += new EventHandler(enlargeanimatimer_Tick);
                 this.enlargeanimatimer.Start();
             }
             else
             {
-                this.enlargeanimatimer.Interval = System.TimeSpan.FromMilliseconds((int)this.sptEllipsePictureEnlargeInterval.Value * 1000);
+                this.enlargeanimatimer.Interval = System.TimeSpan.FromMilliseconds((double)this.sptEllipsePictureEnlargeInterval.Value * 1000);
                 this.enlargeanimatimer.Start();
             }
 
@@ -2281,7 +2281,7 @@ namespace Server
                 }
                 else
                 {
-                    this.oldPicture.OpacityMask = null;
+                    this.oldPicture.OpacityMask = this.currentPicture.OpacityMask = null;
                 }
 
                 if (this.scenetimer != null)

@@ -335,12 +335,12 @@ namespace Server
                     {
                         ImageBrush ib = new ImageBrush(ssData.PictureMaskPicture);
                         ib.Stretch = Stretch.Fill;
-                        this.oldPicture.OpacityMask = ib;
+                        this.oldPicture.OpacityMask = this.currentPicture.OpacityMask = ib;
                     }
                 }
                 else
                 {
-                    this.oldPicture.OpacityMask = null;
+                    this.oldPicture.OpacityMask = this.currentPicture.OpacityMask = null;
                 }
 
                 currentPicture.Opacity = 1 - ssData.PictureOpacity / 100d;
@@ -608,13 +608,13 @@ namespace Server
                 if (ellipseEnlargeClock == null)
                 {
                     ellipseEnlargeClock = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
-                    ellipseEnlargeClock.Interval = TimeSpan.FromMilliseconds((int)ssData.CircularInterval * 1000);
+                    ellipseEnlargeClock.Interval = TimeSpan.FromMilliseconds(ssData.CircularInterval * 1000d);
                     ellipseEnlargeClock.Tick += new EventHandler(ellipseEnlargeClock_Tick);
                     ellipseEnlargeClock.Start();
                 }
                 else
                 {
-                    ellipseEnlargeClock.Interval = TimeSpan.FromMilliseconds((int)ssData.CircularInterval * 1000);
+                    ellipseEnlargeClock.Interval = TimeSpan.FromMilliseconds(ssData.CircularInterval * 1000d);
                     ellipseEnlargeClock.Start();
                 }
 
@@ -1253,13 +1253,14 @@ namespace Server
             lblTime.FontFamily = new FontFamily("宋体");
             lblTime.FontSize = 12;
             this.lblTime.RenderTransform = new RotateTransform(0);
+            this.lblTime.Visibility = Visibility.Hidden;
 
             imgBack.Source = null;
             imgPhotoFrame.Source = null;
 
             oldPicture.Source = null;
             currentPicture.Source = null;
-            oldPicture.OpacityMask = null;
+            oldPicture.OpacityMask = currentPicture.OpacityMask = null;
         }
         #endregion
 

@@ -73,7 +73,7 @@ namespace Server {
         /// 포커스된 사용자의 정보를 편집 영역에 표시합니다.
         /// </summary>
         private void gridData_CurrentItemChanged(object sender, CurrentItemChangedEventArgs e) {
-            int i = tvData.FocusedRowHandle;
+            int i = gridData.GetRowListIndex(tvData.FocusedRowHandle);
 
             if (i >= 0 && i < users.Count) {
                 txtUserName.Text = users[i].UserName;
@@ -107,7 +107,7 @@ namespace Server {
             }
 
             // 추가 -------------------------------------------------------------------
-            users.Add(new UserData { UserID = users.Count + 1, UserName = txtUserName.Text, Password = txtPassword.Text, Memo = txtMemo.Text });
+            users.Add(new UserData { UserID = users.Count == 0 ? 1 : users.Max(u => u.UserID) + 1, UserName = txtUserName.Text, Password = txtPassword.Text, Memo = txtMemo.Text });
             gridData.RefreshData();
             tvData.FocusedRowHandle = users.Count - 1;
         }
@@ -122,7 +122,7 @@ namespace Server {
             }
 
             if (MessageBox.Show("Are you sure to delete the seleted item?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes) {
-                users.RemoveAt(tvData.FocusedRowHandle);
+                users.RemoveAt(gridData.GetRowListIndex(tvData.FocusedRowHandle));
                 gridData.RefreshData();
             }
         }
@@ -144,7 +144,7 @@ namespace Server {
             }
 
             // 사용자 명 중복 확인 -------------------------------------------
-            int handle = tvData.FocusedRowHandle;
+            int handle = gridData.GetRowListIndex(tvData.FocusedRowHandle);
             if (handle < 0 || handle >= users.Count) {
                 MessageBox.Show("Select a user to modify from grid.", App.Title, MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
