@@ -195,9 +195,11 @@ namespace Client
                 }
                 string l_Address = "net.tcp://" + App.ServerIP + "/SigninService";
                 App.ClientProxy.Endpoint.Address = new EndpointAddress(l_Address);
+                string l_Result;
                 try
                 {
                     App.ClientProxy.Open();
+                    l_Result = App.ClientProxy.Login(App.UserName, App.Password);   //進行連線動作
                 }
                 catch (Exception ex)
                 {
@@ -205,7 +207,6 @@ namespace Client
                     this.Close();
                     return;
                 }
-                string l_Result = App.ClientProxy.Login(App.UserName, App.Password);   //進行連線動作
                 if (l_Result != null)
                 {
                     DevExpress.Xpf.Core.DXMessageBox.Show(l_Result, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -1607,7 +1608,7 @@ namespace Client
                 l_JpegEncoder.FlipHorizontal = true;
                 l_JpegEncoder.Rotation = Rotation.Rotate180;
 
-                l_JpegEncoder.Frames.Add(BitmapFrame.Create(this.webcam.CurrentBitmap));
+                l_JpegEncoder.Frames.Add(BitmapFrame.Create(this.lastImage));
                 l_JpegEncoder.Save(l_FileStream);
                 l_FileStream.Close();
                 l_JpegEncoder = null;
@@ -1656,7 +1657,7 @@ namespace Client
                 l_JpegEncoder.FlipHorizontal = true;
                 l_JpegEncoder.Rotation = Rotation.Rotate180;
 
-                l_JpegEncoder.Frames.Add(BitmapFrame.Create(this.webcam.CurrentBitmap));
+                l_JpegEncoder.Frames.Add(BitmapFrame.Create(this.lastImage));
                 l_JpegEncoder.Save(l_PhotoStream);
                 l_PhotoStream.Close();
                 l_JpegEncoder = null;

@@ -384,7 +384,7 @@ namespace Client
                     if (_list[i].FontItalic)
                         formattedText.SetFontStyle(FontStyles.Italic);
 
-                    RotateTransform rt = new RotateTransform(_list[i].Angle, _list[i].Left / App.MMperPixel, _list[i].Top / App.MMperPixel);
+                    RotateTransform rt = new RotateTransform(_list[i].Angle, (_list[i].Left + dblOffsetX) / App.MMperPixel, (_list[i].Top + dblOffsetY) / App.MMperPixel);
                     dc.PushTransform(rt);
 
                     dc.DrawText(formattedText, new Point((_list[i].Left + dblOffsetX) / App.MMperPixel, (_list[i].Top + dblOffsetY)/ App.MMperPixel));

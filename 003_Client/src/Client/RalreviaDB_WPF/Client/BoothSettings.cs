@@ -1253,9 +1253,9 @@ namespace PhotoBooth
         #region method GetFileName
         private string GetFileName(string path)
         {
-            string name = "";
+            string name = path;
             int index = path.LastIndexOf(StringLookup.ResourceStrings.GetString(2678));
-            if (index > 0)
+            if (index >= 0)
             {
                 name = path.Substring(index + 1);
             }

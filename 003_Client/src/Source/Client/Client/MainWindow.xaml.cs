@@ -259,7 +259,7 @@ namespace Client
 
         private void OpenFolderClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
         {
-            string strFile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strFile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             strFile += "\\help\\Default.htm";
             try
             {

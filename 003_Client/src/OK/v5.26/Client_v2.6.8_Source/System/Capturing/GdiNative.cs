@@ -22,5 +22,8 @@ namespace nL69DFMT3xX2ikNdZb
 
         [DllImport("gdi32.dll", ExactSpelling = true)]
         public static extern bool DeleteObject(IntPtr hObject);
+
+        [DllImport("gdi32.dll", ExactSpelling = true)]
+        public static extern bool DeleteDC(IntPtr hdc);
     }
 }

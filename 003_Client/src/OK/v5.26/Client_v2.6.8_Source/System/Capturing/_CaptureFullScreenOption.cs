@@ -27,7 +27,7 @@ namespace ScreenCapture
                 (int)SystemParameters.VirtualScreenTop,
                 (int)SystemParameters.VirtualScreenWidth,
                 (int)SystemParameters.VirtualScreenHeight,
-                ignoreCursor);
+                false);
         }
 
         public static BitmapSource CaptureWindow(IntPtr hwnd, bool indicateVisible, Color indicatedColor, bool ignoreCursor)
@@ -67,7 +67,7 @@ namespace ScreenCapture
 
         public static BitmapSource CaptureScreen(int x, int y, int width, int height, bool ignoreCursor)
         {
-            return CaptureBitmap(NativeWindowMethods.GetDesktopWindow(), x, y, width, height, ignoreCursor);
+            return CaptureBitmap(NativeWindowMethods.GetDesktopWindow(), x, y, width, height, false);
         }
 
         public static BitmapSource CaptureBitmap(IntPtr hwnd, int x, int y, int width, int height, bool copy)
@@ -103,9 +103,9 @@ namespace ScreenCapture
             }
             finally
             {
+                GdiNative.DeleteDC(handleCompatibleDC);
                 GdiNative.DeleteObject(handleBitmap);
                 NativeWindowMethods.ReleaseDC(IntPtr.Zero, handleDesktopDC);
-                NativeWindowMethods.ReleaseDC(IntPtr.Zero, handleCompatibleDC);
             }
 
             return bmpSrc;
