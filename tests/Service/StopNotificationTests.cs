@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Threading;
-using System.Threading.Tasks;
 using SigninService;
 using Xunit;
 
@@ -19,12 +18,26 @@ namespace Tests
             }
         }
 
-        // Mono's WCF leaves an ambient transaction on the threads it runs on, which SQLite connections opened later there would
-        // join: the service and its client run on a thread of their own
+        // Mono's ServiceHost.Open leaves an ambient transaction on its thread, which SQLite connections opened later there would
+        // join: the service and its client run on a thread of their own that ends with the test, not on a pool thread
         [Fact]
-        public async Task SubscribedClientHearsTheServiceStop()
+        public void SubscribedClientHearsTheServiceStop()
         {
-            await Task.Run(() => SubscribeAndStop());
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    SubscribeAndStop();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            thread.Start();
+            thread.Join();
+            Assert.Null(failure);
         }
 
         private static void SubscribeAndStop()
