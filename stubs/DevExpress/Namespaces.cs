@@ -1,5 +1,5 @@
 // Stand-in for DevExpress office, printing and rich-edit namespaces (not served on NuGet here): the Server names most of them
-// only in using lines (Server/MagicLabelLive/MailMergeData.cs, Operation/j1dPsrMEf3fnvVg47n.cs, frmBarcodeGenerate.xaml.cs,
+// only in using lines (Server/MailMergeData.cs, Server/BitmapFileLoader.cs, frmBarcodeGenerate.xaml.cs,
 // frmShowSceneRename.xaml.cs); a namespace exists only with a type in it, so each gets an empty marker class.
 // IUriStreamProvider is the one type MailMergeData implements.
 using System.IO;
