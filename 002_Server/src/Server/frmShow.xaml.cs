@@ -38,14 +38,14 @@ namespace Server
         String timeFormat = "";
 
         List<EllipsePicture> ellipsePictureList = new List<EllipsePicture>();
-        DispatcherTimer ellipseEnlargeClock;
+        DispatcherTimer ellipseMoveClock;
         int itemIndex = 0;
         int enlargedPictureIndex = 0;
         double circularSpeed;
         int ellipsePictureEnlargeMode;
         double ellipsePictureEnlargeScale;
         double ellipsePictureEnlargeDuration;
-        int ellipse_ePictureType;
+        int ellipsePictureType;
         Point ellipse_Center;
         bool isPictureOnOff;
         bool isEllipsePictureEnable;
@@ -257,7 +257,7 @@ namespace Server
             this.ellipsePictureEnlargeDuration = ssData.EllipsePictureEnlargeDuration;
 
             //圆圈图片类型
-            this.ellipse_ePictureType = ssData.EllipsePictureType;
+            this.ellipsePictureType = ssData.EllipsePictureType;
 
             //圆心位置
             this.ellipse_Center.X = ssData.EllipseCenterX;
@@ -605,17 +605,17 @@ namespace Server
                 }
                 dir = null;
 
-                if (ellipseEnlargeClock == null)
+                if (ellipseMoveClock == null)
                 {
-                    ellipseEnlargeClock = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
-                    ellipseEnlargeClock.Interval = TimeSpan.FromMilliseconds(ssData.CircularInterval * 1000d);
-                    ellipseEnlargeClock.Tick += new EventHandler(ellipseEnlargeClock_Tick);
-                    ellipseEnlargeClock.Start();
+                    ellipseMoveClock = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
+                    ellipseMoveClock.Interval = TimeSpan.FromMilliseconds(ssData.CircularInterval * 1000d);
+                    ellipseMoveClock.Tick += new EventHandler(ellipseMoveClock_Tick);
+                    ellipseMoveClock.Start();
                 }
                 else
                 {
-                    ellipseEnlargeClock.Interval = TimeSpan.FromMilliseconds(ssData.CircularInterval * 1000d);
-                    ellipseEnlargeClock.Start();
+                    ellipseMoveClock.Interval = TimeSpan.FromMilliseconds(ssData.CircularInterval * 1000d);
+                    ellipseMoveClock.Start();
                 }
 
                 if (ssData.EllipsePictureEnlargeMode > 0)
@@ -790,7 +790,7 @@ namespace Server
                 return;
             }
 
-            int flag = ellipsePictureEnlargeMode;
+            int enlargeMode = ellipsePictureEnlargeMode;
 
             double scale = ellipsePictureEnlargeScale / 100;
 
@@ -798,24 +798,24 @@ namespace Server
 
             Storyboard sb = new Storyboard();
 
-            sb.Completed += new EventHandler(sb_Completed);
+            sb.Completed += new EventHandler(enlarge_Completed);
 
-            if (flag == 1)
+            if (enlargeMode == 1)
             {
                 //随机选择放大效果，重新创建放大图片控件
-                flag = random.Next(2, 6);
+                enlargeMode = random.Next(2, 6);
                 DestoryEnlargedEllipsePictureControl();
-                if (flag > 3)
+                if (enlargeMode > 3)
                 {
-                    ucRotateImage videoImage = new ucRotateImage();
-                    videoImage.Name = "EnlargedEllipsePicture";
-                    videoImage.Width = 0;
-                    videoImage.Height = 0;
-                    cvBack.Children.Add(videoImage);
-                    cvBack.RegisterName(videoImage.Name, videoImage);
-                    Canvas.SetLeft(videoImage, ellipse_Center.X);
-                    Canvas.SetTop(videoImage, ellipse_Center.Y);
-                    Panel.SetZIndex(videoImage, 2000);
+                    ucRotateImage rotateImage = new ucRotateImage();
+                    rotateImage.Name = "EnlargedEllipsePicture";
+                    rotateImage.Width = 0;
+                    rotateImage.Height = 0;
+                    cvBack.Children.Add(rotateImage);
+                    cvBack.RegisterName(rotateImage.Name, rotateImage);
+                    Canvas.SetLeft(rotateImage, ellipse_Center.X);
+                    Canvas.SetTop(rotateImage, ellipse_Center.Y);
+                    Panel.SetZIndex(rotateImage, 2000);
                 }
                 else
                 {
@@ -840,38 +840,38 @@ namespace Server
 
             element = cvBack.FindName("EnlargedEllipsePicture");
 
-            if (flag == 2)
+            if (enlargeMode == 2)
             {
                 if (element is Image)
                 {
                     //缩放
                     element = element as Image;
 
-                    DoubleAnimation daImgData = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData2 = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData3 = new DoubleAnimation(0, cvBack.Width * scale, duration);
-                    DoubleAnimation daImgData4 = new DoubleAnimation(0, cvBack.Height * scale, duration);
+                    DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
+                    DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
+                    DoubleAnimation daWidth = new DoubleAnimation(0, cvBack.Width * scale, duration);
+                    DoubleAnimation daHeight = new DoubleAnimation(0, cvBack.Height * scale, duration);
 
-                    daImgData.DecelerationRatio = 1;
-                    daImgData2.DecelerationRatio = 1;
-                    daImgData3.DecelerationRatio = 1;
-                    daImgData4.DecelerationRatio = 1;
+                    daX.DecelerationRatio = 1;
+                    daY.DecelerationRatio = 1;
+                    daWidth.DecelerationRatio = 1;
+                    daHeight.DecelerationRatio = 1;
 
-                    sb.Children.Add(daImgData);
-                    sb.Children.Add(daImgData2);
-                    sb.Children.Add(daImgData3);
-                    sb.Children.Add(daImgData4);
+                    sb.Children.Add(daX);
+                    sb.Children.Add(daY);
+                    sb.Children.Add(daWidth);
+                    sb.Children.Add(daHeight);
 
-                    Storyboard.SetTarget(daImgData, element as Image);
-                    Storyboard.SetTarget(daImgData2, element as Image);
-                    Storyboard.SetTarget(daImgData3, element as Image);
-                    Storyboard.SetTarget(daImgData4, element as Image);
+                    Storyboard.SetTarget(daX, element as Image);
+                    Storyboard.SetTarget(daY, element as Image);
+                    Storyboard.SetTarget(daWidth, element as Image);
+                    Storyboard.SetTarget(daHeight, element as Image);
 
-                    Storyboard.SetTargetProperty(daImgData3, new PropertyPath(Image.WidthProperty));
-                    Storyboard.SetTargetProperty(daImgData4, new PropertyPath(Image.HeightProperty));
+                    Storyboard.SetTargetProperty(daWidth, new PropertyPath(Image.WidthProperty));
+                    Storyboard.SetTargetProperty(daHeight, new PropertyPath(Image.HeightProperty));
 
-                    Storyboard.SetTargetProperty(daImgData, new PropertyPath(Canvas.LeftProperty));
-                    Storyboard.SetTargetProperty(daImgData2, new PropertyPath(Canvas.TopProperty));
+                    Storyboard.SetTargetProperty(daX, new PropertyPath(Canvas.LeftProperty));
+                    Storyboard.SetTargetProperty(daY, new PropertyPath(Canvas.TopProperty));
 
                     (element as Image).Visibility = Visibility.Visible;
                     sb.Begin(element as Image, true);
@@ -879,7 +879,7 @@ namespace Server
                     keepImageShow = true;
                 }
             }
-            if (flag == 3)
+            if (enlargeMode == 3)
             {
                 if (element is Image)
                 {
@@ -888,35 +888,35 @@ namespace Server
 
                     (element as Image).RenderTransformOrigin = new Point(0.5, 0.5);
 
-                    DoubleAnimation daImgData = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData2 = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData3 = new DoubleAnimation(0, cvBack.Width * scale, duration);
-                    DoubleAnimation daImgData4 = new DoubleAnimation(0, cvBack.Height * scale, duration);
-                    DoubleAnimation daImgData5 = new DoubleAnimation(0, 360.0, duration);
-                    daImgData5.DecelerationRatio = 1;
+                    DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
+                    DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
+                    DoubleAnimation daWidth = new DoubleAnimation(0, cvBack.Width * scale, duration);
+                    DoubleAnimation daHeight = new DoubleAnimation(0, cvBack.Height * scale, duration);
+                    DoubleAnimation daAngle = new DoubleAnimation(0, 360.0, duration);
+                    daAngle.DecelerationRatio = 1;
 
-                    sb.Children.Add(daImgData);
-                    sb.Children.Add(daImgData2);
-                    sb.Children.Add(daImgData3);
-                    sb.Children.Add(daImgData4);
-                    sb.Children.Add(daImgData5);
+                    sb.Children.Add(daX);
+                    sb.Children.Add(daY);
+                    sb.Children.Add(daWidth);
+                    sb.Children.Add(daHeight);
+                    sb.Children.Add(daAngle);
 
                     (element as Image).RenderTransform = new RotateTransform();
 
 
-                    Storyboard.SetTarget(daImgData, element as Image);
-                    Storyboard.SetTarget(daImgData2, element as Image);
-                    Storyboard.SetTarget(daImgData3, element as Image);
-                    Storyboard.SetTarget(daImgData4, element as Image);
-                    Storyboard.SetTarget(daImgData5, element as Image);
+                    Storyboard.SetTarget(daX, element as Image);
+                    Storyboard.SetTarget(daY, element as Image);
+                    Storyboard.SetTarget(daWidth, element as Image);
+                    Storyboard.SetTarget(daHeight, element as Image);
+                    Storyboard.SetTarget(daAngle, element as Image);
 
-                    Storyboard.SetTargetProperty(daImgData3, new PropertyPath(Image.WidthProperty));
-                    Storyboard.SetTargetProperty(daImgData4, new PropertyPath(Image.HeightProperty));
+                    Storyboard.SetTargetProperty(daWidth, new PropertyPath(Image.WidthProperty));
+                    Storyboard.SetTargetProperty(daHeight, new PropertyPath(Image.HeightProperty));
 
-                    Storyboard.SetTargetProperty(daImgData, new PropertyPath(Canvas.LeftProperty));
-                    Storyboard.SetTargetProperty(daImgData2, new PropertyPath(Canvas.TopProperty));
+                    Storyboard.SetTargetProperty(daX, new PropertyPath(Canvas.LeftProperty));
+                    Storyboard.SetTargetProperty(daY, new PropertyPath(Canvas.TopProperty));
 
-                    Storyboard.SetTargetProperty(daImgData5, new PropertyPath(Image.RenderTransformProperty + ".(RotateTransform.Angle)"));
+                    Storyboard.SetTargetProperty(daAngle, new PropertyPath(Image.RenderTransformProperty + ".(RotateTransform.Angle)"));
 
                     (element as Image).Visibility = Visibility.Visible;
                     sb.Begin(element as Image, true);
@@ -924,7 +924,7 @@ namespace Server
                 }
 
             }
-            if (flag == 4)
+            if (enlargeMode == 4)
             {
 
 
@@ -934,37 +934,37 @@ namespace Server
 
                     element = element as ucRotateImage;
 
-                    DoubleAnimation daImgData = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData2 = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData3 = new DoubleAnimation(0, cvBack.Width * scale, duration);
-                    DoubleAnimation daImgData4 = new DoubleAnimation(0, cvBack.Height * scale, duration);
+                    DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
+                    DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
+                    DoubleAnimation daWidth = new DoubleAnimation(0, cvBack.Width * scale, duration);
+                    DoubleAnimation daHeight = new DoubleAnimation(0, cvBack.Height * scale, duration);
 
-                    sb.Children.Add(daImgData);
-                    sb.Children.Add(daImgData2);
-                    sb.Children.Add(daImgData3);
-                    sb.Children.Add(daImgData4);
+                    sb.Children.Add(daX);
+                    sb.Children.Add(daY);
+                    sb.Children.Add(daWidth);
+                    sb.Children.Add(daHeight);
 
-                    Storyboard.SetTarget(daImgData, element as ucRotateImage);
-                    Storyboard.SetTarget(daImgData2, element as ucRotateImage);
-                    Storyboard.SetTarget(daImgData3, element as ucRotateImage);
-                    Storyboard.SetTarget(daImgData4, element as ucRotateImage);
+                    Storyboard.SetTarget(daX, element as ucRotateImage);
+                    Storyboard.SetTarget(daY, element as ucRotateImage);
+                    Storyboard.SetTarget(daWidth, element as ucRotateImage);
+                    Storyboard.SetTarget(daHeight, element as ucRotateImage);
 
-                    Storyboard.SetTargetProperty(daImgData, new PropertyPath(Canvas.LeftProperty));
-                    Storyboard.SetTargetProperty(daImgData2, new PropertyPath(Canvas.TopProperty));
+                    Storyboard.SetTargetProperty(daX, new PropertyPath(Canvas.LeftProperty));
+                    Storyboard.SetTargetProperty(daY, new PropertyPath(Canvas.TopProperty));
 
-                    Storyboard.SetTargetProperty(daImgData3, new PropertyPath(ucRotateImage.WidthProperty));
-                    Storyboard.SetTargetProperty(daImgData4, new PropertyPath(ucRotateImage.HeightProperty));
+                    Storyboard.SetTargetProperty(daWidth, new PropertyPath(ucRotateImage.WidthProperty));
+                    Storyboard.SetTargetProperty(daHeight, new PropertyPath(ucRotateImage.HeightProperty));
 
                     (element as ucRotateImage).Visibility = Visibility.Visible;
                     (element as ucRotateImage).AnimationDuration = (int)(ellipsePictureEnlargeDuration * 1000);
-                    (element as ucRotateImage).BeginAnimation(flag);
+                    (element as ucRotateImage).BeginAnimation(enlargeMode);
 
                     sb.Begin(element as ucRotateImage, true);
                     keepImageShow = true;
 
                 }
             }
-            if (flag == 5)
+            if (enlargeMode == 5)
             {
 
 
@@ -974,30 +974,30 @@ namespace Server
 
                     element = element as ucRotateImage;
 
-                    DoubleAnimation daImgData = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData2 = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
-                    DoubleAnimation daImgData3 = new DoubleAnimation(0, cvBack.Width * scale, duration);
-                    DoubleAnimation daImgData4 = new DoubleAnimation(0, cvBack.Height * scale, duration);
+                    DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
+                    DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
+                    DoubleAnimation daWidth = new DoubleAnimation(0, cvBack.Width * scale, duration);
+                    DoubleAnimation daHeight = new DoubleAnimation(0, cvBack.Height * scale, duration);
 
-                    sb.Children.Add(daImgData);
-                    sb.Children.Add(daImgData2);
-                    sb.Children.Add(daImgData3);
-                    sb.Children.Add(daImgData4);
+                    sb.Children.Add(daX);
+                    sb.Children.Add(daY);
+                    sb.Children.Add(daWidth);
+                    sb.Children.Add(daHeight);
 
-                    Storyboard.SetTarget(daImgData, element as ucRotateImage);
-                    Storyboard.SetTarget(daImgData2, element as ucRotateImage);
-                    Storyboard.SetTarget(daImgData3, element as ucRotateImage);
-                    Storyboard.SetTarget(daImgData4, element as ucRotateImage);
+                    Storyboard.SetTarget(daX, element as ucRotateImage);
+                    Storyboard.SetTarget(daY, element as ucRotateImage);
+                    Storyboard.SetTarget(daWidth, element as ucRotateImage);
+                    Storyboard.SetTarget(daHeight, element as ucRotateImage);
 
-                    Storyboard.SetTargetProperty(daImgData, new PropertyPath(Canvas.LeftProperty));
-                    Storyboard.SetTargetProperty(daImgData2, new PropertyPath(Canvas.TopProperty));
+                    Storyboard.SetTargetProperty(daX, new PropertyPath(Canvas.LeftProperty));
+                    Storyboard.SetTargetProperty(daY, new PropertyPath(Canvas.TopProperty));
 
-                    Storyboard.SetTargetProperty(daImgData3, new PropertyPath(ucRotateImage.WidthProperty));
-                    Storyboard.SetTargetProperty(daImgData4, new PropertyPath(ucRotateImage.HeightProperty));
+                    Storyboard.SetTargetProperty(daWidth, new PropertyPath(ucRotateImage.WidthProperty));
+                    Storyboard.SetTargetProperty(daHeight, new PropertyPath(ucRotateImage.HeightProperty));
 
                     (element as ucRotateImage).Visibility = Visibility.Visible;
                     (element as ucRotateImage).AnimationDuration = (int)(ellipsePictureEnlargeDuration * 1000);
-                    (element as ucRotateImage).BeginAnimation(flag);
+                    (element as ucRotateImage).BeginAnimation(enlargeMode);
 
                     sb.Begin(element as ucRotateImage, true);
                     keepImageShow = true;
@@ -1007,9 +1007,9 @@ namespace Server
 
         }
 
-        void ellipseEnlargeClock_Tick(object sender, EventArgs e)
+        void ellipseMoveClock_Tick(object sender, EventArgs e)
         {
-            ellipseEnlargeClock.Stop();
+            ellipseMoveClock.Stop();
 
 
             if (!isEllipsePictureEnable)
@@ -1018,11 +1018,11 @@ namespace Server
             }
 
             //当前已填充的图片数
-            int flagEnlarged = getCurrentPictureCount();
+            int loadedCount = getCurrentPictureCount();
 
-            if (flagEnlarged < ellipsePictureList.Count)
+            if (loadedCount < ellipsePictureList.Count)
             {
-                onIefficientReplaceElipsePicture(flagEnlarged);
+                ReplaceEllipsePicture(loadedCount);
             }
             else
             {
@@ -1032,7 +1032,7 @@ namespace Server
                     if (ellipsePictureList[i].Step >= ellipsePictureList.Count)
                     {
                         ellipsePictureList[i].Step = 0;
-                        onIefficientReplaceElipsePicture(i);
+                        ReplaceEllipsePicture(i);
                         break;
                     }
                 }
@@ -1047,7 +1047,7 @@ namespace Server
         private void ellipsePictureMove()
         {
             Storyboard sb = new Storyboard();
-            sb.Completed += new EventHandler(sb_Completed2);
+            sb.Completed += new EventHandler(ellipseMove_Completed);
             int cnt = ellipsePictureList.Count;
             //旋转策略
             Duration duration = new Duration(TimeSpan.FromMilliseconds((101 - circularSpeed) * 100));
@@ -1085,11 +1085,11 @@ namespace Server
             DirectoryInfo dir = null;
             string key = "*.jpg";
 
-            if (ellipse_ePictureType == 0)
+            if (ellipsePictureType == 0)
             {
                 dir = new DirectoryInfo(App.OutputFolder + "\\Ink");
             }
-            else if (ellipse_ePictureType == 1)
+            else if (ellipsePictureType == 1)
             {
                 dir = new DirectoryInfo(App.OutputFolder + "\\EllipsePictureMaterial");
                 key = "Picture.jpg";
@@ -1105,7 +1105,7 @@ namespace Server
         /// <summary>
         /// 用尚未显示的图片替换指定位置的圆周图片
         /// </summary>
-        private void onIefficientReplaceElipsePicture(int index)
+        private void ReplaceEllipsePicture(int index)
         {
             FileInfo[] fileInfoArray = GetEllipsePictureFiles();
             if (fileInfoArray.Length == 0)
@@ -1237,7 +1237,7 @@ namespace Server
         {
             if (this.pictureTimer != null) { this.pictureTimer.Stop(); }
             if (this.clock != null) { this.clock.Stop(); }
-            if (this.ellipseEnlargeClock != null) { this.ellipseEnlargeClock.Stop(); }
+            if (this.ellipseMoveClock != null) { this.ellipseMoveClock.Stop(); }
             if (this.ellipsePictureEnlargeTimer != null) { this.ellipsePictureEnlargeTimer.Stop(); }
             if (this.enlargedEllipsePictureKeepTimer != null) { this.enlargedEllipsePictureKeepTimer.Stop(); }
             DestoryEllipsePictureImageControl();
@@ -1459,7 +1459,7 @@ namespace Server
 
         #region 事件处理
 
-        private void BackgroudkWindow_Loaded(object sender, RoutedEventArgs e)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             clock = new DispatcherTimer(DispatcherPriority.Input, this.Dispatcher);
 
@@ -1481,13 +1481,13 @@ namespace Server
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void sb_Completed(object sender, EventArgs e)
+        private void enlarge_Completed(object sender, EventArgs e)
         {
             enlargedEllipsePictureKeepTimer.Start();
         }
 
         //电子墨水滚动Animation完成，更新位置
-        private void sb_Completed2(object sender, EventArgs e)
+        private void ellipseMove_Completed(object sender, EventArgs e)
         {
             Point mLast = ellipsePictureList[0].Position;
 
@@ -1506,7 +1506,7 @@ namespace Server
 
             }
 
-            ellipseEnlargeClock.Start();
+            ellipseMoveClock.Start();
         }
         #endregion
 
