@@ -54,7 +54,7 @@ namespace Server
 
         #region Three Ellipse Pictures 
 
-        private List<EllipsePicture> epss = new List<EllipsePicture>();
+        private List<EllipsePicture> ellipsePictures = new List<EllipsePicture>();
 
         private DispatcherTimer circularanimatimer = null;
 
@@ -64,7 +64,7 @@ namespace Server
 
         private int imageStep = 0;
 
-        private int imageStep2 = 0;
+        private int enlargedImageStep = 0;
 
         private bool bAnimationState = false;
 
@@ -131,7 +131,7 @@ namespace Server
             }
         };
 
-        private static TransitionEffect[][] TransitionEffectSets2 = new TransitionEffect[][]
+        private static TransitionEffect[][] TransitionEffectSetsByMode = new TransitionEffect[][]
         {
             new TransitionEffect[] { new ShrinkTransitionEffect() },
             new TransitionEffect[] { new BlindsTransitionEffect() },
@@ -724,7 +724,7 @@ namespace Server
 
         }
 
-        private void soundPlayer_MediaEnded(object sender, RoutedEventArgs e)
+        private void videoPlayer_MediaEnded(object sender, RoutedEventArgs e)
         {
             videoPlayer.Position = new TimeSpan(0, 0, 0);
         }
@@ -791,12 +791,12 @@ namespace Server
             if (((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex == 0)
             {
                 oldPicture.Visibility = Visibility.Hidden;
-                ShowSaturateBitmapEffect(false);
+                ShowPhoto(false);
             }
             else
             {
                 oldPicture.Visibility = Visibility.Visible;
-                ShowSaturateBitmapEffect(true);
+                ShowPhoto(true);
             }
             if (!this.scenetimer.IsEnabled)
             {
@@ -805,11 +805,11 @@ namespace Server
             }
         }
 
-        private void ShowSaturateBitmapEffect(bool v)
+        private void ShowPhoto(bool useTransition)
         {
             if (this.photoshow != null)
             {
-                if (v == true)
+                if (useTransition == true)
                 {
                     this.currentPicture.Source = this.photoshow.CurrentPhoto;
                     this.oldPicture.Source = this.photoshow.PreviousPhoto;
@@ -821,18 +821,18 @@ namespace Server
 
                     if (((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex > 1)
                     {
-                        effectsets = TransitionEffectSets2;
+                        effectsets = TransitionEffectSetsByMode;
                         effectset = effectsets[(((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex - 2) % effectsets.Length];
-                        int value2 = random.Next(0, effectset.Length);
-                        effect = effectset[value2];
+                        int effectIndex = random.Next(0, effectset.Length);
+                        effect = effectset[effectIndex];
                     }
 
                     if (((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex == 1)
                     {
-                        RandomizedTransitionEffect effect2 = effect as RandomizedTransitionEffect;
-                        if (effect2 != null)
+                        RandomizedTransitionEffect randomizedEffect = effect as RandomizedTransitionEffect;
+                        if (randomizedEffect != null)
                         {
-                            effect2.RandomSeed = random.NextDouble();
+                            randomizedEffect.RandomSeed = random.NextDouble();
                         }
                     }
 
@@ -1079,7 +1079,7 @@ namespace Server
             //清除原来的内容
             DeleteEllipsePictures();
             DeleteCurrentEllipsePicture();
-            epss.Clear();
+            ellipsePictures.Clear();
 
             int paraX = (int)sptEllipseCenterX.Value;
             int paraY = (int)sptEllipseCenterY.Value;
@@ -1087,13 +1087,13 @@ namespace Server
             int diameterY = (int)sptEllipseDiameterY.Value;
             int pictureNumber = (int)sptEllipsePictureCount.Value;
 
-            double pi = Math.PI / 180.0;
-            pi = pi * 360 / pictureNumber;
+            double angleStep = Math.PI / 180.0;
+            angleStep = angleStep * 360 / pictureNumber;
             for (int iLoop = 0; iLoop < pictureNumber; iLoop++)
             {
                 Point newPos = new Point();
-                newPos.X = paraX - diameterX / 2 + diameterX / 2 + diameterX / 2 * Math.Cos(iLoop * pi);
-                newPos.Y = paraY - diameterY / 2 + diameterY / 2 + diameterY / 2 * Math.Sin(iLoop * pi);
+                newPos.X = paraX - diameterX / 2 + diameterX / 2 + diameterX / 2 * Math.Cos(iLoop * angleStep);
+                newPos.Y = paraY - diameterY / 2 + diameterY / 2 + diameterY / 2 * Math.Sin(iLoop * angleStep);
                 //图片中心点位置
                 newPos.X -= (double)sptEllipsePictureMaxWidth.Value / 2.0;
                 newPos.Y -= (double)sptEllipsePictureMaxHeight.Value / 2.0;
@@ -1107,7 +1107,7 @@ namespace Server
                 Canvas.SetLeft(img, newPos.X);
                 Canvas.SetTop(img, newPos.Y);
                 Panel.SetZIndex(img, 1000 - iLoop);
-                epss.Add(new EllipsePicture() { ImageControlName = img.Name, Position = newPos, ImageFile = "", Step = iLoop, daX = new DoubleAnimation(), daY = new DoubleAnimation() });
+                ellipsePictures.Add(new EllipsePicture() { ImageControlName = img.Name, Position = newPos, ImageFile = "", Step = iLoop, daX = new DoubleAnimation(), daY = new DoubleAnimation() });
             }
             for (int iLoop = 0; iLoop < pictureNumber; iLoop++)
             {
@@ -1127,129 +1127,129 @@ namespace Server
                         //缓动函数
                         case 1:
                             pw.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = pw;
-                            epss[iLoop].daY.EasingFunction = pw;
+                            ellipsePictures[iLoop].daX.EasingFunction = pw;
+                            ellipsePictures[iLoop].daY.EasingFunction = pw;
                             break;
                         case 2:
                             pw.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = pw;
-                            epss[iLoop].daY.EasingFunction = pw;
+                            ellipsePictures[iLoop].daX.EasingFunction = pw;
+                            ellipsePictures[iLoop].daY.EasingFunction = pw;
                             break;
                         case 3:
                             pw.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = pw;
-                            epss[iLoop].daY.EasingFunction = pw;
+                            ellipsePictures[iLoop].daX.EasingFunction = pw;
+                            ellipsePictures[iLoop].daY.EasingFunction = pw;
                             break;
 
                         case 4:
                             ce.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = ce;
-                            epss[iLoop].daY.EasingFunction = ce;
+                            ellipsePictures[iLoop].daX.EasingFunction = ce;
+                            ellipsePictures[iLoop].daY.EasingFunction = ce;
                             break;
                         case 5:
                             ce.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = ce;
-                            epss[iLoop].daY.EasingFunction = ce;
+                            ellipsePictures[iLoop].daX.EasingFunction = ce;
+                            ellipsePictures[iLoop].daY.EasingFunction = ce;
                             break;
                         case 6:
                             ce.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = ce;
-                            epss[iLoop].daY.EasingFunction = ce;
+                            ellipsePictures[iLoop].daX.EasingFunction = ce;
+                            ellipsePictures[iLoop].daY.EasingFunction = ce;
                             break;
 
                         case 7:
                             be.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = be;
-                            epss[iLoop].daY.EasingFunction = be;
+                            ellipsePictures[iLoop].daX.EasingFunction = be;
+                            ellipsePictures[iLoop].daY.EasingFunction = be;
                             break;
                         case 8:
                             be.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = be;
-                            epss[iLoop].daY.EasingFunction = be;
+                            ellipsePictures[iLoop].daX.EasingFunction = be;
+                            ellipsePictures[iLoop].daY.EasingFunction = be;
                             break;
                         case 9:
                             be.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = be;
-                            epss[iLoop].daY.EasingFunction = be;
+                            ellipsePictures[iLoop].daX.EasingFunction = be;
+                            ellipsePictures[iLoop].daY.EasingFunction = be;
                             break;
 
                         case 10:
                             ee.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = ee;
-                            epss[iLoop].daY.EasingFunction = ee;
+                            ellipsePictures[iLoop].daX.EasingFunction = ee;
+                            ellipsePictures[iLoop].daY.EasingFunction = ee;
                             break;
                         case 11:
                             ee.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = ee;
-                            epss[iLoop].daY.EasingFunction = ee;
+                            ellipsePictures[iLoop].daX.EasingFunction = ee;
+                            ellipsePictures[iLoop].daY.EasingFunction = ee;
                             break;
                         case 12:
                             ee.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = ee;
-                            epss[iLoop].daY.EasingFunction = ee;
+                            ellipsePictures[iLoop].daX.EasingFunction = ee;
+                            ellipsePictures[iLoop].daY.EasingFunction = ee;
                             break;
 
                         case 13:
                             back.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = back;
-                            epss[iLoop].daY.EasingFunction = back;
+                            ellipsePictures[iLoop].daX.EasingFunction = back;
+                            ellipsePictures[iLoop].daY.EasingFunction = back;
                             break;
                         case 14:
                             back.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = back;
-                            epss[iLoop].daY.EasingFunction = back;
+                            ellipsePictures[iLoop].daX.EasingFunction = back;
+                            ellipsePictures[iLoop].daY.EasingFunction = back;
                             break;
                         case 15:
                             back.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = back;
-                            epss[iLoop].daY.EasingFunction = back;
+                            ellipsePictures[iLoop].daX.EasingFunction = back;
+                            ellipsePictures[iLoop].daY.EasingFunction = back;
                             break;
 
                         case 16:
                             cubic.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = cubic;
-                            epss[iLoop].daY.EasingFunction = cubic;
+                            ellipsePictures[iLoop].daX.EasingFunction = cubic;
+                            ellipsePictures[iLoop].daY.EasingFunction = cubic;
                             break;
                         case 17:
                             cubic.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = cubic;
-                            epss[iLoop].daY.EasingFunction = cubic;
+                            ellipsePictures[iLoop].daX.EasingFunction = cubic;
+                            ellipsePictures[iLoop].daY.EasingFunction = cubic;
                             break;
                         case 18:
                             cubic.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = cubic;
-                            epss[iLoop].daY.EasingFunction = cubic;
+                            ellipsePictures[iLoop].daX.EasingFunction = cubic;
+                            ellipsePictures[iLoop].daY.EasingFunction = cubic;
                             break;
 
                         case 19:
                             quintic.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = quintic;
-                            epss[iLoop].daY.EasingFunction = quintic;
+                            ellipsePictures[iLoop].daX.EasingFunction = quintic;
+                            ellipsePictures[iLoop].daY.EasingFunction = quintic;
                             break;
                         case 20:
                             quintic.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = quintic;
-                            epss[iLoop].daY.EasingFunction = quintic;
+                            ellipsePictures[iLoop].daX.EasingFunction = quintic;
+                            ellipsePictures[iLoop].daY.EasingFunction = quintic;
                             break;
                         case 21:
                             quintic.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = quintic;
-                            epss[iLoop].daY.EasingFunction = quintic;
+                            ellipsePictures[iLoop].daX.EasingFunction = quintic;
+                            ellipsePictures[iLoop].daY.EasingFunction = quintic;
                             break;
                         case 22:
                             sine.EasingMode = EasingMode.EaseIn;
-                            epss[iLoop].daX.EasingFunction = sine;
-                            epss[iLoop].daY.EasingFunction = sine;
+                            ellipsePictures[iLoop].daX.EasingFunction = sine;
+                            ellipsePictures[iLoop].daY.EasingFunction = sine;
                             break;
                         case 23:
                             sine.EasingMode = EasingMode.EaseOut;
-                            epss[iLoop].daX.EasingFunction = sine;
-                            epss[iLoop].daY.EasingFunction = sine;
+                            ellipsePictures[iLoop].daX.EasingFunction = sine;
+                            ellipsePictures[iLoop].daY.EasingFunction = sine;
                             break;
                         case 24:
                             sine.EasingMode = EasingMode.EaseInOut;
-                            epss[iLoop].daX.EasingFunction = sine;
-                            epss[iLoop].daY.EasingFunction = sine;
+                            ellipsePictures[iLoop].daX.EasingFunction = sine;
+                            ellipsePictures[iLoop].daY.EasingFunction = sine;
                             break;
                         default:
                             break;
@@ -1258,7 +1258,7 @@ namespace Server
             }
 
             //载入图片
-            this.IntOfEllipsePicture();
+            this.InitEllipsePictures();
 
             if (this.circularanimatimer == null)
             {
@@ -1401,18 +1401,18 @@ namespace Server
                 return;
             //获取文件夹所有的图片文件，做个循环，顺序播放
             int nReadyToChanged = this.GetLoadedEllipsePictures();
-            if (nReadyToChanged < this.epss.Count)
+            if (nReadyToChanged < this.ellipsePictures.Count)
             {
                 this.ChangeEllipsePictureByStepTimer(nReadyToChanged);
             }
             else
             {
                 //循序取图片
-                for (int iLoop = 0; iLoop < this.epss.Count; iLoop++)
+                for (int iLoop = 0; iLoop < this.ellipsePictures.Count; iLoop++)
                 {
-                    if (this.epss[iLoop].Step >= this.epss.Count)
+                    if (this.ellipsePictures[iLoop].Step >= this.ellipsePictures.Count)
                     {
-                        this.epss[iLoop].Step = 0;
+                        this.ellipsePictures[iLoop].Step = 0;
                         this.ChangeEllipsePictureByStepTimer(iLoop);
                         break;
                     }
@@ -1428,30 +1428,30 @@ namespace Server
         {
             Storyboard storyboard = new Storyboard();
             storyboard.Completed += new EventHandler(storyboard_Completed);
-            int pictureNumber = this.epss.Count;
+            int pictureNumber = this.ellipsePictures.Count;
             Duration dutime = new Duration(TimeSpan.FromMilliseconds((101 - (double)sptCircularSpeed.Value) * 100));
             for (int iLoop = 0; iLoop < pictureNumber; iLoop++)
             {
-                this.epss[iLoop].daX.From = this.epss[iLoop].Position.X;
-                this.epss[iLoop].daX.To = this.epss[(iLoop + 1) % pictureNumber].Position.X;
-                this.epss[iLoop].daX.Duration = dutime;
+                this.ellipsePictures[iLoop].daX.From = this.ellipsePictures[iLoop].Position.X;
+                this.ellipsePictures[iLoop].daX.To = this.ellipsePictures[(iLoop + 1) % pictureNumber].Position.X;
+                this.ellipsePictures[iLoop].daX.Duration = dutime;
 
-                this.epss[iLoop].daY.From = this.epss[iLoop].Position.Y;
-                this.epss[iLoop].daY.To = this.epss[(iLoop + 1) % pictureNumber].Position.Y;
-                this.epss[iLoop].daY.Duration = dutime;
+                this.ellipsePictures[iLoop].daY.From = this.ellipsePictures[iLoop].Position.Y;
+                this.ellipsePictures[iLoop].daY.To = this.ellipsePictures[(iLoop + 1) % pictureNumber].Position.Y;
+                this.ellipsePictures[iLoop].daY.Duration = dutime;
 
 
-                storyboard.Children.Add(this.epss[iLoop].daX);
-                storyboard.Children.Add(this.epss[iLoop].daY);
+                storyboard.Children.Add(this.ellipsePictures[iLoop].daX);
+                storyboard.Children.Add(this.ellipsePictures[iLoop].daY);
 
-                object element = this.cvBack.FindName(this.epss[iLoop].ImageControlName);
+                object element = this.cvBack.FindName(this.ellipsePictures[iLoop].ImageControlName);
 
                 if (element is Image)
                 {
-                    Storyboard.SetTarget(this.epss[iLoop].daX, (element as Image));
-                    Storyboard.SetTarget(this.epss[iLoop].daY, (element as Image));
-                    Storyboard.SetTargetProperty(this.epss[iLoop].daX, new PropertyPath("(Canvas.Left)"));
-                    Storyboard.SetTargetProperty(this.epss[iLoop].daY, new PropertyPath("(Canvas.Top)"));
+                    Storyboard.SetTarget(this.ellipsePictures[iLoop].daX, (element as Image));
+                    Storyboard.SetTarget(this.ellipsePictures[iLoop].daY, (element as Image));
+                    Storyboard.SetTargetProperty(this.ellipsePictures[iLoop].daX, new PropertyPath("(Canvas.Left)"));
+                    Storyboard.SetTargetProperty(this.ellipsePictures[iLoop].daY, new PropertyPath("(Canvas.Top)"));
                 }
             }
             storyboard.Begin();
@@ -1465,7 +1465,7 @@ namespace Server
             double scale = (double)sptEllipsePictureEnlargeScale.Value / 100.0;
             Duration dutime = TimeSpan.FromMilliseconds((double)sptEllipsePictureEnlargeDuration.Value * 1000);
             Storyboard storyboard = new Storyboard();
-            storyboard.Completed += new EventHandler(storyboard_Completed2);
+            storyboard.Completed += new EventHandler(enlargeStoryboard_Completed);
             object element;
 
             if (showtype == 1)
@@ -1508,8 +1508,8 @@ namespace Server
             {
                 DoubleAnimation daX = new DoubleAnimation();
                 DoubleAnimation daY = new DoubleAnimation();
-                DoubleAnimation daZoomIn = new DoubleAnimation();
-                DoubleAnimation daZoomIn2 = new DoubleAnimation();
+                DoubleAnimation daWidth = new DoubleAnimation();
+                DoubleAnimation daHeight = new DoubleAnimation();
 
                 //Position
                 daX.From = (double)this.sptEllipseCenterX.Value;
@@ -1520,32 +1520,32 @@ namespace Server
                 daY.To = this.cvBack.Height * (1 - scale) / 2;
                 daY.Duration = dutime;
 
-                daZoomIn.From = 0;
-                daZoomIn.To = this.cvBack.Width * scale;
-                daZoomIn.Duration = dutime;
+                daWidth.From = 0;
+                daWidth.To = this.cvBack.Width * scale;
+                daWidth.Duration = dutime;
 
-                daZoomIn2.From = 0;
-                daZoomIn2.To = this.cvBack.Height * scale;
-                daZoomIn2.Duration = dutime;
+                daHeight.From = 0;
+                daHeight.To = this.cvBack.Height * scale;
+                daHeight.Duration = dutime;
 
                 daX.DecelerationRatio = 1;
                 daY.DecelerationRatio = 1;
-                daZoomIn.DecelerationRatio = 1;
-                daZoomIn2.DecelerationRatio = 1;
+                daWidth.DecelerationRatio = 1;
+                daHeight.DecelerationRatio = 1;
 
                 storyboard.Children.Add(daX);
                 storyboard.Children.Add(daY);
-                storyboard.Children.Add(daZoomIn);
-                storyboard.Children.Add(daZoomIn2);
+                storyboard.Children.Add(daWidth);
+                storyboard.Children.Add(daHeight);
 
                 Storyboard.SetTarget(daX, element as Image);
                 Storyboard.SetTarget(daY, element as Image);
-                Storyboard.SetTarget(daZoomIn, element as Image);
-                Storyboard.SetTarget(daZoomIn2, element as Image);
+                Storyboard.SetTarget(daWidth, element as Image);
+                Storyboard.SetTarget(daHeight, element as Image);
                 Storyboard.SetTargetProperty(daX, new PropertyPath("(Canvas.Left)"));
                 Storyboard.SetTargetProperty(daY, new PropertyPath("(Canvas.Top)"));
-                Storyboard.SetTargetProperty(daZoomIn, new PropertyPath("Width"));
-                Storyboard.SetTargetProperty(daZoomIn2, new PropertyPath("Height"));
+                Storyboard.SetTargetProperty(daWidth, new PropertyPath("Width"));
+                Storyboard.SetTargetProperty(daHeight, new PropertyPath("Height"));
                 (element as Image).Visibility = System.Windows.Visibility.Visible;
                 storyboard.Begin((element as Image), true);
                 this.bAnimationState = true;
@@ -1557,8 +1557,8 @@ namespace Server
 
                 DoubleAnimation daX = new DoubleAnimation();
                 DoubleAnimation daY = new DoubleAnimation();
-                DoubleAnimation daZoomIn = new DoubleAnimation();
-                DoubleAnimation daZoomIn2 = new DoubleAnimation();
+                DoubleAnimation daWidth = new DoubleAnimation();
+                DoubleAnimation daHeight = new DoubleAnimation();
                 DoubleAnimation daSlowDown = new DoubleAnimation();
 
                 //Position
@@ -1570,13 +1570,13 @@ namespace Server
                 daY.To = this.cvBack.Height * (1 - scale) / 2;
                 daY.Duration = dutime;
 
-                daZoomIn.From = 0;
-                daZoomIn.To = this.cvBack.Width * scale;
-                daZoomIn.Duration = dutime;
+                daWidth.From = 0;
+                daWidth.To = this.cvBack.Width * scale;
+                daWidth.Duration = dutime;
 
-                daZoomIn2.From = 0;
-                daZoomIn2.To = this.cvBack.Height * scale;
-                daZoomIn2.Duration = dutime;
+                daHeight.From = 0;
+                daHeight.To = this.cvBack.Height * scale;
+                daHeight.Duration = dutime;
 
                 daSlowDown.From = 0;
                 daSlowDown.To = 360;
@@ -1588,20 +1588,20 @@ namespace Server
 
                 storyboard.Children.Add(daX);
                 storyboard.Children.Add(daY);
-                storyboard.Children.Add(daZoomIn);
-                storyboard.Children.Add(daZoomIn2);
+                storyboard.Children.Add(daWidth);
+                storyboard.Children.Add(daHeight);
                 storyboard.Children.Add(daSlowDown);
 
                 Storyboard.SetTarget(daX, element as Image);
                 Storyboard.SetTarget(daY, element as Image);
-                Storyboard.SetTarget(daZoomIn, element as Image);
-                Storyboard.SetTarget(daZoomIn2, element as Image);
+                Storyboard.SetTarget(daWidth, element as Image);
+                Storyboard.SetTarget(daHeight, element as Image);
                 Storyboard.SetTarget(daSlowDown, element as Image);
 
                 Storyboard.SetTargetProperty(daX, new PropertyPath("(Canvas.Left)"));
                 Storyboard.SetTargetProperty(daY, new PropertyPath("(Canvas.Top)"));
-                Storyboard.SetTargetProperty(daZoomIn, new PropertyPath("Width"));
-                Storyboard.SetTargetProperty(daZoomIn2, new PropertyPath("Height"));
+                Storyboard.SetTargetProperty(daWidth, new PropertyPath("Width"));
+                Storyboard.SetTargetProperty(daHeight, new PropertyPath("Height"));
                 Storyboard.SetTargetProperty(daSlowDown, new PropertyPath("(Image.RenderTransform).(RotateTransform.Angle)"));
 
                 (element as Image).Visibility = System.Windows.Visibility.Visible;
@@ -1615,8 +1615,8 @@ namespace Server
 
                 DoubleAnimation daX = new DoubleAnimation();
                 DoubleAnimation daY = new DoubleAnimation();
-                DoubleAnimation daZoomIn = new DoubleAnimation();
-                DoubleAnimation daZoomIn2 = new DoubleAnimation();
+                DoubleAnimation daWidth = new DoubleAnimation();
+                DoubleAnimation daHeight = new DoubleAnimation();
 
                 //Position
                 daX.From = (double)this.sptEllipseCenterX.Value;
@@ -1627,28 +1627,28 @@ namespace Server
                 daY.To = this.cvBack.Height * (1 - scale) / 2;
                 daY.Duration = dutime;
 
-                daZoomIn.From = 0;
-                daZoomIn.To = this.cvBack.Width * scale;
-                daZoomIn.Duration = dutime;
+                daWidth.From = 0;
+                daWidth.To = this.cvBack.Width * scale;
+                daWidth.Duration = dutime;
 
-                daZoomIn2.From = 0;
-                daZoomIn2.To = this.cvBack.Height * scale;
-                daZoomIn2.Duration = dutime;
+                daHeight.From = 0;
+                daHeight.To = this.cvBack.Height * scale;
+                daHeight.Duration = dutime;
 
                 storyboard.Children.Add(daX);
                 storyboard.Children.Add(daY);
-                storyboard.Children.Add(daZoomIn);
-                storyboard.Children.Add(daZoomIn2);
+                storyboard.Children.Add(daWidth);
+                storyboard.Children.Add(daHeight);
 
                 Storyboard.SetTarget(daX, element as ucRotateImage);
                 Storyboard.SetTarget(daY, element as ucRotateImage);
-                Storyboard.SetTarget(daZoomIn, element as ucRotateImage);
-                Storyboard.SetTarget(daZoomIn2, element as ucRotateImage);
+                Storyboard.SetTarget(daWidth, element as ucRotateImage);
+                Storyboard.SetTarget(daHeight, element as ucRotateImage);
 
                 Storyboard.SetTargetProperty(daX, new PropertyPath("(Canvas.Left)"));
                 Storyboard.SetTargetProperty(daY, new PropertyPath("(Canvas.Top)"));
-                Storyboard.SetTargetProperty(daZoomIn, new PropertyPath("Width"));
-                Storyboard.SetTargetProperty(daZoomIn2, new PropertyPath("Height"));
+                Storyboard.SetTargetProperty(daWidth, new PropertyPath("Width"));
+                Storyboard.SetTargetProperty(daHeight, new PropertyPath("Height"));
 
                 (element as ucRotateImage).Visibility = System.Windows.Visibility.Visible;
                 (element as ucRotateImage).AnimationDuration = (int)this.sptEllipsePictureEnlargeDuration.Value * 1000;
@@ -1663,8 +1663,8 @@ namespace Server
 
                 DoubleAnimation daX = new DoubleAnimation();
                 DoubleAnimation daY = new DoubleAnimation();
-                DoubleAnimation daZoomIn = new DoubleAnimation();
-                DoubleAnimation daZoomIn2 = new DoubleAnimation();
+                DoubleAnimation daWidth = new DoubleAnimation();
+                DoubleAnimation daHeight = new DoubleAnimation();
 
                 //Position
                 daX.From = (double)this.sptEllipseCenterX.Value;
@@ -1675,28 +1675,28 @@ namespace Server
                 daY.To = this.cvBack.Height * (1 - scale) / 2;
                 daY.Duration = dutime;
 
-                daZoomIn.From = 0;
-                daZoomIn.To = this.cvBack.Width * scale;
-                daZoomIn.Duration = dutime;
+                daWidth.From = 0;
+                daWidth.To = this.cvBack.Width * scale;
+                daWidth.Duration = dutime;
 
-                daZoomIn2.From = 0;
-                daZoomIn2.To = this.cvBack.Height * scale;
-                daZoomIn2.Duration = dutime;
+                daHeight.From = 0;
+                daHeight.To = this.cvBack.Height * scale;
+                daHeight.Duration = dutime;
 
                 storyboard.Children.Add(daX);
                 storyboard.Children.Add(daY);
-                storyboard.Children.Add(daZoomIn);
-                storyboard.Children.Add(daZoomIn2);
+                storyboard.Children.Add(daWidth);
+                storyboard.Children.Add(daHeight);
 
                 Storyboard.SetTarget(daX, element as ucRotateImage);
                 Storyboard.SetTarget(daY, element as ucRotateImage);
-                Storyboard.SetTarget(daZoomIn, element as ucRotateImage);
-                Storyboard.SetTarget(daZoomIn2, element as ucRotateImage);
+                Storyboard.SetTarget(daWidth, element as ucRotateImage);
+                Storyboard.SetTarget(daHeight, element as ucRotateImage);
 
                 Storyboard.SetTargetProperty(daX, new PropertyPath("(Canvas.Left)"));
                 Storyboard.SetTargetProperty(daY, new PropertyPath("(Canvas.Top)"));
-                Storyboard.SetTargetProperty(daZoomIn, new PropertyPath("Width"));
-                Storyboard.SetTargetProperty(daZoomIn2, new PropertyPath("Height"));
+                Storyboard.SetTargetProperty(daWidth, new PropertyPath("Width"));
+                Storyboard.SetTargetProperty(daHeight, new PropertyPath("Height"));
 
                 (element as ucRotateImage).Visibility = System.Windows.Visibility.Visible;
                 (element as ucRotateImage).AnimationDuration = (int)this.sptEllipsePictureEnlargeDuration.Value * 1000;
@@ -1711,7 +1711,7 @@ namespace Server
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void storyboard_Completed2(object sender, EventArgs e)
+        void enlargeStoryboard_Completed(object sender, EventArgs e)
         {
             this.enlargedkeeptimer.Start();
         }
@@ -1723,19 +1723,19 @@ namespace Server
         /// <param name="e"></param>
         void storyboard_Completed(object sender, EventArgs e)
         {
-            Point point1 = this.epss[0].Position;
-            int pictureNumber = this.epss.Count;
+            Point point1 = this.ellipsePictures[0].Position;
+            int pictureNumber = this.ellipsePictures.Count;
             for (int iLoop = 0; iLoop < pictureNumber; iLoop++)
             {
                 if (iLoop == pictureNumber - 1)
                 {
-                    epss[iLoop].Position = point1;
+                    ellipsePictures[iLoop].Position = point1;
                 }
                 else
                 {
-                    epss[iLoop].Position = this.epss[(iLoop + 1) % pictureNumber].Position;
+                    ellipsePictures[iLoop].Position = this.ellipsePictures[(iLoop + 1) % pictureNumber].Position;
                 }
-                epss[iLoop].Step += 1;
+                ellipsePictures[iLoop].Step += 1;
             }
             this.circularanimatimer.Start();
         }
@@ -1745,13 +1745,13 @@ namespace Server
         /// </summary>
         private void DeleteEllipsePictures()
         {
-            for (int iLoop = 0; iLoop < this.epss.Count; iLoop++)
+            for (int iLoop = 0; iLoop < this.ellipsePictures.Count; iLoop++)
             {
-                object element = this.cvBack.FindName(this.epss[iLoop].ImageControlName);
+                object element = this.cvBack.FindName(this.ellipsePictures[iLoop].ImageControlName);
                 if (element is Image)
                 {
                     this.cvBack.Children.Remove((element as Image));
-                    this.cvBack.UnregisterName(this.epss[iLoop].ImageControlName);
+                    this.cvBack.UnregisterName(this.ellipsePictures[iLoop].ImageControlName);
                 }
             }
         }
@@ -1795,7 +1795,7 @@ namespace Server
         /// <summary>
         /// Call DoEvents method
         /// </summary>
-        private delegate void blDelegate2();
+        private delegate void DelegateDoEvents();
         /// <summary>
         /// Wait until no event 
         /// </summary>
@@ -1803,7 +1803,7 @@ namespace Server
         {
             System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(
                   System.Windows.Threading.DispatcherPriority.Background
-                , new blDelegate2(delegate { })
+                , new DelegateDoEvents(delegate { })
                 );
         }
 
@@ -1920,7 +1920,7 @@ namespace Server
         }
 
 
-        private void IntOfEllipsePicture()
+        private void InitEllipsePictures()
         {
             List<string> paraNetImages = new List<string>();
             this.imageStep = 0;
@@ -1944,14 +1944,14 @@ namespace Server
             System.IO.FileInfo[] fileInfo = subFolder.GetFiles(paraFilter, System.IO.SearchOption.TopDirectoryOnly).OrderBy(x => x.LastWriteTime).ToArray();
             foreach (System.IO.FileInfo file in fileInfo)
             {
-                if (this.imageStep >= this.epss.Count)
+                if (this.imageStep >= this.ellipsePictures.Count)
                     break;
-                object element = this.cvBack.FindName(this.epss[this.imageStep].ImageControlName);
+                object element = this.cvBack.FindName(this.ellipsePictures[this.imageStep].ImageControlName);
 
                 if (element is Image)
                 {
                     (element as Image).Source = App.LoadImage(file.FullName);
-                    this.epss[this.imageStep].ImageFile = file.FullName;
+                    this.ellipsePictures[this.imageStep].ImageFile = file.FullName;
                 }
                 this.imageStep += 1;
             }
@@ -1993,21 +1993,21 @@ namespace Server
             if (this.imageStep >= fileInfo.Length)
             {
                 //start point
-                if (this.GetLoadedEllipsePictures() == this.epss.Count)
+                if (this.GetLoadedEllipsePictures() == this.ellipsePictures.Count)
                 {
                     this.imageStep = 0;
                 }
             }
-            object element = this.cvBack.FindName(this.epss[paraPicture].ImageControlName);
+            object element = this.cvBack.FindName(this.ellipsePictures[paraPicture].ImageControlName);
             if (element is Image)
             {
                 while (this.imageStep < fileInfo.Length)
                 {
                     //读取没有显示的图片
-                    if (this.CanLoadImage(fileInfo[this.imageStep].FullName) == false)
+                    if (this.IsEllipsePictureFileShown(fileInfo[this.imageStep].FullName) == false)
                     {
                         (element as Image).Source = App.LoadImage(fileInfo[this.imageStep].FullName);
-                        this.epss[paraPicture].ImageFile = fileInfo[this.imageStep].FullName;
+                        this.ellipsePictures[paraPicture].ImageFile = fileInfo[this.imageStep].FullName;
                         break;
                     }
                     this.imageStep++;
@@ -2023,9 +2023,9 @@ namespace Server
         private int GetLoadedEllipsePictures()
         {
             int iRet = 0;
-            for (int iLoop = 0; iLoop < this.epss.Count; iLoop++)
+            for (int iLoop = 0; iLoop < this.ellipsePictures.Count; iLoop++)
             {
-                if (this.epss[iLoop].ImageFile.Length > 0)
+                if (this.ellipsePictures[iLoop].ImageFile.Length > 0)
                 {
                     iRet++;
                 }
@@ -2038,13 +2038,13 @@ namespace Server
         /// </summary>
         /// <param name="paraFileName"></param>
         /// <returns></returns>
-        private bool CanLoadImage(string paraFileName)
+        private bool IsEllipsePictureFileShown(string paraFileName)
         {
             bool bRet = false;
-            int iCount = this.epss.Count;
+            int iCount = this.ellipsePictures.Count;
             for (int iLoop = 0; iLoop < iCount; iLoop++)
             {
-                if (this.epss[iLoop].ImageFile == paraFileName)
+                if (this.ellipsePictures[iLoop].ImageFile == paraFileName)
                 {
                     bRet = true;
                     break;
@@ -2081,21 +2081,21 @@ namespace Server
                 return;
             }
             //判断数组长度
-            if (this.imageStep2 >= fileInfo.Length)
+            if (this.enlargedImageStep >= fileInfo.Length)
             {
                 //start point
-                this.imageStep2 = 0;
+                this.enlargedImageStep = 0;
             }
             object element = this.cvBack.FindName("imageenlarge");
             if (element is Image)
             {
-                (element as Image).Source = App.LoadImage(fileInfo[this.imageStep2].FullName);
+                (element as Image).Source = App.LoadImage(fileInfo[this.enlargedImageStep].FullName);
             }
             if (element is ucRotateImage)
             {
-                (element as ucRotateImage).Source = App.LoadImage(fileInfo[this.imageStep2].FullName);
+                (element as ucRotateImage).Source = App.LoadImage(fileInfo[this.enlargedImageStep].FullName);
             }
-            this.imageStep2++;
+            this.enlargedImageStep++;
             subFolder = null;
 
         }
@@ -2291,7 +2291,7 @@ namespace Server
             }
 
             this.bAnimationState = false;
-            this.imageStep2 = 0;
+            this.enlargedImageStep = 0;
             this.imageStep = 0;
             //显示椭圆形图片模式
             if (optShowEllipsePicture.IsChecked.Value == true)
