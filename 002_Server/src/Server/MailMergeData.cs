@@ -85,7 +85,7 @@ namespace Server
             MailMergeGuestData item = ((List<MailMergeGuestData>)ds)[index];
             if (item == null)
                 return null;
-            return ((MailMergeGuestData)item).BarcodeImage;
+            return item.BarcodeImage;
         }
         #endregion // Private Methods
     }
