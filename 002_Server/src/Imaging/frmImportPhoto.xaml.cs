@@ -124,9 +124,9 @@ namespace Server
             Mouse.OverrideCursor = null;
             if (nCount > 0)
             {
-                frmGuests fcd = (frmGuests)this.Owner;
-                fcd.gridData.RefreshData();
-                fcd.mblnDataChanged = true;
+                frmGuests guests = (frmGuests)this.Owner;
+                guests.gridData.RefreshData();
+                guests.mblnDataChanged = true;
             }
             this.Close();
         }

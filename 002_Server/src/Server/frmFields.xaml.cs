@@ -82,8 +82,8 @@ namespace Server
 		}
 		#endregion
 
-		#region  ----- (private void cmdApplyUser_Click) ----------
-		private void cmdApplyUser_Click(object sender, RoutedEventArgs e)
+		#region  ----- (private void cmdApplyField_Click) ----------
+		private void cmdApplyField_Click(object sender, RoutedEventArgs e)
 		{
 			if(txtFieldName.Text.Length == 0)
 			{

@@ -100,15 +100,15 @@ namespace Server
         private void ucImageViewer_Loaded(object sender, RoutedEventArgs e)
         {
             // Print Setting
-            MainWindow w1 = (MainWindow)Window.GetWindow(this);
-            if (w1 == null)
+            MainWindow mainWindow = (MainWindow)Window.GetWindow(this);
+            if (mainWindow == null)
             {
                 return;
             }
 
             // ScaleTransform
             System.Windows.Data.Binding bindingScale = new System.Windows.Data.Binding();
-            bindingScale.Source = w1.bScaleSlider;
+            bindingScale.Source = mainWindow.bScaleSlider;
             bindingScale.Path = new PropertyPath("Value");
             bindingScale.Mode = System.Windows.Data.BindingMode.OneWay;
             System.Windows.Data.BindingOperations.SetBinding(this.stfImage, ScaleTransform.ScaleXProperty, bindingScale);
@@ -161,7 +161,7 @@ namespace Server
                 if (svwImage.Visibility == Visibility.Visible)
                 {
                     //打印图片
-                    MainWindow w1 = (MainWindow)Window.GetWindow(this);
+                    MainWindow mainWindow = (MainWindow)Window.GetWindow(this);
                     double dblTopMM = 0;
                     double dblBottomMM = 0;
                     double dblLeftMM = 0;
@@ -170,24 +170,24 @@ namespace Server
                     {
                         case 0:
                             //图片
-                            dblTopMM = (double)w1.sptPrintTopPhoto.Value;
-                            dblBottomMM = (double)w1.sptPrintBottomPhoto.Value;
-                            dblLeftMM = (double)w1.sptPrintLeftPhoto.Value;
-                            dblRightMM = (double)w1.sptPrintRightPhoto.Value;
+                            dblTopMM = (double)mainWindow.sptPrintTopPhoto.Value;
+                            dblBottomMM = (double)mainWindow.sptPrintBottomPhoto.Value;
+                            dblLeftMM = (double)mainWindow.sptPrintLeftPhoto.Value;
+                            dblRightMM = (double)mainWindow.sptPrintRightPhoto.Value;
                             break;
                         case 1:
                             //区域
-                            dblTopMM = (double)w1.sptPrintTopWindow.Value;
-                            dblBottomMM = (double)w1.sptPrintBottomWindow.Value;
-                            dblLeftMM = (double)w1.sptPrintLeftWindow.Value;
-                            dblRightMM = (double)w1.sptPrintRightWindow.Value;
+                            dblTopMM = (double)mainWindow.sptPrintTopWindow.Value;
+                            dblBottomMM = (double)mainWindow.sptPrintBottomWindow.Value;
+                            dblLeftMM = (double)mainWindow.sptPrintLeftWindow.Value;
+                            dblRightMM = (double)mainWindow.sptPrintRightWindow.Value;
                             break;
                         case 2:
                             //识别墨迹
-                            dblTopMM = (double)w1.sptPrintTopInk.Value;
-                            dblBottomMM = (double)w1.sptPrintBottomInk.Value;
-                            dblLeftMM = (double)w1.sptPrintLeftInk.Value;
-                            dblRightMM = (double)w1.sptPrintRightInk.Value;
+                            dblTopMM = (double)mainWindow.sptPrintTopInk.Value;
+                            dblBottomMM = (double)mainWindow.sptPrintBottomInk.Value;
+                            dblLeftMM = (double)mainWindow.sptPrintLeftInk.Value;
+                            dblRightMM = (double)mainWindow.sptPrintRightInk.Value;
                             break;
                     }
                     double dblScaleRate = Math.Min(printCapabilities.PageImageableArea.ExtentWidth / imgPicture.ActualWidth, printCapabilities.PageImageableArea.ExtentHeight / imgPicture.ActualHeight);
