@@ -788,7 +788,7 @@ namespace Server
             {
                 this.photoshow.MoveNext();
             }
-            if (((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex == 0)
+            if (this.cmbTransitionEffect.SelectedIndex == 0)
             {
                 oldPicture.Visibility = Visibility.Hidden;
                 ShowPhoto(false);
@@ -819,15 +819,15 @@ namespace Server
                     TransitionEffect[] effectset = effectsets[random.Next(effectsets.Length)];
                     TransitionEffect effect = effectset[random.Next(effectset.Length)];
 
-                    if (((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex > 1)
+                    if (this.cmbTransitionEffect.SelectedIndex > 1)
                     {
                         effectsets = TransitionEffectSetsByMode;
-                        effectset = effectsets[(((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex - 2) % effectsets.Length];
+                        effectset = effectsets[(this.cmbTransitionEffect.SelectedIndex - 2) % effectsets.Length];
                         int effectIndex = random.Next(0, effectset.Length);
                         effect = effectset[effectIndex];
                     }
 
-                    if (((LookUpEditBase)this.cmbTransitionEffect).SelectedIndex == 1)
+                    if (this.cmbTransitionEffect.SelectedIndex == 1)
                     {
                         RandomizedTransitionEffect randomizedEffect = effect as RandomizedTransitionEffect;
                         if (randomizedEffect != null)
@@ -1111,7 +1111,7 @@ namespace Server
             }
             for (int iLoop = 0; iLoop < pictureNumber; iLoop++)
             {
-                if ((int)this.cmbCircularEasingFunction.SelectedIndex > 0)
+                if (this.cmbCircularEasingFunction.SelectedIndex > 0)
                 {
                     PowerEase pw = new PowerEase();
                     CircleEase ce = new CircleEase();
@@ -1122,7 +1122,7 @@ namespace Server
                     QuinticEase quintic = new QuinticEase();
                     SineEase sine = new SineEase();
 
-                    switch ((int)this.cmbCircularEasingFunction.SelectedIndex)
+                    switch (this.cmbCircularEasingFunction.SelectedIndex)
                     {
                         //缓动函数
                         case 1:
@@ -1461,7 +1461,7 @@ namespace Server
         /// </summary>
         private void EnlargeCurrenetPicture()
         {
-            int showtype = (int)this.cmbEllipsePictureEnlargeMode.SelectedIndex;
+            int showtype = this.cmbEllipsePictureEnlargeMode.SelectedIndex;
             double scale = (double)sptEllipsePictureEnlargeScale.Value / 100.0;
             Duration dutime = TimeSpan.FromMilliseconds((double)sptEllipsePictureEnlargeDuration.Value * 1000);
             Storyboard storyboard = new Storyboard();
@@ -1822,7 +1822,7 @@ namespace Server
         /// <param name="e"></param>
         private void cmbPictureType_EditValueChanged(object sender, EditValueChangedEventArgs e)
         {
-            if ((int)cmbShowMode.SelectedIndex == 0)
+            if (cmbShowMode.SelectedIndex == 0)
             {
                 if (this.scenetimer != null)
                 {
@@ -1846,7 +1846,7 @@ namespace Server
 
         private void cmbShowMode_EditValueChanged(object sender, EditValueChangedEventArgs e)
         {
-            if ((int)cmbShowMode.SelectedIndex == 0)
+            if (cmbShowMode.SelectedIndex == 0)
             {
                 cmbPictureType_EditValueChanged(null, null);
                 this.cmbTransitionEffect.IsEnabled = true;
@@ -1864,7 +1864,7 @@ namespace Server
                 }
                 this.oldPicture.Source = null;//old
                 this.currentPicture.Source = null;
-                if ((int)this.cmbPictureType.SelectedIndex == 0)
+                if (this.cmbPictureType.SelectedIndex == 0)
                 {
                     subFolder = new System.IO.DirectoryInfo(App.OutputFolder + @"IMG2DEMO");
                 }
@@ -1898,7 +1898,7 @@ namespace Server
             }
             this.oldPicture.Source = null;//old
             this.currentPicture.Source = null;
-            if ((int)this.cmbPictureType.SelectedIndex == 0)
+            if (this.cmbPictureType.SelectedIndex == 0)
             {
                 subFolder = new System.IO.DirectoryInfo(App.OutputFolder + @"IMG2DEMO");
             }
@@ -2317,14 +2317,14 @@ namespace Server
             Mouse.OverrideCursor = Cursors.Wait;
             ShowSceneData showscene = new ShowSceneData();
             int iSceneID = int.Parse(this.navGroupScene.SelectedItem.Tag.ToString());
-            showscene.NewRecord = iSceneID == 0 ? true : false;
+            showscene.NewRecord = iSceneID == 0;
             showscene.SceneID = iSceneID;
             showscene.SceneName = this.navGroupScene.SelectedItem.Content.ToString();
             showscene.BackPicture = this.backpicture;
             showscene.BackColor = BackColor.Color.ToString();
             showscene.PictureEnabled = optShowPhoto.IsChecked.Value;
-            showscene.ShowMode = (int)this.cmbShowMode.SelectedIndex;
-            showscene.PictureType = (int)this.cmbPictureType.SelectedIndex;
+            showscene.ShowMode = this.cmbShowMode.SelectedIndex;
+            showscene.PictureType = this.cmbPictureType.SelectedIndex;
             //picture
             showscene.PictureLeft = (int)this.sptPictureLeft.Value;
             showscene.PictureTop = (int)this.sptPictureTop.Value;
@@ -2342,7 +2342,7 @@ namespace Server
             showscene.FrameOpacity = (double)this.sptFrameOpacity.Value;
 
             showscene.Interval = (int)this.sptInterval.Value;
-            showscene.TransitionEffect = (int)this.cmbTransitionEffect.SelectedIndex;
+            showscene.TransitionEffect = this.cmbTransitionEffect.SelectedIndex;
             //video
             showscene.VideoEnabled = chkVideoEnabled.IsChecked.Value;
             showscene.VideoFile = this.videofilename;
@@ -2367,23 +2367,23 @@ namespace Server
             showscene.TimeFontItalic = this.chkTimeFontItalic.IsChecked.Value;
             //ellipse picture
             showscene.EllipsePictureEnabled = this.optShowEllipsePicture.IsChecked.Value;
-            showscene.EllipsePictureType = (int)this.cmbEllipsePictureType.SelectedIndex;
+            showscene.EllipsePictureType = this.cmbEllipsePictureType.SelectedIndex;
             showscene.EllipsePictureMaxWidth = (int)this.sptEllipsePictureMaxWidth.Value;
             showscene.EllipsePictureMaxHeight = (int)this.sptEllipsePictureMaxHeight.Value;
             showscene.CircularSpeed = (double)this.sptCircularSpeed.Value;
             showscene.CircularInterval = (double)this.sptCircularInterval.Value;
-            showscene.EllipsePictureEnlargeMode = (int)this.cmbEllipsePictureEnlargeMode.SelectedIndex;
+            showscene.EllipsePictureEnlargeMode = this.cmbEllipsePictureEnlargeMode.SelectedIndex;
             showscene.EllipsePictureEnlargeScale = (double)this.sptEllipsePictureEnlargeScale.Value;
             showscene.EllipsePictureEnlargeDuration = (double)this.sptEllipsePictureEnlargeDuration.Value;
-            showscene.CircularEasingFunction = (int)this.cmbCircularEasingFunction.SelectedIndex;
+            showscene.CircularEasingFunction = this.cmbCircularEasingFunction.SelectedIndex;
             showscene.EnlargedEllipsePictureKeepDuration = (double)this.sptEnlargedEllipsePictureKeepDuration.Value;
             showscene.EllipsePictureEnlargeInterval = (double)this.sptEllipsePictureEnlargeInterval.Value;
             showscene.EllipseCenterX = (int)this.sptEllipseCenterX.Value;
             showscene.EllipseCenterY = (int)this.sptEllipseCenterY.Value;
             showscene.EllipseDiameterX = (int)this.sptEllipseDiameterX.Value;
             showscene.EllipseDiameterY = (int)this.sptEllipseDiameterY.Value;
-            showscene.EllipseAngle = (double)0;
-            showscene.EllipseOrientation = (int)0;
+            showscene.EllipseAngle = 0;
+            showscene.EllipseOrientation = 0;
             showscene.EllipsePictureCount = (int)this.sptEllipsePictureCount.Value;
 
             int ShowSceneID = App.WCFService.SaveShowScene(showscene);
