@@ -11,7 +11,6 @@ using System.IO.Ports;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Printing;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 using System.Windows;
 using System.Windows.Media.Imaging;
@@ -22,27 +21,21 @@ namespace Server
 	{
 		public int DecodePixelWidth
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { _DecodePixelWidth = value; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return _DecodePixelWidth; }
 		}
 		private int _DecodePixelWidth;
 
 		public int DecodePixelHeight
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { _DecodePixelHeight = value; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return _DecodePixelHeight; }
 		}
 		private int _DecodePixelHeight;
 
 		public BitmapImage Bitmap
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return LoadBitmapFile(); }
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { Bitmap = value; }
 		}
 
@@ -50,7 +43,6 @@ namespace Server
 		public string FileName;
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BitmapFileLoader(string strFile)
 		{
 			Reset();
@@ -59,7 +51,6 @@ namespace Server
 		}
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BitmapFileLoader(string strFile, int intDecodePixelWidth)
 		{
 			Reset();
@@ -70,7 +61,6 @@ namespace Server
 		}
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BitmapFileLoader(string strFile, int intDecodePixelWidth, int intDecodePixelHeight)
 		{
 			Reset();
@@ -82,7 +72,6 @@ namespace Server
 		}
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Reset()
 		{
 			this.DecodePixelWidth = 0;
@@ -90,14 +79,11 @@ namespace Server
 		}
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BitmapImage LoadBitmapFile()
 		{
-			MemoryStream msStream;
-			msStream = new MemoryStream(File.ReadAllBytes(this.FileName));
+			MemoryStream msStream = new MemoryStream(File.ReadAllBytes(this.FileName));
 
-			BitmapImage img;
-			img = new BitmapImage();
+			BitmapImage img = new BitmapImage();
 			img.BeginInit();
 			img.CacheOption = BitmapCacheOption.None;
 			img.CreateOptions = BitmapCreateOptions.IgnoreColorProfile;
