@@ -34,45 +34,45 @@ namespace Server
         {
             System.Windows.Media.Animation.Storyboard sb = new System.Windows.Media.Animation.Storyboard();
 
-            System.Windows.Media.Animation.Rotation3DAnimation ra1 = new System.Windows.Media.Animation.Rotation3DAnimation();
-            ra1.Duration = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
-            ra1.DecelerationRatio = 1;
+            System.Windows.Media.Animation.Rotation3DAnimation raTurnAway = new System.Windows.Media.Animation.Rotation3DAnimation();
+            raTurnAway.Duration = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
+            raTurnAway.DecelerationRatio = 1;
 
             if (intEnlargeMode == 4)
             {
-                ra1.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, 1, 0), 0);
-                ra1.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, 1, 0), 90);
+                raTurnAway.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, 1, 0), 0);
+                raTurnAway.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, 1, 0), 90);
             }
 
             if (intEnlargeMode == 5)
             {
-                ra1.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(1, 0, 0), 0);
-                ra1.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(1, 0, 0), 90);
+                raTurnAway.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(1, 0, 0), 0);
+                raTurnAway.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(1, 0, 0), 90);
             }
-            ra1.BeginTime = TimeSpan.FromMilliseconds(0);
+            raTurnAway.BeginTime = TimeSpan.FromMilliseconds(0);
 
-            System.Windows.Media.Animation.Rotation3DAnimation ra2 = new System.Windows.Media.Animation.Rotation3DAnimation();
-            ra2.Duration = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
-            ra2.DecelerationRatio = 1;
+            System.Windows.Media.Animation.Rotation3DAnimation raTurnBack = new System.Windows.Media.Animation.Rotation3DAnimation();
+            raTurnBack.Duration = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
+            raTurnBack.DecelerationRatio = 1;
             if (intEnlargeMode == 4)
             {
-                ra2.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, -1, 0), -90);
-                ra2.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, -1, 0), 0);
+                raTurnBack.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, -1, 0), -90);
+                raTurnBack.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(0, -1, 0), 0);
             }
             if (intEnlargeMode == 5)
             {
-                ra2.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(-1, 0, 0), -90);
-                ra2.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(-1, 0, 0), 0);
+                raTurnBack.From = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(-1, 0, 0), -90);
+                raTurnBack.To = new System.Windows.Media.Media3D.AxisAngleRotation3D(new System.Windows.Media.Media3D.Vector3D(-1, 0, 0), 0);
             }
-            ra2.BeginTime = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
+            raTurnBack.BeginTime = TimeSpan.FromMilliseconds(this.AnimationDuration / 2);
 
-            sb.Children.Add(ra1);
-            sb.Children.Add(ra2);
+            sb.Children.Add(raTurnAway);
+            sb.Children.Add(raTurnBack);
 
-            System.Windows.Media.Animation.Storyboard.SetTarget(ra1, v2dPlane);
-            System.Windows.Media.Animation.Storyboard.SetTarget(ra2, v2dPlane);
-            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra1, new PropertyPath("(0).(1)[1].(2)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, System.Windows.Media.Media3D.RotateTransform3D.RotationProperty));
-            System.Windows.Media.Animation.Storyboard.SetTargetProperty(ra2, new PropertyPath("(0).(1)[1].(2)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, System.Windows.Media.Media3D.RotateTransform3D.RotationProperty));
+            System.Windows.Media.Animation.Storyboard.SetTarget(raTurnAway, v2dPlane);
+            System.Windows.Media.Animation.Storyboard.SetTarget(raTurnBack, v2dPlane);
+            System.Windows.Media.Animation.Storyboard.SetTargetProperty(raTurnAway, new PropertyPath("(0).(1)[1].(2)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, System.Windows.Media.Media3D.RotateTransform3D.RotationProperty));
+            System.Windows.Media.Animation.Storyboard.SetTargetProperty(raTurnBack, new PropertyPath("(0).(1)[1].(2)", System.Windows.Media.Media3D.Visual3D.TransformProperty, System.Windows.Media.Media3D.Transform3DGroup.ChildrenProperty, System.Windows.Media.Media3D.RotateTransform3D.RotationProperty));
 
             sb.Freeze();
             sb.Begin(imgPicture);
@@ -88,11 +88,9 @@ namespace Server
                 return;
             }
 
-            double dblScale;
-            dblScale = imgPicture.Source.Height / imgPicture.Source.Width;
+            double dblScale = imgPicture.Source.Height / imgPicture.Source.Width;
             // Define the Geometry
-            System.Windows.Media.Media3D.MeshGeometry3D _PlaneGeometry;
-            _PlaneGeometry = new System.Windows.Media.Media3D.MeshGeometry3D();
+            System.Windows.Media.Media3D.MeshGeometry3D _PlaneGeometry = new System.Windows.Media.Media3D.MeshGeometry3D();
             _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(-1, dblScale, 0));
             _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(-1, -dblScale, 0));
             _PlaneGeometry.Positions.Add(new System.Windows.Media.Media3D.Point3D(1, -dblScale, 0));
