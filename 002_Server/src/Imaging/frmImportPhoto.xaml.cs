@@ -263,9 +263,7 @@ namespace Server
 
         void LoadPageData()
         {
-            List<FieldData> lstFields = null;
-
-            lstFields = App.WCFService.GetFields();
+            List<FieldData> lstFields = App.WCFService.GetFields();
 
             this.cmbField.Items.Clear();
             this.lstFields.Clear();

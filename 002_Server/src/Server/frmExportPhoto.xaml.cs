@@ -136,8 +136,7 @@ namespace Server
 		#region  ----- (private void LoadFieldAction) ----------
 		private void LoadFieldAction()
 		{
-			List<FieldData> lstField = null;
-			lstField = App.WCFService.GetFields();
+			List<FieldData> lstField = App.WCFService.GetFields();
 
 			cmbField.Items.Clear();
 			FieldIDList.Clear();

@@ -836,17 +836,13 @@ namespace Server
             //设置放大图片
             SetEnlargedEllipsePictureSource();
 
-            object element;
-
-            element = cvBack.FindName("EnlargedEllipsePicture");
+            object element = cvBack.FindName("EnlargedEllipsePicture");
 
             if (enlargeMode == 2)
             {
                 if (element is Image)
                 {
                     //缩放
-                    element = element as Image;
-
                     DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
                     DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
                     DoubleAnimation daWidth = new DoubleAnimation(0, cvBack.Width * scale, duration);
@@ -884,8 +880,6 @@ namespace Server
                 if (element is Image)
                 {
                     //缩放并旋转
-                    element = element as Image;
-
                     (element as Image).RenderTransformOrigin = new Point(0.5, 0.5);
 
                     DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
@@ -932,8 +926,6 @@ namespace Server
                 {
                     (element as ucRotateImage).RenderTransformOrigin = new Point(0.5, 0.5);
 
-                    element = element as ucRotateImage;
-
                     DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
                     DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
                     DoubleAnimation daWidth = new DoubleAnimation(0, cvBack.Width * scale, duration);
@@ -971,8 +963,6 @@ namespace Server
                 if (element is ucRotateImage)
                 {
                     (element as ucRotateImage).RenderTransformOrigin = new Point(0.5, 0.5);
-
-                    element = element as ucRotateImage;
 
                     DoubleAnimation daX = new DoubleAnimation(ellipse_Center.X, cvBack.Width * (1 - scale) / 2, duration);
                     DoubleAnimation daY = new DoubleAnimation(ellipse_Center.Y, cvBack.Height * (1 - scale) / 2, duration);
