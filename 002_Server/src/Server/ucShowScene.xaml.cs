@@ -733,7 +733,7 @@ namespace Server
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void IniForCircularTimer(object sender, RoutedEventArgs e)
+        private void ucShowScene_Loaded(object sender, RoutedEventArgs e)
         {
             MainWindow main = (MainWindow)Window.GetWindow(this);
             Binding bindx = new Binding();
