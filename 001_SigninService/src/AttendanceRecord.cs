@@ -9,16 +9,16 @@ namespace Attendance
 
     class AttendanceRecord
 	{
-		private bool isExisting;
+		private bool isNew;
 
-        public bool GetIsExisting()
+        public bool GetIsNew()
         {
-            return this.isExisting;
+            return this.isNew;
         }
 
-        public void SetIsExisting(bool value)
+        public void SetIsNew(bool value)
         {
-            this.isExisting = value;
+            this.isNew = value;
         }
         private int presenceId;
         private int guestId;
@@ -50,7 +50,7 @@ namespace Attendance
 
         public AttendanceRecord()
         {
-			this.isExisting = false;
+			this.isNew = false;
             this.presenceId = 0;
             this.guestId = 0;
             this.extra1 = "";
@@ -399,7 +399,7 @@ namespace Attendance
             dataset = new DataSet("PresenceLog");
             sqliteDataAdapter.Fill(dataset);
             dataTable = dataset.Tables[0];
-            if(this.isExisting)
+            if(this.isNew)
             {
                 newRow = dataTable.NewRow();
                 dataTable.Rows.Add(newRow);

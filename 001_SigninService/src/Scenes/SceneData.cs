@@ -55,8 +55,8 @@ namespace Scenes
         private BitmapImage m_VideoMaskPicture = null;
         private SQLiteDataReader sr = null;
 
-        public bool GetPersisted() { return this.isNew; }
-        public void SetPersisted(bool value) { this.isNew = value; }
+        public bool GetIsNew() { return this.isNew; }
+        public void SetIsNew(bool value) { this.isNew = value; }
         public int SceneID { get { return this.m_SceneID; } set { this.m_SceneID = value; } }
         public string SceneName { get { return this.m_SceneName; } set { this.m_SceneName = value; } }
         public BitmapImage BackPicture { get { return this.m_BackPicture; } set { this.m_BackPicture = value; } }

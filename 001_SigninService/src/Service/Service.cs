@@ -365,7 +365,7 @@ namespace SigninService
                 string saveFolder = ReadSettings().SaveFolder;
                 AttendanceRecord record = new AttendanceRecord();
                 record.PresenceID = record.ReadMaxId() + 1;
-                record.SetIsExisting(true); // while set, Save adds a new row
+                record.SetIsNew(true);
                 record.GuestID = pData.GuestID;
                 record.Extra1 = pData.CustomField1;
                 record.Extra2 = pData.CustomField2;
@@ -513,7 +513,7 @@ namespace SigninService
         {
             SceneData scene = new SceneData();
             CopyProperties(ssd, scene);
-            scene.SetPersisted(ssd.NewRecord); // while set, SaveScene adds a new row
+            scene.SetIsNew(ssd.NewRecord);
             if (ssd.NewRecord)
             {
                 scene.SceneID = scene.GetLastSceneId() + 1;
