@@ -544,7 +544,7 @@ namespace Attendance
             this.reader = selectCommand.ExecuteReader();
         }
 
-        public int ReadCount()
+        public int ReadMaxRefNo()
         {
             int result = 0;
             int ordinal = 0;

@@ -300,7 +300,7 @@ return true;		}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int ExecuteStatement()
+		public int DeleteSettings()
 		{
 			string query;
 

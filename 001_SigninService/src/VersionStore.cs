@@ -110,7 +110,7 @@ using System.Runtime.CompilerServices;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int ExecuteUpdate()
+		public int DeleteVersion()
 		{
 			string query = Resources.StringTable.GetString(5894);
 			System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(App.Licensing.LicenseStore.Connection);

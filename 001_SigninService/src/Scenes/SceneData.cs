@@ -146,7 +146,7 @@ namespace Scenes
             return photo;
         }
 
-        private void SaveMusicFile(byte[] buffer)
+        private void SaveVideoFile(byte[] buffer)
         {
             string tempPath = Path.GetTempPath();
             m_VideoFileName = tempPath + m_VideoFile;
@@ -524,7 +524,7 @@ namespace Scenes
                 if (sr.GetValue(iOrdinal) != System.DBNull.Value)
                 {
                     byte[] buffer = (byte[])sr.GetValue(iOrdinal);
-                    SaveMusicFile(buffer);
+                    SaveVideoFile(buffer);
                 }
 
                 LoadEllipsePicture();
@@ -555,7 +555,7 @@ namespace Scenes
             sqlCommand.CommandText = SQL;
             sr = sqlCommand.ExecuteReader();
         }
-        public int ExecuteCommand()
+        public int DeleteAllScenes()
         {
             string SQL = "delete from Scene";
             SQLiteCommand sqlCommand = new SQLiteCommand(LicenseStore.Connection);
@@ -564,7 +564,7 @@ namespace Scenes
             return row;
         }
 
-        public void QuerySceneByNumber(int sceneid)
+        public void QueryDynamicText(int sceneid)
         {
             string SQL = "select * from DynamicText";
             SQL += " where SceneID=" + sceneid.ToString();

@@ -233,7 +233,7 @@ namespace SigninService
         public string GetUserMemo(string userName)
         {
             UserRecord user = new UserRecord();
-            user.QueryByCondition(userName);
+            user.LoadByUserName(userName);
             string memo = user.ReadNext() ? user.Memo : "";
             user.CloseReader();
             return memo;
@@ -537,7 +537,7 @@ namespace SigninService
                 return "服務尚未開啟專案";
             }
             UserRecord user = new UserRecord();
-            user.QueryByCondition(userName);
+            user.LoadByUserName(userName);
             bool matched = user.ReadNext() && user.Password == password;
             user.CloseReader();
             if (!matched)

@@ -136,7 +136,7 @@ namespace UserData2
             m_dr = cmdSql.ExecuteReader();
         }
 
-        public void QueryByCondition(string UserName)
+        public void LoadByUserName(string UserName)
         {
             string cmd1 = "Select * From T_User Where UserName = @UserName";
             SQLiteCommand cmdSql = new SQLiteCommand(App.Licensing.LicenseStore.Connection);
