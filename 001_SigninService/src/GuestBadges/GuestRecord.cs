@@ -49,8 +49,7 @@ namespace GuestBadges
 
 		public bool GetIsNew()
 		{
-			bool _=true?isNew:!isNew;
-			return _;
+			return isNew;
 		}
 
 		public void SetIsNew(bool value)
@@ -62,8 +61,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				int _=true?guestId:guestId;
-				return _;
+				return guestId;
 			}
 			set
 			{
@@ -75,8 +73,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?name:name;
-				return _;
+				return name;
 			}
 			set
 			{
@@ -88,8 +85,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?surname:surname;
-				return _;
+				return surname;
 			}
 			set
 			{
@@ -101,8 +97,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?company:company;
-				return _;
+				return company;
 			}
 			set
 			{
@@ -114,8 +109,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?address:address;
-				return _;
+				return address;
 			}
 			set
 			{
@@ -127,8 +121,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?city:city;
-				return _;
+				return city;
 			}
 			set
 			{
@@ -140,8 +133,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?country:country;
-				return _;
+				return country;
 			}
 			set
 			{
@@ -153,8 +145,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?postalCode:postalCode;
-				return _;
+				return postalCode;
 			}
 			set
 			{
@@ -166,8 +157,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?email:email;
-				return _;
+				return email;
 			}
 			set
 			{
@@ -179,8 +169,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?phone:phone;
-				return _;
+				return phone;
 			}
 			set
 			{
@@ -192,8 +181,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?notes:notes;
-				return _;
+				return notes;
 			}
 			set
 			{
@@ -205,8 +193,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?barcode:barcode;
-				return _;
+				return barcode;
 			}
 			set
 			{
@@ -218,8 +205,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?seat:seat;
-				return _;
+				return seat;
 			}
 			set
 			{
@@ -231,8 +217,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				BitmapImage _=true?photo:photo;
-				return _;
+				return photo;
 			}
 			set
 			{
@@ -244,8 +229,7 @@ namespace GuestBadges
 		{
 			get
 			{
-				string _=true?photoFile:photoFile;
-				return _;
+				return photoFile;
 			}
 			set
 			{
@@ -260,8 +244,7 @@ namespace GuestBadges
 			image.BeginInit();
 			image.StreamSource=stream;
 			image.EndInit();
-			BitmapImage result=image;
-			return result;
+			return image;
 		}
 
 		public static byte[] ReadAllBytes(string path)
@@ -278,8 +261,7 @@ namespace GuestBadges
 					offset+=read;
 				}
 			}
-			byte[] result=buffer;
-			return result;
+			return buffer;
 		}
 
 		private void WriteTempPhoto(byte[] data)
@@ -347,7 +329,7 @@ namespace GuestBadges
 			DataSet dataSet=new DataSet(Resources.StringTable.GetString(7592));
 			adapter.Fill(dataSet);
 			DataTable table=dataSet.Tables[0];
-			DataRow row=true?(isNew?table.NewRow():table.Rows[0]):(isNew?table.NewRow():table.Rows[0]);
+			DataRow row=isNew?table.NewRow():table.Rows[0];
 			if(isNew)
 			{
 				table.Rows.Add(row);
@@ -366,8 +348,7 @@ namespace GuestBadges
 			row[Resources.StringTable.GetString(7050)]=barcode;
 			row[Resources.StringTable.GetString(7082)]=seat;
 			adapter.Update(dataSet);
-			bool _=true;
-			return _;
+			return true;
 		}
 
 		public void SaveTable(DataTable table)
@@ -538,13 +519,11 @@ namespace GuestBadges
 						photo=null;
 					}
 				}
-				bool _=true;
-				return _;
+				return true;
 			}
 			else
 			{
-				bool _=false;
-				return _;
+				return false;
 			}
 		}
 
@@ -566,8 +545,7 @@ namespace GuestBadges
 
 		public void SearchByTerms(string terms)
 		{
-			string text=terms;
-			string[] words=text.Split(new char[]{' '});
+			string[] words=terms.Split(new char[]{' '});
 			string condition="";
 			string word="";
 			int count=words.Length;
@@ -620,8 +598,7 @@ namespace GuestBadges
 			SQLiteDataAdapter adapter=new SQLiteDataAdapter(command);
 			DataTable table=new DataTable(Resources.StringTable.GetString(7700));
 			adapter.Fill(table);
-			DataTable _=table;
-			return _;
+			return table;
 		}
 
 		public GuestRecord()
