@@ -17,25 +17,25 @@ namespace GuestBadges
 
 		private int guestId;
 
-		private string name;
+		private string field1;
 
-		private string surname;
+		private string field2;
 
-		private string company;
+		private string field3;
 
-		private string address;
+		private string field4;
 
-		private string city;
+		private string field5;
 
-		private string country;
+		private string field6;
 
-		private string postalCode;
+		private string field7;
 
-		private string email;
+		private string field8;
 
-		private string phone;
+		private string field9;
 
-		private string notes;
+		private string field10;
 
 		private string barcode;
 
@@ -69,123 +69,123 @@ namespace GuestBadges
 			}
 		}
 
-		public string Name
+		public string Field1
 		{
 			get
 			{
-				return name;
+				return field1;
 			}
 			set
 			{
-				name=value;
+				field1=value;
 			}
 		}
 
-		public string Surname
+		public string Field2
 		{
 			get
 			{
-				return surname;
+				return field2;
 			}
 			set
 			{
-				surname=value;
+				field2=value;
 			}
 		}
 
-		public string Company
+		public string Field3
 		{
 			get
 			{
-				return company;
+				return field3;
 			}
 			set
 			{
-				company=value;
+				field3=value;
 			}
 		}
 
-		public string Address
+		public string Field4
 		{
 			get
 			{
-				return address;
+				return field4;
 			}
 			set
 			{
-				address=value;
+				field4=value;
 			}
 		}
 
-		public string City
+		public string Field5
 		{
 			get
 			{
-				return city;
+				return field5;
 			}
 			set
 			{
-				city=value;
+				field5=value;
 			}
 		}
 
-		public string Country
+		public string Field6
 		{
 			get
 			{
-				return country;
+				return field6;
 			}
 			set
 			{
-				country=value;
+				field6=value;
 			}
 		}
 
-		public string PostalCode
+		public string Field7
 		{
 			get
 			{
-				return postalCode;
+				return field7;
 			}
 			set
 			{
-				postalCode=value;
+				field7=value;
 			}
 		}
 
-		public string Email
+		public string Field8
 		{
 			get
 			{
-				return email;
+				return field8;
 			}
 			set
 			{
-				email=value;
+				field8=value;
 			}
 		}
 
-		public string Phone
+		public string Field9
 		{
 			get
 			{
-				return phone;
+				return field9;
 			}
 			set
 			{
-				phone=value;
+				field9=value;
 			}
 		}
 
-		public string Notes
+		public string Field10
 		{
 			get
 			{
-				return notes;
+				return field10;
 			}
 			set
 			{
-				notes=value;
+				field10=value;
 			}
 		}
 
@@ -335,16 +335,16 @@ namespace GuestBadges
 				table.Rows.Add(row);
 			}
 			row[Resources.StringTable.GetString(6668)]=guestId;
-			row[Resources.StringTable.GetString(6704)]=name;
-			row[Resources.StringTable.GetString(6738)]=surname;
-			row[Resources.StringTable.GetString(6772)]=company;
-			row[Resources.StringTable.GetString(6806)]=address;
-			row[Resources.StringTable.GetString(6840)]=city;
-			row[Resources.StringTable.GetString(6874)]=country;
-			row[Resources.StringTable.GetString(6908)]=postalCode;
-			row[Resources.StringTable.GetString(6942)]=email;
-			row[Resources.StringTable.GetString(6976)]=phone;
-			row[Resources.StringTable.GetString(7012)]=notes;
+			row[Resources.StringTable.GetString(6704)]=field1;
+			row[Resources.StringTable.GetString(6738)]=field2;
+			row[Resources.StringTable.GetString(6772)]=field3;
+			row[Resources.StringTable.GetString(6806)]=field4;
+			row[Resources.StringTable.GetString(6840)]=field5;
+			row[Resources.StringTable.GetString(6874)]=field6;
+			row[Resources.StringTable.GetString(6908)]=field7;
+			row[Resources.StringTable.GetString(6942)]=field8;
+			row[Resources.StringTable.GetString(6976)]=field9;
+			row[Resources.StringTable.GetString(7012)]=field10;
 			row[Resources.StringTable.GetString(7050)]=barcode;
 			row[Resources.StringTable.GetString(7082)]=seat;
 			adapter.Update(dataSet);
@@ -468,25 +468,25 @@ namespace GuestBadges
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6668));
 				guestId=reader.GetInt32(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6704));
-				name=reader.GetString(ordinal);
+				field1=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6738));
-				surname=reader.GetString(ordinal);
+				field2=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6772));
-				company=reader.GetString(ordinal);
+				field3=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6806));
-				address=reader.GetString(ordinal);
+				field4=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6840));
-				city=reader.GetString(ordinal);
+				field5=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6874));
-				country=reader.GetString(ordinal);
+				field6=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6908));
-				postalCode=reader.GetString(ordinal);
+				field7=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6942));
-				email=reader.GetString(ordinal);
+				field8=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(6976));
-				phone=reader.GetString(ordinal);
+				field9=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(7012));
-				notes=reader.GetString(ordinal);
+				field10=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(7050));
 				barcode=reader.GetString(ordinal);
 				ordinal=reader.GetOrdinal(Resources.StringTable.GetString(7082));
@@ -605,16 +605,16 @@ namespace GuestBadges
 		{
 			isNew=false;
 			guestId=0;
-			name="";
-			surname="";
-			company="";
-			address="";
-			city="";
-			country="";
-			postalCode="";
-			email="";
-			phone="";
-			notes="";
+			field1="";
+			field2="";
+			field3="";
+			field4="";
+			field5="";
+			field6="";
+			field7="";
+			field8="";
+			field9="";
+			field10="";
 			barcode="";
 			seat="";
 			photo=null;

@@ -317,9 +317,9 @@ namespace SigninService
                 ServerPresenceData presence = ReadPresences(record).FirstOrDefault();
                 list.Add(new ServerGuestData
                 {
-                    GuestID = guest.GuestID, Field1 = guest.Name, Field2 = guest.Surname, Field3 = guest.Company, Field4 = guest.Address,
-                    Field5 = guest.City, Field6 = guest.Country, Field7 = guest.PostalCode, Field8 = guest.Email, Field9 = guest.Phone,
-                    Field10 = guest.Notes, Barcode = guest.Barcode, Seat = guest.Seat, Photo = guest.Photo, PhotoFile = guest.PhotoFile,
+                    GuestID = guest.GuestID, Field1 = guest.Field1, Field2 = guest.Field2, Field3 = guest.Field3, Field4 = guest.Field4,
+                    Field5 = guest.Field5, Field6 = guest.Field6, Field7 = guest.Field7, Field8 = guest.Field8, Field9 = guest.Field9,
+                    Field10 = guest.Field10, Barcode = guest.Barcode, Seat = guest.Seat, Photo = guest.Photo, PhotoFile = guest.PhotoFile,
                     Status = presence == null ? null : presence.ServerTime.ToString("G")
                 });
             }
@@ -341,9 +341,9 @@ namespace SigninService
             {
                 guest = new GuestRecord
                 {
-                    GuestID = data.GuestID > 0 ? data.GuestID : ++lastID, Name = data.Field1 ?? "", Surname = data.Field2 ?? "",
-                    Company = data.Field3 ?? "", Address = data.Field4 ?? "", City = data.Field5 ?? "", Country = data.Field6 ?? "",
-                    PostalCode = data.Field7 ?? "", Email = data.Field8 ?? "", Phone = data.Field9 ?? "", Notes = data.Field10 ?? "",
+                    GuestID = data.GuestID > 0 ? data.GuestID : ++lastID, Field1 = data.Field1 ?? "", Field2 = data.Field2 ?? "",
+                    Field3 = data.Field3 ?? "", Field4 = data.Field4 ?? "", Field5 = data.Field5 ?? "", Field6 = data.Field6 ?? "",
+                    Field7 = data.Field7 ?? "", Field8 = data.Field8 ?? "", Field9 = data.Field9 ?? "", Field10 = data.Field10 ?? "",
                     Barcode = data.Barcode ?? "", Seat = data.Seat ?? "", PhotoFile = data.PhotoFile ?? ""
                 };
                 guest.SetIsNew(true);
