@@ -593,7 +593,7 @@ namespace Attendance
             string selectCommandText = "SELECT * FROM PresenceLog INNER JOIN Guest ON Guest.GuestID = PresenceLog.GuestID WHERE Guest.Sequence = @Sequence ORDER BY Action, PresenceLog.GuestID";
             SQLiteCommand selectCommand = new SQLiteCommand(App.Licensing.LicenseStore.Connection);
             selectCommand.CommandText = selectCommandText;
-            selectCommand.Parameters.AddWithValue("@Sequence", filter.ToString());
+            selectCommand.Parameters.AddWithValue("@Sequence", filter);
             this.reader = selectCommand.ExecuteReader();
         }
 

@@ -40,19 +40,7 @@ namespace SigninService
 
             {
 
-                string result = default(string);
-
-
-
-                string result2 = this.userName;
-
-
-
-                result = result2;
-
-
-
-                return result;
+                return this.userName;
 
             }
 
@@ -86,19 +74,7 @@ namespace SigninService
 
             {
 
-                string result = default(string);
-
-
-
-                string result2 = this.ip;
-
-
-
-                result = result2;
-
-
-
-                return result;
+                return this.ip;
 
             }
 
@@ -132,19 +108,7 @@ namespace SigninService
 
             {
 
-                DateTime result = default(DateTime);
-
-
-
-                DateTime result2 = this.heartbeatTime;
-
-
-
-                result = result2;
-
-
-
-                return result;
+                return this.heartbeatTime;
 
             }
 

@@ -13,8 +13,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				bool isNewRecordTemp = isNewRecord;
-				return isNewRecordTemp;
+				return isNewRecord;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -25,8 +24,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				string passwordTemp = password;
-				return passwordTemp;
+				return password;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -37,8 +35,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				string saveFolderTemp = saveFolder;
-				return saveFolderTemp;
+				return saveFolder;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -49,8 +46,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printTopPhotoTemp = printTopPhoto;
-				return printTopPhotoTemp;
+				return printTopPhoto;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -61,8 +57,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printBottomPhotoTemp = printBottomPhoto;
-				return printBottomPhotoTemp;
+				return printBottomPhoto;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -73,8 +68,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printLeftPhotoTemp = printLeftPhoto;
-				return printLeftPhotoTemp;
+				return printLeftPhoto;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -85,8 +79,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printRightPhotoTemp = printRightPhoto;
-				return printRightPhotoTemp;
+				return printRightPhoto;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -97,8 +90,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printTopWindowTemp = printTopWindow;
-				return printTopWindowTemp;
+				return printTopWindow;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -109,8 +101,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printBottomWindowTemp = printBottomWindow;
-				return printBottomWindowTemp;
+				return printBottomWindow;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -121,8 +112,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printLeftWindowTemp = printLeftWindow;
-				return printLeftWindowTemp;
+				return printLeftWindow;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -133,8 +123,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printRightWindowTemp = printRightWindow;
-				return printRightWindowTemp;
+				return printRightWindow;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -145,8 +134,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printTopInkTemp = printTopInk;
-				return printTopInkTemp;
+				return printTopInk;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -157,8 +145,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printBottomInkTemp = printBottomInk;
-				return printBottomInkTemp;
+				return printBottomInk;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -169,8 +156,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printLeftInkTemp = printLeftInk;
-				return printLeftInkTemp;
+				return printLeftInk;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -181,8 +167,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				double printRightInkTemp = printRightInk;
-				return printRightInkTemp;
+				return printRightInk;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -193,8 +178,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				int tcpPortTemp = tcpPort;
-				return tcpPortTemp;
+				return tcpPort;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -205,8 +189,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				int showWindowLeftTemp = showWindowLeft;
-				return showWindowLeftTemp;
+				return showWindowLeft;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -217,8 +200,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				int showWindowTopTemp = showWindowTop;
-				return showWindowTopTemp;
+				return showWindowTop;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -229,8 +211,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				int showWindowWidthTemp = showWindowWidth;
-				return showWindowWidthTemp;
+				return showWindowWidth;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -241,8 +222,7 @@ namespace App.Settings
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				int showWindowHeightTemp = showWindowHeight;
-				return showWindowHeightTemp;
+				return showWindowHeight;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {

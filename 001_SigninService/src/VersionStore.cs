@@ -16,8 +16,7 @@ using System.Runtime.CompilerServices;
 		[SpecialName]
 		public bool GetIsNewRecord()
 		{
-			bool value = isNewRecord;
-			return value;
+			return isNewRecord;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -31,8 +30,7 @@ using System.Runtime.CompilerServices;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string value = version;
-				return value;
+				return version;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -115,8 +113,7 @@ using System.Runtime.CompilerServices;
 			string query = Resources.StringTable.GetString(5894);
 			System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(App.Licensing.LicenseStore.Connection);
 			command.CommandText = query;
-			int value = command.ExecuteNonQuery();
-			return value;
+			return command.ExecuteNonQuery();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -560,8 +560,7 @@ namespace Scenes
             string SQL = "delete from Scene";
             SQLiteCommand sqlCommand = new SQLiteCommand(LicenseStore.Connection);
             sqlCommand.CommandText = SQL;
-            int row = sqlCommand.ExecuteNonQuery();
-            return row;
+            return sqlCommand.ExecuteNonQuery();
         }
 
         public void QueryDynamicText(int sceneid)
