@@ -6,8 +6,6 @@ namespace SigninService
 
 
 
-    using System.Runtime.CompilerServices;
-
 
 
     public class LoginUser
@@ -30,7 +28,6 @@ namespace SigninService
 
         {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 
 
 
@@ -44,7 +41,6 @@ namespace SigninService
 
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
 
 
 
@@ -64,7 +60,6 @@ namespace SigninService
 
         {
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
 
 
 
@@ -78,7 +73,6 @@ namespace SigninService
 
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
 
 
 
@@ -98,7 +92,6 @@ namespace SigninService
 
         {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 
 
 
@@ -112,7 +105,6 @@ namespace SigninService
 
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
 
 
 
@@ -128,7 +120,6 @@ namespace SigninService
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 
         public LoginUser()
         {

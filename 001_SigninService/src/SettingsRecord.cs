@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -11,225 +10,184 @@ namespace App.Settings
 	{
 		public bool IsNewRecord
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return isNewRecord;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				isNewRecord = value;
 			}
 		}
 		public string Password
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return password;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				password = value;
 			}
 		}
 		public string SaveFolder
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return saveFolder;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				saveFolder = value;
 			}
 		}
 		public double PrintTopPhoto
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printTopPhoto;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printTopPhoto = value;
 			}
 		}
 		public double PrintBottomPhoto
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printBottomPhoto;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printBottomPhoto = value;
 			}
 		}
 		public double PrintLeftPhoto
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printLeftPhoto;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printLeftPhoto = value;
 			}
 		}
 		public double PrintRightPhoto
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printRightPhoto;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printRightPhoto = value;
 			}
 		}
 		public double PrintTopWindow
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printTopWindow;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printTopWindow = value;
 			}
 		}
 		public double PrintBottomWindow
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printBottomWindow;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printBottomWindow = value;
 			}
 		}
 		public double PrintLeftWindow
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printLeftWindow;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printLeftWindow = value;
 			}
 		}
 		public double PrintRightWindow
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printRightWindow;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printRightWindow = value;
 			}
 		}
 		public double PrintTopInk
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printTopInk;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printTopInk = value;
 			}
 		}
 		public double PrintBottomInk
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printBottomInk;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printBottomInk = value;
 			}
 		}
 		public double PrintLeftInk
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printLeftInk;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printLeftInk = value;
 			}
 		}
 		public double PrintRightInk
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return printRightInk;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				printRightInk = value;
 			}
 		}
 		public int TcpPort
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return tcpPort;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				tcpPort = value;
 			}
 		}
 		public int ShowWindowLeft
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return showWindowLeft;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				showWindowLeft = value;
 			}
 		}
 		public int ShowWindowTop
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return showWindowTop;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				showWindowTop = value;
 			}
 		}
 		public int ShowWindowWidth
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return showWindowWidth;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				showWindowWidth = value;
 			}
 		}
 		public int ShowWindowHeight
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return showWindowHeight;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				showWindowHeight = value;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool SaveSettingsToDatabase()
 		{
 			string query;
@@ -237,7 +195,6 @@ namespace App.Settings
 			SQLiteCommand cmd = new SQLiteCommand(App.Licensing.LicenseStore.Connection);			cmd.CommandText = query;								SQLiteDataAdapter oAdapter = new SQLiteDataAdapter(cmd);								oAdapter.InsertCommand = new SQLiteCommand(Resources.StringTable.GetString(230), App.Licensing.LicenseStore.Connection);			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1498), DbType.String, 255, Resources.StringTable.GetString(1520));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1540), DbType.String, 255, Resources.StringTable.GetString(1566));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1590), DbType.Double, 8, Resources.StringTable.GetString(1622));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1652), DbType.Double, 8, Resources.StringTable.GetString(1690));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1726), DbType.Double, 8, Resources.StringTable.GetString(1760));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1792), DbType.Double, 8, Resources.StringTable.GetString(1828));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1862), DbType.Double, 8, Resources.StringTable.GetString(1896));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(1928), DbType.Double, 8, Resources.StringTable.GetString(1968));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2006), DbType.Double, 8, Resources.StringTable.GetString(2042));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2076), DbType.Double, 8, Resources.StringTable.GetString(2114));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2150), DbType.Double, 8, Resources.StringTable.GetString(2178));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2204), DbType.Double, 8, Resources.StringTable.GetString(2238));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2270), DbType.Double, 8, Resources.StringTable.GetString(2300));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2328), DbType.Double, 8, Resources.StringTable.GetString(2360));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2390), DbType.Int32, 4, Resources.StringTable.GetString(2410));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2428), DbType.Int32, 4, Resources.StringTable.GetString(2462));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2494), DbType.Int32, 4, Resources.StringTable.GetString(2526));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2556), DbType.Int32, 4, Resources.StringTable.GetString(2592));			oAdapter.InsertCommand.Parameters.Add(Resources.StringTable.GetString(2626), DbType.Int32, 4, Resources.StringTable.GetString(2664));			oAdapter.UpdateCommand = new SQLiteCommand(Resources.StringTable.GetString(2700), App.Licensing.LicenseStore.Connection);			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1498), DbType.String, 255, Resources.StringTable.GetString(1520));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1540), DbType.String, 255, Resources.StringTable.GetString(1566));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1590), DbType.Double, 8, Resources.StringTable.GetString(1622));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1652), DbType.Double, 8, Resources.StringTable.GetString(1690));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1726), DbType.Double, 8, Resources.StringTable.GetString(1760));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1792), DbType.Double, 8, Resources.StringTable.GetString(1828));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1862), DbType.Double, 8, Resources.StringTable.GetString(1896));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(1928), DbType.Double, 8, Resources.StringTable.GetString(1968));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2006), DbType.Double, 8, Resources.StringTable.GetString(2042));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2076), DbType.Double, 8, Resources.StringTable.GetString(2114));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2150), DbType.Double, 8, Resources.StringTable.GetString(2178));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2204), DbType.Double, 8, Resources.StringTable.GetString(2238));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2270), DbType.Double, 8, Resources.StringTable.GetString(2300));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2328), DbType.Double, 8, Resources.StringTable.GetString(2360));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2390), DbType.Int32, 4, Resources.StringTable.GetString(2410));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2428), DbType.Int32, 4, Resources.StringTable.GetString(2462));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2494), DbType.Int32, 4, Resources.StringTable.GetString(2526));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2556), DbType.Int32, 4, Resources.StringTable.GetString(2592));			oAdapter.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(2626), DbType.Int32, 4, Resources.StringTable.GetString(2664));			DataSet oDataSet = new DataSet(Resources.StringTable.GetString(3908));						oAdapter.Fill(oDataSet);						DataTable table = oDataSet.Tables[0];						DataRow newRow;						if(isNewRecord)			{				 newRow = table.NewRow();				 table.Rows.Add(newRow);			}			else			{				 newRow = table.Rows[0];			}						newRow[Resources.StringTable.GetString(1520)] = password;			newRow[Resources.StringTable.GetString(1566)] = saveFolder;			newRow[Resources.StringTable.GetString(1622)] = printTopPhoto;			newRow[Resources.StringTable.GetString(1690)] = printBottomPhoto;			newRow[Resources.StringTable.GetString(1760)] = printLeftPhoto;			newRow[Resources.StringTable.GetString(1828)] = printRightPhoto;			newRow[Resources.StringTable.GetString(1896)] = printTopWindow;			newRow[Resources.StringTable.GetString(1968)] = printBottomWindow;			newRow[Resources.StringTable.GetString(2042)] = printLeftWindow;			newRow[Resources.StringTable.GetString(2114)] = printRightWindow;			newRow[Resources.StringTable.GetString(2178)] = printTopInk;			newRow[Resources.StringTable.GetString(2238)] = printBottomInk;			newRow[Resources.StringTable.GetString(2300)] = printLeftInk;			newRow[Resources.StringTable.GetString(2360)] = printRightInk;			newRow[Resources.StringTable.GetString(2410)] = tcpPort;			newRow[Resources.StringTable.GetString(2462)] = showWindowLeft;			newRow[Resources.StringTable.GetString(2526)] = showWindowTop;			newRow[Resources.StringTable.GetString(2592)] = showWindowWidth;			newRow[Resources.StringTable.GetString(2664)] = showWindowHeight;						oAdapter.Update(oDataSet);
 return true;		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool LoadSettingsFromReader()
 		{
 			bool retVal = false;
@@ -266,27 +223,23 @@ return true;		}
 			return retVal;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void CloseReader()
 		{
 			if(!reader.IsClosed)			{				reader.Close();			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OpenSettingsReader()
 		{
 			string query;
 			query = Resources.StringTable.GetString(178);								SQLiteCommand cmd = new SQLiteCommand(App.Licensing.LicenseStore.Connection);			cmd.CommandText = query;								reader = cmd.ExecuteReader();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int DeleteSettings()
 		{
 			string query;
 
 			query = Resources.StringTable.GetString(3930);			SQLiteCommand cmd = new SQLiteCommand(App.Licensing.LicenseStore.Connection);			cmd.CommandText = query;			int iCount;						iCount = cmd.ExecuteNonQuery();			return iCount;		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SettingsRecord()
 		{
 			isNewRecord = false;

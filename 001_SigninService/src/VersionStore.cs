@@ -12,35 +12,28 @@ using System.Runtime.CompilerServices;
 
 		private string version;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
 		public bool GetIsNewRecord()
 		{
 			return isNewRecord;
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
 		public void SetIsNewRecord(bool value)
 		{
 			isNewRecord = value;
 		}
 		
 		public string Version {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return version;
 			}
 			
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				version = value;
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool SaveVersion()
 		{
 			string query = Resources.StringTable.GetString(5542);
@@ -71,7 +64,6 @@ using System.Runtime.CompilerServices;
 			return true;
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool ReadVersion()
 		{
 			int ind = 0;
@@ -89,7 +81,6 @@ using System.Runtime.CompilerServices;
 		
 		private System.Data.SQLite.SQLiteDataReader reader;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void CloseReader()
 		{
 			if( !reader.IsClosed )
@@ -98,7 +89,6 @@ using System.Runtime.CompilerServices;
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OpenReader()
 		{
 			string query = Resources.StringTable.GetString(5542);
@@ -107,7 +97,6 @@ using System.Runtime.CompilerServices;
 			reader = command.ExecuteReader();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int DeleteVersion()
 		{
 			string query = Resources.StringTable.GetString(5894);
@@ -116,7 +105,6 @@ using System.Runtime.CompilerServices;
 			return command.ExecuteNonQuery();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public VersionStore()
 		{
 			isNewRecord = false;
