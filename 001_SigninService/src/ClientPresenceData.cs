@@ -4,7 +4,7 @@ namespace SigninService
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// OemService的客户端信息
+    /// SigninService的客户端信息
     /// </summary>
     [DataContract]
     public class ClientPresenceData

@@ -4,7 +4,7 @@ namespace SigninService
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// PMSService的实时数据
+    /// SigninService的实时数据
     /// </summary>
     [DataContract]
     public class ServerPresenceData
