@@ -1,4 +1,4 @@
-namespace nL69DFMT3xX2ikNdZb
+namespace ScreenCapture
 {
     using System;
     using System.Runtime.InteropServices;

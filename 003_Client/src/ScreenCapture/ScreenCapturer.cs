@@ -6,9 +6,8 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Client.NativeWindowInterop;
-using nL69DFMT3xX2ikNdZb;
 using StringLookup;
-using Exceptions2;
+using Exceptions;
 
 namespace ScreenCapture
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Exceptions2
+namespace Exceptions
 {
     internal class AppException : Exception
     {
