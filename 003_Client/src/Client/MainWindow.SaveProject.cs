@@ -20,7 +20,7 @@ namespace Client
             var result = MessageBoxResult.No;
             if (dfAaHaLYLL)
             {
-                result = MessageBox.Show(StringLookup.ResourceStrings.RktxIZ712t(13942), App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+                result = MessageBox.Show(StringLookup.ResourceStrings.GetString(13942), App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
                 {
                     SaveProjectClick(null, null);
@@ -43,7 +43,7 @@ namespace Client
             Persistence.VersionRecord version = new Persistence.VersionRecord();
             version.OpenSecondaryReader();
             version.NewRecord = true;
-            version.Version = StringLookup.ResourceStrings.RktxIZ712t(13972);
+            version.Version = StringLookup.ResourceStrings.GetString(13972);
             version.Save();
             version = null;
         }

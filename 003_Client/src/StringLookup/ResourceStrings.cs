@@ -215,10 +215,5 @@ namespace StringLookup
         {
             return Strings[id];
         }
-
-        public static string RktxIZ712t(int id)
-        {
-            return Strings[id];
-        }
     }
 }
