@@ -29,7 +29,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -45,7 +45,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -96,7 +96,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -112,7 +112,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -163,7 +163,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -179,7 +179,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -246,7 +246,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -297,7 +297,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -313,7 +313,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -364,7 +364,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -380,7 +380,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -431,7 +431,7 @@ namespace Client
             }
             if (this.IsDirty)
                 return;
-            this.hasUnsavedChanges = true;
+            this.IsModified = true;
         }
     }
 }

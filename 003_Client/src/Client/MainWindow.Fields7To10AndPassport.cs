@@ -26,7 +26,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void ApplyField7Style(object sender, RoutedEventArgs e)
@@ -89,7 +89,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnHeader8Toggled(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
@@ -108,7 +108,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void ApplyField8Style(object sender, RoutedEventArgs e)
@@ -171,7 +171,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnHeader9Toggled(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
@@ -190,7 +190,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void ApplyField9Style(object sender, RoutedEventArgs e)
@@ -253,7 +253,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnHeader10Toggled(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
@@ -272,7 +272,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void ApplyField10Style(object sender, RoutedEventArgs e)
@@ -332,7 +332,7 @@ namespace Client
                     return;
                 }
 
-                settingsModified = true;
+                IsModified = true;
             }
         }
 
@@ -343,7 +343,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnLayoutRoutedChanged(object sender, RoutedEventArgs e)
@@ -353,7 +353,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnOptionRoutedChanged(object sender, RoutedEventArgs e)
@@ -363,7 +363,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnEditorChangeMarked(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
@@ -373,7 +373,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnEditorValueEdited(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
@@ -383,7 +383,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OnEditorSettingChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
@@ -393,7 +393,7 @@ namespace Client
                 return;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
         
         private void OnWindowClosing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -593,7 +593,7 @@ namespace Client
                 imgPassportPhoto.Visibility = Visibility.Hidden;
             }
 
-            settingsModified = true;
+            IsModified = true;
         }
 
         private void OpenOptionsDialog(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)

@@ -465,7 +465,7 @@ namespace Client
             CaptureTimer.Start();
 
             RenderPassportPhoto();
-            if (!IsDirty) _doPropertiesChanged = true;
+            if (!IsDirty) IsModified = true;
         }
 
 

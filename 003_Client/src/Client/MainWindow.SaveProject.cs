@@ -18,20 +18,20 @@ namespace Client
         private MessageBoxResult ConfirmSave()
         {
             var result = MessageBoxResult.No;
-            if (dfAaHaLYLL)
+            if (IsModified)
             {
                 result = MessageBox.Show(StringLookup.ResourceStrings.GetString(13942), App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
                 {
                     SaveProjectClick(null, null);
-                    if (dfAaHaLYLL)
+                    if (IsModified)
                     {
                         result = MessageBoxResult.Cancel;
                     }
                 }
                 if (result == MessageBoxResult.No)
                 {
-                    dfAaHaLYLL = (false);
+                    IsModified = (false);
                 }
             }
             return result;

@@ -38,13 +38,7 @@ namespace Client
         private DispatcherTimer PreviewTimer = null;
         private DispatcherTimer StatusTimer = null;
 
-        // the one "project modified" flag: the parts set and read it under these names
         private bool IsModified = false;
-        private bool hasUnsavedChanges { get { return IsModified; } set { IsModified = value; } }
-        private bool settingsModified { get { return IsModified; } set { IsModified = value; } }
-        private bool _doPropertiesChanged { get { return IsModified; } set { IsModified = value; } }
-        private bool isModified { get { return IsModified; } set { IsModified = value; } }
-        private bool dfAaHaLYLL { get { return IsModified; } set { IsModified = value; } }
 
         private new bool IsInitialized;
         private static DispatcherOperationCallback ExitFrameCallback;

@@ -34,7 +34,7 @@ namespace Client
 
         private void HandleCanExecuteNewProject(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = isModified;
+            o.CanExecute = IsModified;
         }
 
         private void CanExecuteWhenProjectOpen(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
@@ -161,7 +161,7 @@ namespace Client
                 return;
             }
             this.Title = App.Title + " - " + App.ProjectFile + " [Photo Processor]";
-            isModified = false;
+            IsModified = false;
         }
 
         private void OpenHelpClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
