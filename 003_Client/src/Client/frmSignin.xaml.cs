@@ -28,8 +28,8 @@ namespace Client
         private BitmapImage photoMask;
         private BitmapImage videoMask;
         private string VideoSource = "";
-        private DispatcherTimer timer1;   //時間顯示定時器
-        private DispatcherTimer timer5;   //照相機設定定時器
+        private DispatcherTimer clockTimer;   //時間顯示定時器
+        private DispatcherTimer webcamTimer;   //照相機設定定時器
         private BitmapSource lastImage;
         private BitmapSource myBitmap;
         //照相機
@@ -110,9 +110,9 @@ namespace Client
         private bool InkFileRequired = true;
         private int InputMode = 1;
         private bool SaveSuccessfullMessage = true;
-        private DispatcherTimer timer3;   //服務回應等待定時器
-        private DispatcherTimer timer4;   //心跳定時器
-        private DispatcherTimer timer2;   //存檔定時器
+        private DispatcherTimer serviceStopTimer;   //服務回應等待定時器
+        private DispatcherTimer heartbeatTimer;   //心跳定時器
+        private DispatcherTimer saveTimer;   //存檔定時器
         private readonly BackgroundWorker printWorker = new BackgroundWorker();
         private int PrintSide;
 
@@ -164,7 +164,7 @@ namespace Client
         /// <param name="e">事件對象</param>
         private void ExitSystem_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            this.timer4.Stop();
+            this.heartbeatTimer.Stop();
             try
             {
                 App.ClientProxy.UnsubscribeFromServiceStopEvent();
@@ -231,22 +231,22 @@ namespace Client
             App.ClientProxy.SubscribeToServiceStopEvent();
 
             //初始化時間刷新定時器
-            this.timer1 = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-            this.timer1.Interval = new TimeSpan(0, 0, 0, 0, 100);  //设置定时器间隔为100毫秒
-            this.timer1.Tick += new EventHandler(this.Clock_Tick);
+            this.clockTimer = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+            this.clockTimer.Interval = new TimeSpan(0, 0, 0, 0, 100);  //设置定时器间隔为100毫秒
+            this.clockTimer.Tick += new EventHandler(this.Clock_Tick);
             //初始化服務回應等待定時器
-            this.timer3 = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-            this.timer3.Interval = new TimeSpan(0, 0, 0, 0, 10);  //设置定时器间隔为10毫秒
-            this.timer3.Tick += new EventHandler(this.ServiceStop_Tick);//服務回應逾時處理
+            this.serviceStopTimer = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+            this.serviceStopTimer.Interval = new TimeSpan(0, 0, 0, 0, 10);  //设置定时器间隔为10毫秒
+            this.serviceStopTimer.Tick += new EventHandler(this.ServiceStop_Tick);//服務回應逾時處理
             //初始化心跳定時器
-            this.timer4 = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-            this.timer4.Interval = new TimeSpan(0, 0, 0, 60, 0);  //设置定时器间隔为60秒
-            this.timer4.Tick += new EventHandler(this.Heartbeat_Tick);//服務回應心跳
-            this.timer4.Start();
+            this.heartbeatTimer = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+            this.heartbeatTimer.Interval = new TimeSpan(0, 0, 0, 60, 0);  //设置定时器间隔为60秒
+            this.heartbeatTimer.Tick += new EventHandler(this.Heartbeat_Tick);//服務回應心跳
+            this.heartbeatTimer.Start();
             //初始化存檔定時器
-            this.timer2 = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-            this.timer2.Interval = new TimeSpan(0, 0, 0, 0, 100);  //设置定时器间隔为100毫秒
-            this.timer2.Tick += new EventHandler(this.SaveTimer_Tick);
+            this.saveTimer = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+            this.saveTimer.Interval = new TimeSpan(0, 0, 0, 0, 100);  //设置定时器间隔为100毫秒
+            this.saveTimer.Tick += new EventHandler(this.SaveTimer_Tick);
 
             DoOpenProject();   //載入畫面
 
@@ -270,20 +270,20 @@ namespace Client
 
         private void ServiceStop_Tick(object sender, EventArgs e)
         {
-            this.timer3.Stop();
+            this.serviceStopTimer.Stop();
             DevExpress.Xpf.Core.DXMessageBox.Show("服務已停止，系統將關閉", App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
             this.Close();   //關閉主視窗
         }
 
         private void SaveTimer_Tick(object sender, EventArgs e)//存檔
         {
-            this.timer2.Stop();
+            this.saveTimer.Stop();
             DoSaveData();
         }
 
         private void Clock_Tick(object sender, EventArgs e)//显示当前系统时间
         {
-            if (this.timer1 == null)
+            if (this.clockTimer == null)
             {
                 return;
             }
@@ -295,11 +295,11 @@ namespace Client
         /// </summary>
         private void WebcamTimer_Tick(object sender, EventArgs e)
         {
-            if (this.timer5 == null)
+            if (this.webcamTimer == null)
             {
                 return;
             }
-            this.timer5.Stop();
+            this.webcamTimer.Stop();
             if (this.PassportPhotoEnabled == true)
             {
                 this.webcam.Visibility = Visibility.Hidden;
@@ -362,10 +362,10 @@ namespace Client
                 if (this.WebcamEnabled == true)
                 {
                     //延遲設定照相機
-                    this.timer5 = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-                    this.timer5.Interval = new TimeSpan(0, 0, 0, 0, 2000);
-                    this.timer5.Tick += new EventHandler(this.WebcamTimer_Tick);
-                    this.timer5.Start();
+                    this.webcamTimer = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+                    this.webcamTimer.Interval = new TimeSpan(0, 0, 0, 0, 2000);
+                    this.webcamTimer.Tick += new EventHandler(this.WebcamTimer_Tick);
+                    this.webcamTimer.Start();
 
                     if (this.PassportPhotoEnabled == true)
                     {
@@ -418,7 +418,7 @@ namespace Client
                 }
                 if (this.TimeEnabled == true)
                 {
-                    this.timer1.Start();
+                    this.clockTimer.Start();
                     this.lblTime.Visibility = Visibility.Visible;
                 }
             }
@@ -1568,7 +1568,7 @@ namespace Client
                 this.imgSaveButton.SetVisible(false);
             }
             //延遲存檔,讓畫面先更新
-            this.timer2.Start();
+            this.saveTimer.Start();
         }
 
         /// <summary>
@@ -1812,7 +1812,7 @@ namespace Client
         /// </summary>
         public void Dispose()
         {
-            this.timer4.Stop();
+            this.heartbeatTimer.Stop();
             if (App.ClientProxy != null)
             {
                 if (App.ClientProxy.State == CommunicationState.Opened)
@@ -1826,7 +1826,7 @@ namespace Client
 
         public void OnServiceStop()
         {
-            this.timer3.Start();   //啟動服務回應等待定時器
+            this.serviceStopTimer.Start();   //啟動服務回應等待定時器
         }
 
         /// <summary>
