@@ -440,28 +440,28 @@ namespace Client
             bool UsePhoto = false;
             double PhotoWidth = 0;
             double PhotoHeight = 0;
-            PassportData.PassportRecord l_Folder = new PassportData.PassportRecord();
-            l_Folder.OpenReaderFor(1);
-            l_Folder.ReadRecord();
-            if (l_Folder.UsePhoto == true)
+            PassportData.PassportRecord l_Passport = new PassportData.PassportRecord();
+            l_Passport.OpenReaderFor(1);
+            l_Passport.ReadRecord();
+            if (l_Passport.UsePhoto == true)
             {
                 UsePhoto = true;
-                PhotoWidth = l_Folder.PhotoWidth;
-                PhotoHeight = l_Folder.PhotoHeight;
+                PhotoWidth = l_Passport.PhotoWidth;
+                PhotoHeight = l_Passport.PhotoHeight;
             }
-            l_Folder.CloseReader();
+            l_Passport.CloseReader();
             if (UsePhoto == false)
             {
-                l_Folder = new PassportData.PassportRecord();
-                l_Folder.OpenReaderFor(2);
-                l_Folder.ReadRecord();
-                if (l_Folder.UsePhoto == true)
+                l_Passport = new PassportData.PassportRecord();
+                l_Passport.OpenReaderFor(2);
+                l_Passport.ReadRecord();
+                if (l_Passport.UsePhoto == true)
                 {
                     UsePhoto = true;
-                    PhotoWidth = l_Folder.PhotoWidth;
-                    PhotoHeight = l_Folder.PhotoHeight;
+                    PhotoWidth = l_Passport.PhotoWidth;
+                    PhotoHeight = l_Passport.PhotoHeight;
                 }
-                l_Folder.CloseReader();
+                l_Passport.CloseReader();
             }
             if (UsePhoto == false)
             {
@@ -1968,30 +1968,30 @@ namespace Client
             width = int.Parse(l_Resolution[0]);
             height = int.Parse(l_Resolution[1]);
 
-            PassportData.PassportRecord l_Folder = new PassportData.PassportRecord();
-            l_Folder.OpenReaderFor(1);
-            l_Folder.ReadRecord();
-            if (l_Folder.UsePhoto == true)
+            PassportData.PassportRecord l_Passport = new PassportData.PassportRecord();
+            l_Passport.OpenReaderFor(1);
+            l_Passport.ReadRecord();
+            if (l_Passport.UsePhoto == true)
             {
                 UsePhoto = true;
-                PhotoWidth = l_Folder.PhotoWidth;
-                PhotoHeight = l_Folder.PhotoHeight;
+                PhotoWidth = l_Passport.PhotoWidth;
+                PhotoHeight = l_Passport.PhotoHeight;
             }
-            l_Folder.CloseReader();
+            l_Passport.CloseReader();
             if (UsePhoto == false)
             {
-                l_Folder = new PassportData.PassportRecord();
-                l_Folder.OpenReaderFor(2);
-                l_Folder.ReadRecord();
-                if (l_Folder.UsePhoto == true)
+                l_Passport = new PassportData.PassportRecord();
+                l_Passport.OpenReaderFor(2);
+                l_Passport.ReadRecord();
+                if (l_Passport.UsePhoto == true)
                 {
                     UsePhoto = true;
-                    PhotoWidth = l_Folder.PhotoWidth;
-                    PhotoHeight = l_Folder.PhotoHeight;
+                    PhotoWidth = l_Passport.PhotoWidth;
+                    PhotoHeight = l_Passport.PhotoHeight;
                 }
-                l_Folder.CloseReader();
+                l_Passport.CloseReader();
             }
-            l_Folder = null;
+            l_Passport = null;
             if (UsePhoto == false)//沒有照片設定就不執行
             {
                 this.imgPassportPhoto.Visibility = Visibility.Hidden;
