@@ -31,7 +31,7 @@ namespace Client
         private DispatcherTimer clockTimer;   //時間顯示定時器
         private DispatcherTimer webcamTimer;   //照相機設定定時器
         private BitmapSource lastImage;
-        private BitmapSource myBitmap;
+        private BitmapSource passportBitmap;
         //照相機
         private bool WebcamEnabled;
         private bool PassportPhotoEnabled;
@@ -1380,7 +1380,7 @@ namespace Client
                 tg.Children.Add(st);
                 var tb = new TransformedBitmap(cb1, tg);
                 this.imgPassportPhoto.Source = tb.Clone();
-                this.myBitmap = tb.Clone();
+                this.passportBitmap = tb.Clone();
                 this.imgPassportPhoto.RenderTransform = null;
                 tg = new TransformGroup();
                 tg.Children.Add(new TranslateTransform((this.webcam.Width - this.imgPassportPhoto.Width) / 2, this.imgPassportPhoto.Height + (this.webcam.Height - this.imgPassportPhoto.Height) / 2 - this.webcam.Height));
@@ -1580,9 +1580,9 @@ namespace Client
             string BasePath = Path.ChangeExtension(App.ProjectFile, null) + @"\";
             string myGuid = Guid.NewGuid().ToString();
             this.DoCheckFolders();    //檢查目錄
-            string outPhotoPath = BasePath + @"Ink\" + myGuid + ".jpg";
-            string lastImagePath = BasePath + @"Photo\" + myGuid + ".jpg";
-            string myBitmapPath = BasePath + @"Photo1\" + myGuid + ".jpg";
+            string inkPath = BasePath + @"Ink\" + myGuid + ".jpg";
+            string photoPath = BasePath + @"Photo\" + myGuid + ".jpg";
+            string windowPath = BasePath + @"Photo1\" + myGuid + ".jpg";
 
             FileStream l_FileStream = null;
             JpegBitmapEncoder l_JpegEncoder = null;
@@ -1591,7 +1591,7 @@ namespace Client
             if ((this.InkFileRequired == true) && (this.WriteEnabled == true))
             {
                 l_PngEncoder = this.DoGetInkEncoder();
-                using (var fileStream = new FileStream(outPhotoPath, FileMode.Create))
+                using (var fileStream = new FileStream(inkPath, FileMode.Create))
                 {
                     l_PngEncoder.Save(fileStream);
                 }
@@ -1600,7 +1600,7 @@ namespace Client
             //寫入照片檔----------------------------------------------
             if ((this.PhotoFileRequired == true) && (this.WebcamEnabled == true))
             {
-                l_FileStream = new FileStream(lastImagePath, FileMode.Create);
+                l_FileStream = new FileStream(photoPath, FileMode.Create);
                 l_JpegEncoder = new JpegBitmapEncoder();
                 l_JpegEncoder.QualityLevel = this.PhotoJpegQuality;
 
@@ -1625,7 +1625,7 @@ namespace Client
                                                                           false);
                 if (l_WindowImage != null)
                 {
-                    l_FileStream = new FileStream(myBitmapPath, FileMode.Create);
+                    l_FileStream = new FileStream(windowPath, FileMode.Create);
                     l_JpegEncoder = new JpegBitmapEncoder();
                     l_JpegEncoder.QualityLevel = this.WindowJpegQuality;
                     l_JpegEncoder.Frames.Add(BitmapFrame.Create(l_WindowImage));
@@ -1741,7 +1741,7 @@ namespace Client
         private void DoResetScreen()
         {
             this.lastImage = null;
-            this.myBitmap = null;
+            this.passportBitmap = null;
             this.imgPassportPhoto.Source = null;
             this.imgRecaptureButton_Click(null, null);
             this.imgRewriteButton_Click(null, null);
@@ -1850,7 +1850,7 @@ namespace Client
             txtField9.Text = field9;
             txtField10.Text = field10;
             imgPassportPhoto.Source = photo;
-            myBitmap = photo;
+            passportBitmap = photo;
             if (this.PassportPhotoEnabled == true)
             {
                 double PhotoWidth = 0;
@@ -2073,7 +2073,7 @@ namespace Client
                                 this.PrintField1, this.PrintField2, this.PrintField3, this.PrintField4,
                                 this.PrintField5, this.PrintField6, this.PrintField7, this.PrintField8,
                                 this.PrintField9, this.PrintField10,
-                                this.Seat, (this.myBitmap == null) ? null : this.PrintPhoto);
+                                this.Seat, (this.passportBitmap == null) ? null : this.PrintPhoto);
         }
 
         /// <summary>
@@ -2101,13 +2101,13 @@ namespace Client
                 this.PrintField8 = txtField8.Text;
                 this.PrintField9 = txtField9.Text;
                 this.PrintField10 = txtField10.Text;
-                if (this.myBitmap == null)
+                if (this.passportBitmap == null)
                 {
                     this.PrintPhoto = null;
                 }
                 else
                 {
-                    this.PrintPhoto = this.DoBitmapToBytes(this.myBitmap);
+                    this.PrintPhoto = this.DoBitmapToBytes(this.passportBitmap);
                 }
 
                 this.printWorker.RunWorkerAsync();
