@@ -26,7 +26,7 @@ namespace Client
                 sptCaptureButtonLeft.EditValue = record.Left;
                 sptCaptureButtonTop.EditValue = record.Top;
                 sptCaptureButtonOpacity.EditValue = record.Opacity;
-                cmbAnimationCaptureButton.SelectedIndex = record.GetZOrder();
+                cmbAnimationCaptureButton.SelectedIndex = record.GetAnimationStyle();
             }
 
             record.CloseReader();
@@ -47,7 +47,7 @@ namespace Client
                 sptRecaptureButtonLeft.EditValue = record.Left;
                 sptRecaptureButtonTop.EditValue = record.Top;
                 sptRecaptureButtonOpacity.EditValue = record.Opacity;
-                cmbAnimationRecaptureButton.SelectedIndex = record.GetZOrder();
+                cmbAnimationRecaptureButton.SelectedIndex = record.GetAnimationStyle();
             }
 
             record.CloseReader();
@@ -68,7 +68,7 @@ namespace Client
                 sptWriteColorButtonLeft.EditValue = record.Left;
                 sptWriteColorButtonTop.EditValue = record.Top;
                 sptWriteColorButtonOpacity.EditValue = record.Opacity;
-                cmbAnimationWriteColorButton.SelectedIndex = record.GetZOrder();
+                cmbAnimationWriteColorButton.SelectedIndex = record.GetAnimationStyle();
             }
 
             record.CloseReader();
@@ -89,7 +89,7 @@ namespace Client
                 sptRewriteButtonLeft.EditValue = record.Left;
                 sptRewriteButtonTop.EditValue = record.Top;
                 sptRewriteButtonOpacity.EditValue = record.Opacity;
-                cmbAnimationRewriteButton.SelectedIndex = record.GetZOrder();
+                cmbAnimationRewriteButton.SelectedIndex = record.GetAnimationStyle();
             }
 
             record.CloseReader();
@@ -110,7 +110,7 @@ namespace Client
                 sptSaveButtonLeft.EditValue = record.Left;
                 sptSaveButtonTop.EditValue = record.Top;
                 sptSaveButtonOpacity.EditValue = record.Opacity;
-                cmbAnimationSaveButton.SelectedIndex = record.GetZOrder();
+                cmbAnimationSaveButton.SelectedIndex = record.GetAnimationStyle();
             }
 
             record.CloseReader();
@@ -131,7 +131,7 @@ namespace Client
                 sptQueryButtonLeft.EditValue = record.Left;
                 sptQueryButtonTop.EditValue = record.Top;
                 sptQueryButtonOpacity.EditValue = record.Opacity;
-                cmbAnimationQueryButton.SelectedIndex = record.GetZOrder();
+                cmbAnimationQueryButton.SelectedIndex = record.GetAnimationStyle();
             }
 
             record.CloseReader();

@@ -158,7 +158,7 @@ namespace Client
             button.Left = (int)sptCaptureButtonLeft.Value;
             button.Top = (int)sptCaptureButtonTop.Value;
             button.Opacity = (double)sptCaptureButtonOpacity.Value;
-            button.SetZOrder(cmbAnimationCaptureButton.SelectedIndex);
+            button.SetAnimationStyle(cmbAnimationCaptureButton.SelectedIndex);
             button.SaveRecord();
             button = null;
             button = new Storage.ButtonRecord();
@@ -169,7 +169,7 @@ namespace Client
             button.Left = (int)sptRecaptureButtonLeft.Value;
             button.Top = (int)sptRecaptureButtonTop.Value;
             button.Opacity = (double)sptRecaptureButtonOpacity.Value;
-            button.SetZOrder(cmbAnimationRecaptureButton.SelectedIndex);
+            button.SetAnimationStyle(cmbAnimationRecaptureButton.SelectedIndex);
             button.SaveRecord();
             button = null;
             button = new Storage.ButtonRecord();
@@ -180,7 +180,7 @@ namespace Client
             button.Left = (int)sptWriteColorButtonLeft.Value;
             button.Top = (int)sptWriteColorButtonTop.Value;
             button.Opacity = (double)sptWriteColorButtonOpacity.Value;
-            button.SetZOrder(cmbAnimationWriteColorButton.SelectedIndex);
+            button.SetAnimationStyle(cmbAnimationWriteColorButton.SelectedIndex);
             button.SaveRecord();
             button = null;
             button = new Storage.ButtonRecord();
@@ -191,7 +191,7 @@ namespace Client
             button.Left = (int)sptRewriteButtonLeft.Value;
             button.Top = (int)sptRewriteButtonTop.Value;
             button.Opacity = (double)sptRewriteButtonOpacity.Value;
-            button.SetZOrder(cmbAnimationRewriteButton.SelectedIndex);
+            button.SetAnimationStyle(cmbAnimationRewriteButton.SelectedIndex);
             button.SaveRecord();
             button = null;
             button = new Storage.ButtonRecord();
@@ -202,7 +202,7 @@ namespace Client
             button.Left = (int)sptSaveButtonLeft.Value;
             button.Top = (int)sptSaveButtonTop.Value;
             button.Opacity = (double)sptSaveButtonOpacity.Value;
-            button.SetZOrder(cmbAnimationSaveButton.SelectedIndex);
+            button.SetAnimationStyle(cmbAnimationSaveButton.SelectedIndex);
             button.SaveRecord();
             button = null;
             button = new Storage.ButtonRecord();
@@ -213,7 +213,7 @@ namespace Client
             button.Left = (int)sptQueryButtonLeft.Value;
             button.Top = (int)sptQueryButtonTop.Value;
             button.Opacity = (double)sptQueryButtonOpacity.Value;
-            button.SetZOrder(cmbAnimationQueryButton.SelectedIndex);
+            button.SetAnimationStyle(cmbAnimationQueryButton.SelectedIndex);
             button.SaveRecord();
             button = null;
         }

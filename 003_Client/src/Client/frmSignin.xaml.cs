@@ -711,7 +711,7 @@ namespace Client
                 Canvas.SetLeft(this.imgCaptureButton, (double)l_Button.Left);
                 Canvas.SetTop(this.imgCaptureButton, (double)l_Button.Top);
                 this.imgCaptureButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
-                this.imgCaptureButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetZOrder());
+                this.imgCaptureButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
             l_Button.CloseReader();
             l_Button = null;
@@ -729,7 +729,7 @@ namespace Client
                 Canvas.SetLeft(this.imgRecaptureButton, (double)l_Button.Left);
                 Canvas.SetTop(this.imgRecaptureButton, (double)l_Button.Top);
                 this.imgRecaptureButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
-                this.imgRecaptureButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetZOrder());
+                this.imgRecaptureButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
             l_Button.CloseReader();
             l_Button = null;
@@ -747,7 +747,7 @@ namespace Client
                 Canvas.SetLeft(this.imgWriteColorButton, (double)l_Button.Left);
                 Canvas.SetTop(this.imgWriteColorButton, (double)l_Button.Top);
                 this.imgWriteColorButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
-                this.imgWriteColorButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetZOrder());
+                this.imgWriteColorButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
             l_Button.CloseReader();
             l_Button = null;
@@ -765,7 +765,7 @@ namespace Client
                 Canvas.SetLeft(this.imgRewriteButton, (double)l_Button.Left);
                 Canvas.SetTop(this.imgRewriteButton, (double)l_Button.Top);
                 this.imgRewriteButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
-                this.imgRewriteButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetZOrder());
+                this.imgRewriteButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
             l_Button.CloseReader();
             l_Button = null;
@@ -783,7 +783,7 @@ namespace Client
                 Canvas.SetLeft(this.imgSaveButton, (double)l_Button.Left);
                 Canvas.SetTop(this.imgSaveButton, (double)l_Button.Top);
                 this.imgSaveButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
-                this.imgSaveButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetZOrder());
+                this.imgSaveButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
             l_Button.CloseReader();
             l_Button = null;
@@ -801,7 +801,7 @@ namespace Client
                 Canvas.SetLeft(this.imgQueryButton, (double)l_Button.Left);
                 Canvas.SetTop(this.imgQueryButton, (double)l_Button.Top);
                 this.imgQueryButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
-                this.imgQueryButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetZOrder());
+                this.imgQueryButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
             l_Button.CloseReader();
             l_Button = null;

@@ -69,14 +69,14 @@ namespace Storage
             set { opacity = value; }
         }
 
-        private int zOrder;
-        public int GetZOrder()
+        private int animationStyle;
+        public int GetAnimationStyle()
         {
-            return zOrder;
+            return animationStyle;
         }
-        public void SetZOrder(int value)
+        public void SetAnimationStyle(int value)
         {
-            zOrder = value;
+            animationStyle = value;
         }
 
         // Private-methods
@@ -150,7 +150,7 @@ namespace Storage
             row["x"] = left;
             row["y"] = top;
             row["opacity"] = opacity;
-            row["nnnn"] = zOrder;
+            row["nnnn"] = animationStyle;
             adapter.Update(dataSet);
             return true;
         }
@@ -171,7 +171,7 @@ namespace Storage
                 ordinal = reader.GetOrdinal("opacity");
                 opacity = reader.GetDouble(ordinal);
                 ordinal = reader.GetOrdinal("nnnn");
-                zOrder = reader.GetInt32(ordinal);
+                animationStyle = reader.GetInt32(ordinal);
                 ordinal = reader.GetOrdinal("Picture");
                 if (reader.GetValue(ordinal) != DBNull.Value)
                 {
