@@ -92,15 +92,15 @@ namespace Client
             this.RaiseEvent(eventArgs);
         }
 
-        public void DoSavePassportPicture(int voucherID)
+        public void DoSavePassportPicture(int passportID)
         {
             PictureStorage.PictureRecord mdlPassportPicture = new PictureStorage.PictureRecord();
-            mdlPassportPicture.DeletePassportPicture(voucherID);
+            mdlPassportPicture.DeletePassportPicture(passportID);
             for (int i = 0; i < m_dtPicture.Count; i++)
             {
                 mdlPassportPicture = new PictureStorage.PictureRecord();
                 mdlPassportPicture.NewRecord = true;
-                mdlPassportPicture.PassportID = voucherID;
+                mdlPassportPicture.PassportID = passportID;
                 mdlPassportPicture.PictureID = i + 1;
                 mdlPassportPicture.Picture = m_dtPicture[i].Picture;
                 mdlPassportPicture.PictureName = m_dtPicture[i].PictureFileName;
@@ -113,11 +113,11 @@ namespace Client
             mdlPassportPicture = null;
         }
 
-        public void DoGetPassportPicture(int voucherID)
+        public void DoGetPassportPicture(int passportID)
         {
             m_dtPicture.Clear();
             PictureStorage.PictureRecord mdlPassportPicture = new PictureStorage.PictureRecord();
-            mdlPassportPicture.LoadById(voucherID);
+            mdlPassportPicture.LoadById(passportID);
             while (mdlPassportPicture.ReadPassportPictureList())
             {
                 m_dtPicture.Add(new PassportPictureData
