@@ -132,7 +132,7 @@ namespace Storage
             adapter.UpdateCommand.Parameters.Add("@opacity", DbType.Double, 8, "opacity");
             adapter.UpdateCommand.Parameters.Add("@nnnn", DbType.Int32, 4, "nnnn");
             adapter.UpdateCommand.Parameters.Add(pictureParameter);
-            DataSet dataSet = new DataSet("iJJ3UwEntLc1tKggYdpT102");
+            DataSet dataSet = new DataSet("MAINICONS");
             adapter.Fill(dataSet);
             DataTable table = dataSet.Tables[0];
             DataRow row;
