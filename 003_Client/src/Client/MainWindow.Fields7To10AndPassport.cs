@@ -602,14 +602,14 @@ namespace Client
 
             frm.Owner = this;
             frm.ShowDialog();
-            UpdateWebcamOptions();
+            LoadOptions();
         }
         
-        private void UpdateWebcamOptions()
+        private void LoadOptions()
         {
-            string videoSource = Properties.Settings.Default.EnableContextMenu;
+            string enableContextMenu = Properties.Settings.Default.EnableContextMenu;
 
-            if (videoSource != "false")
+            if (enableContextMenu != "false")
             {
                 App.EnableContextMenu = true;
             }

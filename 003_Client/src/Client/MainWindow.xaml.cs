@@ -29,7 +29,7 @@ namespace Client
             this.InitializeComponent();
             DevExpress.Xpf.Core.ThemeManager.ApplicationThemeName = "Office2010Blue";
             webcam.LicenseCode = "YOUR_WEBCAM_LICENSE_CODE";
-            UpdateWebcamOptions();
+            LoadOptions();
         }
 
         private void HandleCanExecuteNewProject(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
