@@ -95,7 +95,7 @@ namespace Client
         {
             try
             {
-                new PhotoBooth.BoothSettings().RunCommand();   // adds PassportPhotoEnabled
+                new PhotoBooth.BoothSettings().AddPassportPhotoColumn();
             }
             catch (SQLiteException)
             {

@@ -1624,8 +1624,8 @@ namespace PhotoBooth
             reader = command.ExecuteReader();
         }
         #endregion
-        #region method RunCommand
-        public int RunCommand()
+        #region method AddPassportPhotoColumn
+        public int AddPassportPhotoColumn()
         {
             string sql = StringLookup.ResourceStrings.GetString(35624);
             SQLiteCommand command = new SQLiteCommand(App.ConnectionProject);
