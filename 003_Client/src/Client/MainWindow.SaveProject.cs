@@ -41,7 +41,7 @@ namespace Client
         private void WriteVersionRecord()
         {
             Persistence.VersionRecord version = new Persistence.VersionRecord();
-            version.OpenSecondaryReader();
+            version.OpenConfigReader();
             version.NewRecord = true;
             version.Version = StringLookup.ResourceStrings.GetString(13972);
             version.Save();

@@ -125,7 +125,7 @@ namespace Persistence
         /// Opens a reader over the config records
         /// </summary>
 
-        public void OpenSecondaryReader ()
+        public void OpenConfigReader()
         {
 
             string sql;
