@@ -32,7 +32,7 @@ namespace Client
             LoadOptions();
         }
 
-        private void HandleCanExecuteNewProject(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
+        private void CanExecuteWhenModified(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
         {
             o.CanExecute = IsModified;
         }
