@@ -27,7 +27,7 @@ namespace Client
     public partial class MainWindow
     {
         #region Webcam setup
-        private void OnResolutionChanged(object e, EditValueChangedEventArgs o)
+        private void OnResolutionChanged(object sender, EditValueChangedEventArgs e)
         {
             if(IsDirty)
                 return;
@@ -61,7 +61,7 @@ namespace Client
                 return;
             IsModified = true;
         }
-        private void OnWebcamEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnWebcamEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             bool? isChecked = chkWebcamEnabled.IsChecked;
             if(isChecked.Value)
@@ -89,7 +89,7 @@ namespace Client
                 return;
             IsModified = true;
         }
-        private void ApplyWebcamLayout(object e, RoutedEventArgs o)
+        private void ApplyWebcamLayout(object sender, RoutedEventArgs e)
         {
             webcam.SetLeft((double)sptWebcamLeft.Value);
             webcam.SetTop((double)sptWebcamTop.Value);
@@ -113,7 +113,7 @@ namespace Client
             if(!chkPassportPhotoEnabled.IsChecked.Value)
                 ApplyMaskToWebcam();
         }
-        private void OnPhotoMaskEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnPhotoMaskEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             bool? isChecked = chkPhotoMaskEnabled.IsChecked;
             if(isChecked.Value && PhotoMaskBitmap != null)
@@ -132,7 +132,7 @@ namespace Client
                 return;
             IsModified = true;
         }
-        private void BrowseMaskImage(object e, RoutedEventArgs o)
+        private void BrowseMaskImage(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = @"Select altering photo mask";
@@ -161,7 +161,7 @@ namespace Client
             var ptb = new ImageBrush(tb) { Stretch = Stretch.Fill };
             webcam.OpacityMask = ptb;
         }
-        private void BrowseBackgroundImage(object e, RoutedEventArgs o)
+        private void BrowseBackgroundImage(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = @"Select background";
@@ -182,19 +182,19 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             RenderBackground();
             IsModified = true;
         }
-        private void ClearBackgroundImage(object e, RoutedEventArgs o)
+        private void ClearBackgroundImage(object sender, RoutedEventArgs e)
         {
             BackgroundBitmap = null;
             imgBack.Source = null;
             IsModified = true;
         }
-        private void OnWindowSizeChanged(object e, RoutedEventArgs o)
+        private void OnWindowSizeChanged(object sender, RoutedEventArgs e)
         {
             cvBack.Width = (double)sptWindowWidth.Value;
             cvBack.Height = (double)sptWindowHeight.Value;
             RenderBackground();
         }
-        private void OnFullScreenChanged(object e, EditValueChangedEventArgs o)
+        private void OnFullScreenChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkFullScreen.IsChecked.Value)
             {
@@ -220,14 +220,14 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void ApplyBackColor(object e, RoutedEventArgs o)
+        private void ApplyBackColor(object sender, RoutedEventArgs e)
         {
             cvBack.Background = new System.Windows.Media.SolidColorBrush(BackColor.Color);
             if(IsDirty)
                 return;
             IsModified = true;
         }
-        private void OnTimeEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnTimeEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkTimeEnabled.IsChecked.Value)
             {
@@ -244,14 +244,14 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void ApplyTimeColor(object e, RoutedEventArgs o)
+        private void ApplyTimeColor(object sender, RoutedEventArgs e)
         {
             lblTime.Foreground = new System.Windows.Media.SolidColorBrush(TimeColor.Color);
             if(IsDirty)
                 return;
             IsModified = true;
         }
-        private void OnTimeFontNameChanged(object e, EditValueChangedEventArgs o)
+        private void OnTimeFontNameChanged(object sender, EditValueChangedEventArgs e)
         {
             if(cmbTimeFontName.SelectedIndex < 0)
                 return;
@@ -261,14 +261,14 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void OnTimeFontSizeChanged(object e, EditValueChangedEventArgs o)
+        private void OnTimeFontSizeChanged(object sender, EditValueChangedEventArgs e)
         {
             lblTime.FontSize = double.Parse(cmbTimeFontSize.Text);
             if(IsDirty)
                 return;
             IsModified = true;
         }
-        private void OnTimeFontBoldChanged(object e, EditValueChangedEventArgs o)
+        private void OnTimeFontBoldChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkTimeFontBold.IsChecked.Value)
                 lblTime.FontWeight = System.Windows.FontWeights.Bold;
@@ -279,7 +279,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void OnTimeFontItalicChanged(object e, EditValueChangedEventArgs o)
+        private void OnTimeFontItalicChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkTimeFontItalic.IsChecked.Value)
                 lblTime.FontStyle = System.Windows.FontStyles.Italic;
@@ -290,38 +290,38 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void ValidatePositiveNumber(object e, ValidationEventArgs o)
+        private void ValidatePositiveNumber(object sender, ValidationEventArgs e)
         {
-            string text = o.Value.ToString();
+            string text = e.Value.ToString();
             try
             {
                 double number = double.Parse(text);
                 if(number < 1)
                 {
-                    o.IsValid = false;
-                    o.ErrorContent = @"Error";
+                    e.IsValid = false;
+                    e.ErrorContent = @"Error";
                 }
             }
             catch
             {
-                o.IsValid = false;
-                o.ErrorContent = @"Error";
+                e.IsValid = false;
+                e.ErrorContent = @"Error";
             }
         }
-        private void ApplyTimeLayout(object e, RoutedEventArgs o)
+        private void ApplyTimeLayout(object sender, RoutedEventArgs e)
         {
             lblTime.SetLeft((double)sptTimeLeft.Value);
             lblTime.SetTop((double)sptTimeTop.Value);
             lblTime.RenderTransform = new RotateTransform((double)sptTimeAngle.Value);
         }
-        private void UpdateTimeLabel(object e, System.EventArgs o)
+        private void UpdateTimeLabel(object sender, System.EventArgs e)
         {
             if (StatusTimer == null)
                 return;
 
             lblTime.Text = System.DateTime.Now.ToString(cmbTimeFormat.Text);
         }
-        private void BrowseFrameImage(object e, RoutedEventArgs o)
+        private void BrowseFrameImage(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = @"Select Photo Frame";
@@ -335,13 +335,13 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             ApplyMaskToFrame();
             IsModified = true;
         }
-        private void ClearFrameImage(object e, RoutedEventArgs o)
+        private void ClearFrameImage(object sender, RoutedEventArgs e)
         {
             PhotoFrameBitmap = null;
             imgPhotoFrame.Source = null;
             IsModified = true;
         }
-        private void OnFrameEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnFrameEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             bool? isChecked = chkFrameEnabled.IsChecked;
             if(isChecked.Value)
@@ -357,7 +357,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void ApplyFrameOpacity(object e, RoutedEventArgs o)
+        private void ApplyFrameOpacity(object sender, RoutedEventArgs e)
         {
             imgPhotoFrame.Opacity = 1 - (double)sptFrameOpacity.Value / 100;
         }
@@ -369,13 +369,13 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             var ptb = new ImageBrush(PhotoMaskBitmap) { Stretch = Stretch.Fill };
             imgPhotoFrame.OpacityMask = ptb;
         }
-        private void ClearPhotoMask(object e, RoutedEventArgs o)
+        private void ClearPhotoMask(object sender, RoutedEventArgs e)
         {
             PhotoMaskBitmap = null;
             webcam.OpacityMask = null;
             IsModified = true;
         }
-        private void OnVideoEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnVideoEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkVideoEnabled.IsChecked.Value)
             {
@@ -398,7 +398,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void BrowseVideo(object e, RoutedEventArgs o)
+        private void BrowseVideo(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = @"Select Video";
@@ -414,7 +414,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             OnVideoMaskEnabledChanged(null, null);
             IsModified = true;
         }
-        private void ClearVideo(object e, RoutedEventArgs o)
+        private void ClearVideo(object sender, RoutedEventArgs e)
         {
             CurrentFileName = "";
             if(videoPlayer != null)
@@ -427,7 +427,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             videoPlayer.Visibility = Visibility.Hidden;
             IsModified = true;
         }
-        private void ApplyVideoLayout(object e, RoutedEventArgs o)
+        private void ApplyVideoLayout(object sender, RoutedEventArgs e)
         {
             Canvas.SetLeft(videoPlayer, (double)sptVideoLeft.Value);
             Canvas.SetTop(videoPlayer, (double)sptVideoTop.Value);
@@ -444,11 +444,11 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             var ptb = new ImageBrush(VideoMaskBitmap) { Stretch = Stretch.Fill };
             videoPlayer.OpacityMask = ptb;
         }
-        private void RestartVideo(object e, RoutedEventArgs o)
+        private void RestartVideo(object sender, RoutedEventArgs e)
         {
             videoPlayer.Position = new TimeSpan(0, 0, 0);
         }
-        private void OnVideoMaskEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnVideoMaskEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkVideoMaskEnabled.IsChecked.Value)
                 ApplyVideoMask();
@@ -459,7 +459,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
             IsModified = true;
         }
-        private void BrowseVideoMask(object e, RoutedEventArgs o)
+        private void BrowseVideoMask(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = @"Select video mask";
@@ -472,7 +472,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             ApplyVideoMask();
             IsModified = true;
         }
-        private void ClearVideoMask(object e, RoutedEventArgs o)
+        private void ClearVideoMask(object sender, RoutedEventArgs e)
         {
             VideoMaskBitmap = null;
             videoPlayer.OpacityMask = null;
@@ -510,7 +510,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             return style;
         }
 
-        private void BrowseCaptureButtonImage(object e, RoutedEventArgs o)
+        private void BrowseCaptureButtonImage(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = @"Select Avatar Picture";
@@ -525,13 +525,13 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             imgCaptureButton.Height = CaptureButtonBitmap.PixelHeight;
             IsModified = true;
         }
-        private void ClearCaptureButtonImage(object e, RoutedEventArgs o)
+        private void ClearCaptureButtonImage(object sender, RoutedEventArgs e)
         {
             CaptureButtonBitmap = null;
             imgCaptureButton.Source = null;
             IsModified = true;
         }
-        private void OnCaptureButtonEnabledChanged(object e, EditValueChangedEventArgs o)
+        private void OnCaptureButtonEnabledChanged(object sender, EditValueChangedEventArgs e)
         {
             if(chkCaptureButton.IsChecked.Value)
                 imgCaptureButton.Visibility = Visibility.Visible;

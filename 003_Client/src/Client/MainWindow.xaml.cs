@@ -32,17 +32,17 @@ namespace Client
             LoadOptions();
         }
 
-        private void CanExecuteWhenModified(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
+        private void CanExecuteWhenModified(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = IsModified;
+            e.CanExecute = IsModified;
         }
 
-        private void CanExecuteWhenProjectOpen(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
+        private void CanExecuteWhenProjectOpen(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = App.ProjectFile.Length > 0;
+            e.CanExecute = App.ProjectFile.Length > 0;
         }
 
-        private void NewProjectClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void NewProjectClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             if (ConfirmSave() == MessageBoxResult.Cancel)
                 return;
@@ -80,7 +80,7 @@ namespace Client
             imgQueryButton.Height = QueryButtonBitmap.PixelHeight;
         }
 
-        private void OpenProjectClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void OpenProjectClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             if (ConfirmSave() == MessageBoxResult.Cancel)
                 return;
@@ -95,7 +95,7 @@ namespace Client
             DoOpenProject(strFile);
         }
 
-        private void SaveProjectClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void SaveProjectClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             string strFile = "";
             if (App.ProjectFile.Length == 0)
@@ -164,24 +164,24 @@ namespace Client
             IsModified = false;
         }
 
-        private void OpenHelpClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void OpenHelpClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.product.example");
         }
 
-        private void AboutClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void AboutClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             AboutWindow frm = new AboutWindow();
             frm.Owner = this;
             frm.ShowDialog();
         }
 
-        private void ExitClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void ExitClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             this.Close();
         }
 
-        private void StartCaptureClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void StartCaptureClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             //confirm save
             if (ConfirmSave() == MessageBoxResult.Cancel)
@@ -257,7 +257,7 @@ namespace Client
             }
         }
 
-        private void OpenFolderClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void OpenFolderClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             string strFile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             strFile += "\\help\\Default.htm";
@@ -270,7 +270,7 @@ namespace Client
             }
         }
 
-        private void OpenWebsiteClick(object e, DevExpress.Xpf.Bars.ItemClickEventArgs o)
+        private void OpenWebsiteClick(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.vendor.example");
         }

@@ -69,7 +69,7 @@ namespace Client
             Mouse.OverrideCursor = null;
         }
 
-        private void bClose_ItemClick(Object e, ItemClickEventArgs o)
+        private void bClose_ItemClick(Object sender, ItemClickEventArgs e)
         {
             this.Close();
         }
@@ -169,7 +169,7 @@ namespace Client
             sp = null;
         }
 
-        private void bPassportNew_ItemClick(Object e, ItemClickEventArgs o)
+        private void bPassportNew_ItemClick(Object sender, ItemClickEventArgs e)
         {
             int max = 0;
 
@@ -195,7 +195,7 @@ namespace Client
             navGroupPassport.Items.Add(newPassport);
         }
 
-        private void navGroupPassport_ItemSelected(Object e, NavBarItemSelectedEventArgs o)
+        private void navGroupPassport_ItemSelected(Object sender, NavBarItemSelectedEventArgs e)
         {
             this.toolBar.IsEnabled = false;
             int iTotalGroups = dgMain.Items.Count;
@@ -217,7 +217,7 @@ namespace Client
             this.toolBar.IsEnabled = true;
         }
 
-        private void nGroupPassport_ItemSelecting(Object e, NavBarItemSelectingEventArgs o)
+        private void nGroupPassport_ItemSelecting(Object sender, NavBarItemSelectingEventArgs e)
         {
             AskChangeSave();
         }
@@ -373,7 +373,7 @@ namespace Client
             }
         }
 
-        private void bPassportSave_ItemClick(Object e, ItemClickEventArgs o)
+        private void bPassportSave_ItemClick(Object sender, ItemClickEventArgs e)
         {
             int passportID = m_PassportID;
 
@@ -400,7 +400,7 @@ namespace Client
             m_Changed = false;
         }
 
-        private void bPassportDelete_ItemClick(Object e, ItemClickEventArgs o)
+        private void bPassportDelete_ItemClick(Object sender, ItemClickEventArgs e)
         {
             if (MessageBox.Show("Wollen Sie das Passport löschen?", App.Title,
                                 MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
@@ -417,7 +417,7 @@ namespace Client
             }
         }
 
-        private void bPassportPrint_ItemClick(Object e, ItemClickEventArgs o)
+        private void bPassportPrint_ItemClick(Object sender, ItemClickEventArgs e)
         {
             DrawingVisual vsPhoto;
             DrawingVisual vsText;

@@ -55,30 +55,30 @@ namespace Client
             e.CanExecute = (m_dtPicture.Count < 10);
         }
 
-        private void MoveUpCanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void MoveUpCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = (this.tvPicture.FocusedRowHandle > 0);
+            e.CanExecute = (this.tvPicture.FocusedRowHandle > 0);
         }
 
-        private void MoveDownCanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void MoveDownCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = (this.tvPicture.FocusedRowHandle >= 0 &&
+            e.CanExecute = (this.tvPicture.FocusedRowHandle >= 0 &&
                             this.tvPicture.FocusedRowHandle < (m_dtPicture.Count - 1));
         }
 
-        private void DeleteCanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void DeleteCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = (this.tvPicture.FocusedRowHandle >= 0);
+            e.CanExecute = (this.tvPicture.FocusedRowHandle >= 0);
         }
 
-        private void ApplyCanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void ApplyCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = (this.tvPicture.FocusedRowHandle >= 0);
+            e.CanExecute = (this.tvPicture.FocusedRowHandle >= 0);
         }
         
-        private void CopyCanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void CopyCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = (this.tvPicture.FocusedRowHandle >= 0 &&
+            e.CanExecute = (this.tvPicture.FocusedRowHandle >= 0 &&
                             m_dtPicture.Count < 10);
         }
         #endregion
@@ -135,7 +135,7 @@ namespace Client
             this.gridPicture.RefreshData();
         }
 
-        private void BrowsePassportPicture(object e, RoutedEventArgs o)
+        private void BrowsePassportPicture(object sender, RoutedEventArgs e)
         {
             OpenFileDialog ofdPicture = new OpenFileDialog();
             ofdPicture.Title = "Open Passport Picture";
@@ -171,7 +171,7 @@ namespace Client
             }
         }
 
-        private void AddPicture(object e, RoutedEventArgs o)
+        private void AddPicture(object sender, RoutedEventArgs e)
         {
             if (this.txtPassportPicture.Text.Length == 0)
             {
@@ -197,7 +197,7 @@ namespace Client
             this.OnDataChanged(null, null);
         }
 
-        private void DeletePicture(object e, RoutedEventArgs o)
+        private void DeletePicture(object sender, RoutedEventArgs e)
         {
             int intIndex = this.tvPicture.FocusedRowHandle;
             if (intIndex < 0)
@@ -217,7 +217,7 @@ namespace Client
             }
         }
 
-        private void MoveUpPicture(object e, RoutedEventArgs o)
+        private void MoveUpPicture(object sender, RoutedEventArgs e)
         {
             int intIndex = this.tvPicture.FocusedRowHandle;
             if (intIndex < 0)
@@ -244,7 +244,7 @@ namespace Client
             OnDataChanged(null, null);
         }
 
-        private void MoveDownPicture(object e, RoutedEventArgs o)
+        private void MoveDownPicture(object sender, RoutedEventArgs e)
         {
             int intIndex = this.tvPicture.FocusedRowHandle;
             if (intIndex < 0)
@@ -271,7 +271,7 @@ namespace Client
             OnDataChanged(null, null);
         }
 
-        private void CopyPicture(object e, RoutedEventArgs o)
+        private void CopyPicture(object sender, RoutedEventArgs e)
         {
             int intIndex = this.tvPicture.FocusedRowHandle;
 
@@ -290,7 +290,7 @@ namespace Client
             OnDataChanged(null, null);
         }
 
-        private void ApplyPicture(object e, RoutedEventArgs o)
+        private void ApplyPicture(object sender, RoutedEventArgs e)
         {
             int intIndex = this.tvPicture.FocusedRowHandle;
 
