@@ -10,7 +10,7 @@ namespace Client {
         
         private void OnCaptureAnimationChanged(object sender, System.Windows.RoutedEventArgs e) {
             imgCaptureButton.Style = DoParseButtonStyle(cmbAnimationCaptureButton.SelectedIndex);
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -24,7 +24,7 @@ namespace Client {
         
         private void OnRecaptureAnimationChanged(object sender, System.Windows.RoutedEventArgs e) {
             imgRecaptureButton.Style = DoParseButtonStyle(cmbAnimationRecaptureButton.SelectedIndex);
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -37,7 +37,7 @@ namespace Client {
             else {
                 imgRecaptureButton.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -72,7 +72,7 @@ namespace Client {
             else {
                 imgWriteColorButton.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -80,7 +80,7 @@ namespace Client {
         
         private void OnWriteColorAnimationChanged(object sender, System.Windows.RoutedEventArgs e) {
             imgWriteColorButton.Style = DoParseButtonStyle(cmbAnimationWriteColorButton.SelectedIndex);
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -121,7 +121,7 @@ namespace Client {
             else {
                 imgRewriteButton.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -157,7 +157,7 @@ namespace Client {
         
         private void OnRewriteAnimationChanged(object sender, System.Windows.RoutedEventArgs e) {
             imgRewriteButton.Style = DoParseButtonStyle(cmbAnimationRewriteButton.SelectedIndex);
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -170,7 +170,7 @@ namespace Client {
             else {
                 imgSaveButton.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -206,7 +206,7 @@ namespace Client {
         
         private void OnSaveAnimationChanged(object sender, System.Windows.RoutedEventArgs e) {
             imgSaveButton.Style = DoParseButtonStyle(cmbAnimationSaveButton.SelectedIndex);
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -219,7 +219,7 @@ namespace Client {
             else {
                 imgQueryButton.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;
@@ -255,7 +255,7 @@ namespace Client {
         
         private void OnQueryAnimationChanged(object sender, System.Windows.RoutedEventArgs e) {
             imgQueryButton.Style = DoParseButtonStyle(cmbAnimationQueryButton.SelectedIndex);
-            if (IsDirty) {
+            if (IgnoreChanges) {
                 return;
             }
             IsModified = true;

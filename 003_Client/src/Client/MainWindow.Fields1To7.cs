@@ -27,7 +27,7 @@ namespace Client
                 this.txtField1.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader1.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -43,7 +43,7 @@ namespace Client
             {
                 this.tbHeader1.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -94,7 +94,7 @@ namespace Client
                 this.txtField2.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader2.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -110,7 +110,7 @@ namespace Client
             {
                 this.tbHeader2.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -161,7 +161,7 @@ namespace Client
                 this.txtField3.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader3.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -177,7 +177,7 @@ namespace Client
             {
                 this.tbHeader3.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -228,7 +228,7 @@ namespace Client
                 this.txtField4.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader4.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -244,7 +244,7 @@ namespace Client
             {
                 this.tbHeader4.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -295,7 +295,7 @@ namespace Client
                 this.txtField5.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader5.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -311,7 +311,7 @@ namespace Client
             {
                 this.tbHeader5.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -362,7 +362,7 @@ namespace Client
                 this.txtField6.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader6.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -378,7 +378,7 @@ namespace Client
             {
                 this.tbHeader6.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }
@@ -429,7 +429,7 @@ namespace Client
                 this.txtField7.Visibility = System.Windows.Visibility.Collapsed;
                 this.tbHeader7.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (this.IsDirty)
+            if (this.IgnoreChanges)
                 return;
             this.IsModified = true;
         }

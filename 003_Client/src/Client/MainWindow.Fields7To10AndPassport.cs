@@ -21,7 +21,7 @@ namespace Client
                 tbHeader7.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -84,7 +84,7 @@ namespace Client
                 tbHeader8.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -103,7 +103,7 @@ namespace Client
                 tbHeader8.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -166,7 +166,7 @@ namespace Client
                 tbHeader9.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -185,7 +185,7 @@ namespace Client
                 tbHeader9.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -248,7 +248,7 @@ namespace Client
                 tbHeader10.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -267,7 +267,7 @@ namespace Client
                 tbHeader10.Visibility = Visibility.Hidden;
             }
 
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -327,7 +327,7 @@ namespace Client
         {
             if (groupProperity.Visibility == Visibility.Visible)
             {
-                if (IsDirty)
+                if (IgnoreChanges)
                 {
                     return;
                 }
@@ -338,7 +338,7 @@ namespace Client
 
         private void OnEditorValueChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -348,7 +348,7 @@ namespace Client
 
         private void OnLayoutRoutedChanged(object sender, RoutedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -358,7 +358,7 @@ namespace Client
 
         private void OnOptionRoutedChanged(object sender, RoutedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -368,7 +368,7 @@ namespace Client
 
         private void OnEditorChangeMarked(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -378,7 +378,7 @@ namespace Client
 
         private void OnEditorValueEdited(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -388,7 +388,7 @@ namespace Client
 
         private void OnEditorSettingChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }
@@ -424,13 +424,13 @@ namespace Client
                 return;
             }
 
-            IsDirty = true;
+            IgnoreChanges = true;
 
             frmPassport frm = new frmPassport();
 
             frm.Owner = this;
             frm.ShowDialog();
-            IsDirty = false;
+            IgnoreChanges = false;
             RenderPassportPhoto();
         }
 
@@ -579,7 +579,7 @@ namespace Client
 
         private void OnPassportPhotoToggled(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
         {
-            if (IsDirty)
+            if (IgnoreChanges)
             {
                 return;
             }

@@ -465,7 +465,7 @@ namespace Client
             CaptureTimer.Start();
 
             RenderPassportPhoto();
-            if (!IsDirty) IsModified = true;
+            if (!IgnoreChanges) IsModified = true;
         }
 
 
@@ -509,9 +509,9 @@ namespace Client
             {
                 CaptureTimer.Stop();
                 ApplyWebcamTransform();
-                IsDirty = true;
+                IgnoreChanges = true;
                 OnResolutionChanged(null, null);
-                IsDirty = false;
+                IgnoreChanges = false;
 
                 webcam.Visibility = Visibility.Visible;
                 CaptureTimer = null;

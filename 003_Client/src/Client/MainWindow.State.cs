@@ -33,7 +33,7 @@ namespace Client
         private BitmapImage QueryButtonBitmap = null;
 
         private string CurrentFileName = "";
-        private bool IsDirty = false;
+        private bool IgnoreChanges = false;
         private DispatcherTimer CaptureTimer = null;
         private DispatcherTimer PreviewTimer = null;
         private DispatcherTimer StatusTimer = null;

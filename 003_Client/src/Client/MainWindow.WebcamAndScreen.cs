@@ -29,7 +29,7 @@ namespace Client
         #region Webcam setup
         private void OnResolutionChanged(object sender, EditValueChangedEventArgs e)
         {
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             if(cmbResolution.EditValue == null)
                 return;
@@ -57,7 +57,7 @@ namespace Client
             }
 
             RenderPassportPhoto();
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -85,7 +85,7 @@ namespace Client
                 imgPhotoFrame.Visibility = Visibility.Hidden;
             }
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -128,7 +128,7 @@ namespace Client
                 imgPhotoFrame.OpacityMask = null;
             }
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -216,14 +216,14 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 sptWindowHeight.IsEnabled = true;
             }
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
         private void ApplyBackColor(object sender, RoutedEventArgs e)
         {
             cvBack.Background = new System.Windows.Media.SolidColorBrush(BackColor.Color);
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -240,14 +240,14 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 StatusTimer.Stop();
             }
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
         private void ApplyTimeColor(object sender, RoutedEventArgs e)
         {
             lblTime.Foreground = new System.Windows.Media.SolidColorBrush(TimeColor.Color);
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -257,14 +257,14 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 return;
 
             lblTime.FontFamily = new System.Windows.Media.FontFamily(cmbTimeFontName.SelectedItem.ToString());
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
         private void OnTimeFontSizeChanged(object sender, EditValueChangedEventArgs e)
         {
             lblTime.FontSize = double.Parse(cmbTimeFontSize.Text);
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -275,7 +275,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             else
                 lblTime.FontWeight = System.Windows.FontWeights.Normal;
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -286,7 +286,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             else
                 lblTime.FontStyle = System.Windows.FontStyles.Normal;
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -353,7 +353,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             else
                 imgPhotoFrame.Visibility = Visibility.Hidden;
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -394,7 +394,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
                 videoPlayer.Visibility = Visibility.Hidden;
             }
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -455,7 +455,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             else
                 videoPlayer.OpacityMask = null;
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }
@@ -538,7 +538,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
             else
                 imgCaptureButton.Visibility = Visibility.Hidden;
 
-            if(IsDirty)
+            if(IgnoreChanges)
                 return;
             IsModified = true;
         }

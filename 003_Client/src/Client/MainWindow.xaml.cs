@@ -297,7 +297,7 @@ namespace Client
             catch
             {
             }           
-            IsDirty = true;
+            IgnoreChanges = true;
             try
             {                
                 App.ConnectionProject = new SQLiteConnection("Data Source = " + strFile);
@@ -392,7 +392,7 @@ namespace Client
             finally
             {
                 System.Windows.Input.Mouse.OverrideCursor = null;   //show default cursor
-                IsDirty = false;
+                IgnoreChanges = false;
             }
         }
 
