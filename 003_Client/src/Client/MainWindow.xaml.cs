@@ -206,12 +206,12 @@ namespace Client
             }
             this.imgBack.Source = null;
             this.lblTime.Visibility = Visibility.Hidden;
-            BoothSettings pReport = new BoothSettings();            
-            pReport.OpenReader();
-            pReport.LoadRecord();                        
+            BoothSettings settings = new BoothSettings();            
+            settings.OpenReader();
+            settings.LoadRecord();                        
             frmSignin frm = new frmSignin();            
             frm.Owner = this;
-            if (pReport.FullScreen)
+            if (settings.FullScreen)
             {
                 frm.Left = 0;
                 frm.Top = 0;
@@ -222,16 +222,16 @@ namespace Client
             }
             else
             {
-                frm.Left = pReport.WindowLeft;
-                frm.Top = pReport.WindowTop;
-                frm.Width = pReport.WindowWidth;
-                frm.Height = pReport.WindowHeight;
-                frm.cvBack.Width = pReport.WindowWidth;
-                frm.cvBack.Height = pReport.WindowHeight;
+                frm.Left = settings.WindowLeft;
+                frm.Top = settings.WindowTop;
+                frm.Width = settings.WindowWidth;
+                frm.Height = settings.WindowHeight;
+                frm.cvBack.Width = settings.WindowWidth;
+                frm.cvBack.Height = settings.WindowHeight;
             }            
             frm.Topmost = true;
-            pReport.CloseReader();
-            pReport = null;
+            settings.CloseReader();
+            settings = null;
             frm.ShowDialog();
             frm = null;
             RenderBackground();
@@ -398,93 +398,93 @@ namespace Client
 
         private void LoadSettingsToUi()
         {
-            BoothSettings pReport = new BoothSettings();
-            pReport.OpenReader();
-            pReport.LoadRecord();
+            BoothSettings settings = new BoothSettings();
+            settings.OpenReader();
+            settings.LoadRecord();
 
-            this.cvBack.Width = pReport.WindowWidth;
-            this.cvBack.Height = pReport.WindowHeight;
-            this.chkWebcamEnabled.IsChecked = pReport.WebcamEnabled;
-            if (pReport.WebcamEnabled)
+            this.cvBack.Width = settings.WindowWidth;
+            this.cvBack.Height = settings.WindowHeight;
+            this.chkWebcamEnabled.IsChecked = settings.WebcamEnabled;
+            if (settings.WebcamEnabled)
             {
-                if (pReport.WebcamIndex < WebcamCap.CapDevice.DeviceMonikers.Length)
+                if (settings.WebcamIndex < WebcamCap.CapDevice.DeviceMonikers.Length)
                 {
-                    this.cmbCamera.SelectedIndex = pReport.WebcamIndex;
+                    this.cmbCamera.SelectedIndex = settings.WebcamIndex;
                 }
             }
             else
             {
                 this.cmbCamera.SelectedIndex = -1;
             }
-            this.sptWebcamLeft.EditValue = pReport.PhotoLeft;
-            this.sptWebcamTop.EditValue = pReport.PhotoTop;
-            this.sptWebcamWidth.EditValue = pReport.PhotoWidth;
-            this.sptWebcamHeight.EditValue = pReport.PhotoHeight;
-            this.sptWebcamAngle.EditValue = pReport.PhotoAngle;
-            this.sptWebcamOpacity.EditValue = pReport.PhotoOpacity;
-            if (pReport.ResolutionIndex < this.cmbResolution.Items.Count)
+            this.sptWebcamLeft.EditValue = settings.PhotoLeft;
+            this.sptWebcamTop.EditValue = settings.PhotoTop;
+            this.sptWebcamWidth.EditValue = settings.PhotoWidth;
+            this.sptWebcamHeight.EditValue = settings.PhotoHeight;
+            this.sptWebcamAngle.EditValue = settings.PhotoAngle;
+            this.sptWebcamOpacity.EditValue = settings.PhotoOpacity;
+            if (settings.ResolutionIndex < this.cmbResolution.Items.Count)
             {
-                this.cmbResolution.SelectedIndex = pReport.ResolutionIndex;
+                this.cmbResolution.SelectedIndex = settings.ResolutionIndex;
             }            
-            this.chkFrameEnabled.IsChecked = pReport.FrameEnabled;            
-            PhotoFrameBitmap = pReport.FramePicture;
-            this.sptFrameOpacity.EditValue = pReport.FrameOpacity;
-            this.chkPhotoMaskEnabled.IsChecked = pReport.PhotoMaskEnabled;            
-            PhotoMaskBitmap = pReport.PhotoMaskPicture;
-            this.sptWindowLeft.EditValue = pReport.WindowLeft;
-            this.sptWindowTop.EditValue = pReport.WindowTop;
-            this.sptWindowWidth.EditValue = pReport.WindowWidth;
-            this.sptWindowHeight.EditValue = pReport.WindowHeight;
-            this.chkFullScreen.IsChecked = pReport.FullScreen;
+            this.chkFrameEnabled.IsChecked = settings.FrameEnabled;            
+            PhotoFrameBitmap = settings.FramePicture;
+            this.sptFrameOpacity.EditValue = settings.FrameOpacity;
+            this.chkPhotoMaskEnabled.IsChecked = settings.PhotoMaskEnabled;            
+            PhotoMaskBitmap = settings.PhotoMaskPicture;
+            this.sptWindowLeft.EditValue = settings.WindowLeft;
+            this.sptWindowTop.EditValue = settings.WindowTop;
+            this.sptWindowWidth.EditValue = settings.WindowWidth;
+            this.sptWindowHeight.EditValue = settings.WindowHeight;
+            this.chkFullScreen.IsChecked = settings.FullScreen;
             if (this.chkFullScreen.IsChecked.Value)
             {
                 OnFullScreenChanged(null, null);
             }
             this.OnWindowSizeChanged(null, null);
-            this.BackColor.Color = (Color)ColorConverter.ConvertFromString(pReport.BackColor);
-            BackgroundBitmap = pReport.BackPicture;
-            this.chkVideoEnabled.IsChecked = pReport.VideoEnabled;
-            this.sptVideoLeft.EditValue = pReport.VideoLeft;
-            this.sptVideoTop.EditValue = pReport.VideoTop;
-            this.sptVideoWidth.EditValue = pReport.VideoWidth;
-            this.sptVideoHeight.EditValue = pReport.VideoHeight;
-            this.sptVideoAngle.EditValue = pReport.VideoAngle;
-            this.sptVideoOpacity.EditValue = pReport.VideoOpacity;
-            CurrentFileName = pReport.GetTempVideoPath();
-            this.chkVideoMaskEnabled.IsChecked = pReport.VideoMaskEnabled;
-            VideoMaskBitmap = pReport.VideoMaskPicture;
-            this.chkTimeEnabled.IsChecked = pReport.TimeEnabled;
-            this.cmbTimeFormat.EditValue = pReport.TimeFormat;
-            this.sptTimeLeft.EditValue = pReport.TimeLeft;
-            this.sptTimeTop.EditValue = pReport.TimeTop;
-            this.sptTimeAngle.EditValue = pReport.TimeAngle;
-            this.cmbTimeFontName.EditValue = pReport.TimeFontName;
-            this.cmbTimeFontSize.EditValue = pReport.TimeFontSize;
-            this.chkTimeFontBold.IsChecked = pReport.TimeFontBold;
-            this.chkTimeFontItalic.IsChecked = pReport.TimeFontItalic;
-            this.TimeColor.Color = (Color)ColorConverter.ConvertFromString(pReport.TimeColor);
-            this.chkWriteEnabled.IsChecked = pReport.WriteEnabled;
-            this.cmbStylusTip.SelectedIndex = pReport.StylusTip;
-            this.sptWriteWidth.EditValue = pReport.WriteWidth;
-            this.sptWriteHeight.EditValue = pReport.WriteHeight;
-            this.WriteColor1.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor1);
-            this.WriteColor2.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor2);
-            this.WriteColor3.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor3);
-            this.WriteColor4.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor4);
-            this.WriteColor5.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor5);
-            this.WriteColor6.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor6);
-            this.WriteColor7.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor7);
-            this.WriteColor8.Color = (Color)ColorConverter.ConvertFromString(pReport.WriteColor8);
-            this.cmbDefaultWriteColorIndex.SelectedIndex = pReport.DefaultWriteColorIndex;            
-            this.sptJpegQualityPhoto.EditValue = pReport.PhotoJpegQuality;
-            this.sptJpegQualityWindow.EditValue = pReport.WindowJpegQuality;            
-            this.chkPhotoFileRequired.IsChecked = pReport.PhotoFileRequired;
-            this.chkWindowFileRequired.IsChecked = pReport.WindowFileRequired;
-            this.chkInkFileRequired.IsChecked = pReport.InkFileRequired;
-            this.optQueryInput.IsChecked = (pReport.InputMode == 0 ? true : false);
-            this.chkSaveSuccessfullMessage.IsChecked = pReport.SaveSuccessfullMessage; 
-            this.chkPassportPhotoEnabled.IsChecked = pReport.PassportPhotoEnabled;
-            pReport.CloseReader();
+            this.BackColor.Color = (Color)ColorConverter.ConvertFromString(settings.BackColor);
+            BackgroundBitmap = settings.BackPicture;
+            this.chkVideoEnabled.IsChecked = settings.VideoEnabled;
+            this.sptVideoLeft.EditValue = settings.VideoLeft;
+            this.sptVideoTop.EditValue = settings.VideoTop;
+            this.sptVideoWidth.EditValue = settings.VideoWidth;
+            this.sptVideoHeight.EditValue = settings.VideoHeight;
+            this.sptVideoAngle.EditValue = settings.VideoAngle;
+            this.sptVideoOpacity.EditValue = settings.VideoOpacity;
+            CurrentFileName = settings.GetTempVideoPath();
+            this.chkVideoMaskEnabled.IsChecked = settings.VideoMaskEnabled;
+            VideoMaskBitmap = settings.VideoMaskPicture;
+            this.chkTimeEnabled.IsChecked = settings.TimeEnabled;
+            this.cmbTimeFormat.EditValue = settings.TimeFormat;
+            this.sptTimeLeft.EditValue = settings.TimeLeft;
+            this.sptTimeTop.EditValue = settings.TimeTop;
+            this.sptTimeAngle.EditValue = settings.TimeAngle;
+            this.cmbTimeFontName.EditValue = settings.TimeFontName;
+            this.cmbTimeFontSize.EditValue = settings.TimeFontSize;
+            this.chkTimeFontBold.IsChecked = settings.TimeFontBold;
+            this.chkTimeFontItalic.IsChecked = settings.TimeFontItalic;
+            this.TimeColor.Color = (Color)ColorConverter.ConvertFromString(settings.TimeColor);
+            this.chkWriteEnabled.IsChecked = settings.WriteEnabled;
+            this.cmbStylusTip.SelectedIndex = settings.StylusTip;
+            this.sptWriteWidth.EditValue = settings.WriteWidth;
+            this.sptWriteHeight.EditValue = settings.WriteHeight;
+            this.WriteColor1.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor1);
+            this.WriteColor2.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor2);
+            this.WriteColor3.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor3);
+            this.WriteColor4.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor4);
+            this.WriteColor5.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor5);
+            this.WriteColor6.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor6);
+            this.WriteColor7.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor7);
+            this.WriteColor8.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor8);
+            this.cmbDefaultWriteColorIndex.SelectedIndex = settings.DefaultWriteColorIndex;            
+            this.sptJpegQualityPhoto.EditValue = settings.PhotoJpegQuality;
+            this.sptJpegQualityWindow.EditValue = settings.WindowJpegQuality;            
+            this.chkPhotoFileRequired.IsChecked = settings.PhotoFileRequired;
+            this.chkWindowFileRequired.IsChecked = settings.WindowFileRequired;
+            this.chkInkFileRequired.IsChecked = settings.InkFileRequired;
+            this.optQueryInput.IsChecked = (settings.InputMode == 0 ? true : false);
+            this.chkSaveSuccessfullMessage.IsChecked = settings.SaveSuccessfullMessage; 
+            this.chkPassportPhotoEnabled.IsChecked = settings.PassportPhotoEnabled;
+            settings.CloseReader();
         }
     }
 }
