@@ -31,7 +31,7 @@ namespace Client
                 }
                 if (result == MessageBoxResult.No)
                 {
-                    IsModified = (false);
+                    IsModified = false;
                 }
             }
             return result;
@@ -90,7 +90,7 @@ namespace Client
             settings.PhotoAngle = (double)sptWebcamAngle.Value;
             settings.PhotoOpacity = (double)sptWebcamOpacity.Value;
             settings.PhotoRotationEnabled = false;
-            settings.PhotoRotationMaxAngle = (0);
+            settings.PhotoRotationMaxAngle = 0;
             settings.PhotoMaskEnabled = chkPhotoMaskEnabled.IsChecked.Value;
             settings.PhotoMaskPicture = PhotoMaskBitmap;
             settings.FrameEnabled = chkFrameEnabled.IsChecked.Value;
@@ -138,7 +138,7 @@ namespace Client
             settings.WindowFileRequired = chkWindowFileRequired.IsChecked.Value;
             settings.InkFileRequired = chkInkFileRequired.IsChecked.Value;
             settings.InputMode = optQueryInput.IsChecked.Value ? 0 : 1;
-            settings.SaveSuccessfullMessage = (chkSaveSuccessfullMessage.IsChecked.Value);
+            settings.SaveSuccessfullMessage = chkSaveSuccessfullMessage.IsChecked.Value;
             settings.PassportPhotoEnabled = chkPassportPhotoEnabled.IsChecked.Value;
             settings.SaveRecord();
             settings = null;
