@@ -34,46 +34,46 @@ namespace Client
 
 		public void DoGetPassport(int PassportID)
 		{
-			PassportData.PassportRecord ut = new PassportData.PassportRecord();
-			ut.OpenReaderFor(PassportID);
+			PassportData.PassportRecord passport = new PassportData.PassportRecord();
+			passport.OpenReaderFor(PassportID);
 
-			if (ut.ReadRecord())
+			if (passport.ReadRecord())
 			{
-				this.txtPassportName.Text = ut.PassportName;
-				this.sptWidth.Value = (decimal)ut.PassportWidth;
-				this.sptHeight.Value = (decimal)ut.PassportHeight;
-				this.chkPhoto.IsChecked = ut.UsePhoto;
-				this.sptPhotoWidth.Value = (decimal)ut.PhotoWidth;
-				this.sptPhotoHeight.Value = (decimal)ut.PhotoHeight;
-				this.sptPhotoLeft.Value = (decimal)ut.PhotoLeft;
-				this.sptPhotoTop.Value = (decimal)ut.PhotoTop;
+				this.txtPassportName.Text = passport.PassportName;
+				this.sptWidth.Value = (decimal)passport.PassportWidth;
+				this.sptHeight.Value = (decimal)passport.PassportHeight;
+				this.chkPhoto.IsChecked = passport.UsePhoto;
+				this.sptPhotoWidth.Value = (decimal)passport.PhotoWidth;
+				this.sptPhotoHeight.Value = (decimal)passport.PhotoHeight;
+				this.sptPhotoLeft.Value = (decimal)passport.PhotoLeft;
+				this.sptPhotoTop.Value = (decimal)passport.PhotoTop;
 			}
 
-			ut.CloseReader();
-			ut = null;
+			passport.CloseReader();
+			passport = null;
 		}
 
 		public void DoSavePassport(int templateID)
 		{
-			PassportData.PassportRecord ut = new PassportData.PassportRecord();
-			ut.OpenReaderFor(templateID);
+			PassportData.PassportRecord passport = new PassportData.PassportRecord();
+			passport.OpenReaderFor(templateID);
 
-			if (ut.ReadRecord())
+			if (passport.ReadRecord())
 			{
-				ut.PassportName = this.txtPassportName.Text;
-				ut.PassportWidth = (double)this.sptWidth.Value;
-				ut.PassportHeight = (double)this.sptHeight.Value;
-				ut.UsePhoto = this.chkPhoto.IsChecked.Value;
-				ut.PhotoWidth = (double)this.sptPhotoWidth.Value;
-				ut.PhotoHeight = (double)this.sptPhotoHeight.Value;
-				ut.PhotoLeft = (double)this.sptPhotoLeft.Value;
-				ut.PhotoTop = (double)this.sptPhotoTop.Value;
+				passport.PassportName = this.txtPassportName.Text;
+				passport.PassportWidth = (double)this.sptWidth.Value;
+				passport.PassportHeight = (double)this.sptHeight.Value;
+				passport.UsePhoto = this.chkPhoto.IsChecked.Value;
+				passport.PhotoWidth = (double)this.sptPhotoWidth.Value;
+				passport.PhotoHeight = (double)this.sptPhotoHeight.Value;
+				passport.PhotoLeft = (double)this.sptPhotoLeft.Value;
+				passport.PhotoTop = (double)this.sptPhotoTop.Value;
 
-				ut.SaveToDatabase();
+				passport.SaveToDatabase();
 			}
 
-			ut.CloseReader();
-			ut = null;
+			passport.CloseReader();
+			passport = null;
 		}
 
 		public System.Windows.Media.DrawingVisual DoDrawPhoto(double dblOffsetX = 0.0, double dblOffsetY = 0.0)
@@ -81,9 +81,9 @@ namespace Client
 			System.Windows.Media.DrawingVisual drawingVisual = new System.Windows.Media.DrawingVisual();
 			if (this.chkPhoto.IsChecked.Value)
 			{
-				using (System.Windows.Media.DrawingContext drawingContext1 = drawingVisual.RenderOpen())
+				using (System.Windows.Media.DrawingContext drawingContext = drawingVisual.RenderOpen())
 				{
-					drawingContext1.DrawImage(new System.Windows.Media.Imaging.BitmapImage(new System.Uri("/Resources/Shapes/Circle.png", System.UriKind.Relative)), new System.Windows.Rect(((double)this.sptPhotoLeft.Value + dblOffsetX) / App.MMperPixel, ((double)this.sptPhotoTop.Value + dblOffsetY) / App.MMperPixel, (double)this.sptPhotoWidth.Value / App.MMperPixel, (double)this.sptPhotoHeight.Value / App.MMperPixel));
+					drawingContext.DrawImage(new System.Windows.Media.Imaging.BitmapImage(new System.Uri("/Resources/Shapes/Circle.png", System.UriKind.Relative)), new System.Windows.Rect(((double)this.sptPhotoLeft.Value + dblOffsetX) / App.MMperPixel, ((double)this.sptPhotoTop.Value + dblOffsetY) / App.MMperPixel, (double)this.sptPhotoWidth.Value / App.MMperPixel, (double)this.sptPhotoHeight.Value / App.MMperPixel));
 				}
 			}
 
