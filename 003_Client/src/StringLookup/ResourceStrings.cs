@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace StringLookup
 {
     /// <summary>
-    /// The Client's string table, written back: the first commit's blob is lost. An id is the byte offset of its string
-    /// in that blob (notes/string-ids.tsv); where unused strings followed an id, its text is shorter than the gap.
+    /// The Client's string table, looked up by id (the ids are not consecutive).
     /// </summary>
     internal static class ResourceStrings
     {
