@@ -597,10 +597,10 @@ namespace Client
             this.imgBack.Source = img;
             //影片訊息--------------------
             this.VideoEnabled = l_Setting.VideoEnabled;
-            Canvas.SetLeft(this.videoPlayer, (double)l_Setting.VideoLeft);
-            Canvas.SetTop(this.videoPlayer, (double)l_Setting.VideoTop);
-            this.videoPlayer.Width = (double)l_Setting.VideoWidth;
-            this.videoPlayer.Height = (double)l_Setting.VideoHeight;
+            Canvas.SetLeft(this.videoPlayer, l_Setting.VideoLeft);
+            Canvas.SetTop(this.videoPlayer, l_Setting.VideoTop);
+            this.videoPlayer.Width = l_Setting.VideoWidth;
+            this.videoPlayer.Height = l_Setting.VideoHeight;
             this.videoPlayer.RenderTransform = new RotateTransform(l_Setting.VideoAngle);
             this.videoPlayer.Opacity = 1.0 - (l_Setting.VideoOpacity / 100.0);
             this.VideoMaskEnabled = l_Setting.VideoMaskEnabled;
@@ -619,8 +619,8 @@ namespace Client
             //時間-------------------------------------------------------
             this.TimeEnabled = l_Setting.TimeEnabled;
             this.TimeFormat = l_Setting.TimeFormat;
-            Canvas.SetLeft(this.lblTime, (double)l_Setting.TimeLeft);
-            Canvas.SetTop(this.lblTime, (double)l_Setting.TimeTop);
+            Canvas.SetLeft(this.lblTime, l_Setting.TimeLeft);
+            Canvas.SetTop(this.lblTime, l_Setting.TimeTop);
             this.lblTime.RenderTransform = new RotateTransform(l_Setting.TimeAngle);
             this.lblTime.FontFamily = new System.Windows.Media.FontFamily(l_Setting.TimeFontName);
             this.lblTime.FontSize = l_Setting.TimeFontSize;
@@ -646,8 +646,8 @@ namespace Client
             if (l_Setting.WriteEnabled == true)
             {
                 this.WriteEnabled = true;
-                this.cvInk.DefaultDrawingAttributes.Width = (double)l_Setting.WriteWidth;
-                this.cvInk.DefaultDrawingAttributes.Height = (double)l_Setting.WriteHeight;
+                this.cvInk.DefaultDrawingAttributes.Width = l_Setting.WriteWidth;
+                this.cvInk.DefaultDrawingAttributes.Height = l_Setting.WriteHeight;
                 this.cvInk.DefaultDrawingAttributes.StylusTip = (l_Setting.StylusTip == 0) ? StylusTip.Ellipse : StylusTip.Rectangle;
                 switch (l_Setting.DefaultWriteColorIndex)
                 {
@@ -708,8 +708,8 @@ namespace Client
                     this.imgCaptureButton.Width = l_Button.Picture.PixelWidth;
                     this.imgCaptureButton.Height = l_Button.Picture.PixelHeight;
                 }
-                Canvas.SetLeft(this.imgCaptureButton, (double)l_Button.Left);
-                Canvas.SetTop(this.imgCaptureButton, (double)l_Button.Top);
+                Canvas.SetLeft(this.imgCaptureButton, l_Button.Left);
+                Canvas.SetTop(this.imgCaptureButton, l_Button.Top);
                 this.imgCaptureButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
                 this.imgCaptureButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
@@ -726,8 +726,8 @@ namespace Client
                     this.imgRecaptureButton.Width = l_Button.Picture.PixelWidth;
                     this.imgRecaptureButton.Height = l_Button.Picture.PixelHeight;
                 }
-                Canvas.SetLeft(this.imgRecaptureButton, (double)l_Button.Left);
-                Canvas.SetTop(this.imgRecaptureButton, (double)l_Button.Top);
+                Canvas.SetLeft(this.imgRecaptureButton, l_Button.Left);
+                Canvas.SetTop(this.imgRecaptureButton, l_Button.Top);
                 this.imgRecaptureButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
                 this.imgRecaptureButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
@@ -744,8 +744,8 @@ namespace Client
                     this.imgWriteColorButton.Width = l_Button.Picture.PixelWidth;
                     this.imgWriteColorButton.Height = l_Button.Picture.PixelHeight;
                 }
-                Canvas.SetLeft(this.imgWriteColorButton, (double)l_Button.Left);
-                Canvas.SetTop(this.imgWriteColorButton, (double)l_Button.Top);
+                Canvas.SetLeft(this.imgWriteColorButton, l_Button.Left);
+                Canvas.SetTop(this.imgWriteColorButton, l_Button.Top);
                 this.imgWriteColorButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
                 this.imgWriteColorButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
@@ -762,8 +762,8 @@ namespace Client
                     this.imgRewriteButton.Width = l_Button.Picture.PixelWidth;
                     this.imgRewriteButton.Height = l_Button.Picture.PixelHeight;
                 }
-                Canvas.SetLeft(this.imgRewriteButton, (double)l_Button.Left);
-                Canvas.SetTop(this.imgRewriteButton, (double)l_Button.Top);
+                Canvas.SetLeft(this.imgRewriteButton, l_Button.Left);
+                Canvas.SetTop(this.imgRewriteButton, l_Button.Top);
                 this.imgRewriteButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
                 this.imgRewriteButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
@@ -780,8 +780,8 @@ namespace Client
                     this.imgSaveButton.Width = l_Button.Picture.PixelWidth;
                     this.imgSaveButton.Height = l_Button.Picture.PixelHeight;
                 }
-                Canvas.SetLeft(this.imgSaveButton, (double)l_Button.Left);
-                Canvas.SetTop(this.imgSaveButton, (double)l_Button.Top);
+                Canvas.SetLeft(this.imgSaveButton, l_Button.Left);
+                Canvas.SetTop(this.imgSaveButton, l_Button.Top);
                 this.imgSaveButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
                 this.imgSaveButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
@@ -798,8 +798,8 @@ namespace Client
                     this.imgQueryButton.Width = l_Button.Picture.PixelWidth;
                     this.imgQueryButton.Height = l_Button.Picture.PixelHeight;
                 }
-                Canvas.SetLeft(this.imgQueryButton, (double)l_Button.Left);
-                Canvas.SetTop(this.imgQueryButton, (double)l_Button.Top);
+                Canvas.SetLeft(this.imgQueryButton, l_Button.Left);
+                Canvas.SetTop(this.imgQueryButton, l_Button.Top);
                 this.imgQueryButton.Opacity = 1.0 - (l_Button.Opacity / 100.0);
                 this.imgQueryButton.Style = l_WindowMain.DoParseButtonStyle(l_Button.GetAnimationStyle());
             }
@@ -821,13 +821,13 @@ namespace Client
                 if (this.Field1Enabled == true)
                 {
                     this.txtField1.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField1, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField1, (double)l_Field.FieldTop);
-                    this.txtField1.Width = (double)l_Field.FieldWidth;
-                    this.txtField1.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField1, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField1, l_Field.FieldTop);
+                    this.txtField1.Width = l_Field.FieldWidth;
+                    this.txtField1.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField1.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField1.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField1.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -839,8 +839,8 @@ namespace Client
                     {
                         this.tbHeader1.Visibility = Visibility.Visible;
                         this.tbHeader1.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader1, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader1, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader1, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader1, l_Field.HeaderTop);
                         this.tbHeader1.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader1.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader1.FontSize = l_Field.HeaderFontSize;
@@ -861,13 +861,13 @@ namespace Client
                 if (this.Field2Enabled == true)
                 {
                     this.txtField2.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField2, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField2, (double)l_Field.FieldTop);
-                    this.txtField2.Width = (double)l_Field.FieldWidth;
-                    this.txtField2.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField2, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField2, l_Field.FieldTop);
+                    this.txtField2.Width = l_Field.FieldWidth;
+                    this.txtField2.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField2.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField2.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField2.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -879,8 +879,8 @@ namespace Client
                     {
                         this.tbHeader2.Visibility = Visibility.Visible;
                         this.tbHeader2.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader2, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader2, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader2, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader2, l_Field.HeaderTop);
                         this.tbHeader2.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader2.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader2.FontSize = l_Field.HeaderFontSize;
@@ -901,13 +901,13 @@ namespace Client
                 if (this.Field3Enabled == true)
                 {
                     this.txtField3.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField3, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField3, (double)l_Field.FieldTop);
-                    this.txtField3.Width = (double)l_Field.FieldWidth;
-                    this.txtField3.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField3, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField3, l_Field.FieldTop);
+                    this.txtField3.Width = l_Field.FieldWidth;
+                    this.txtField3.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField3.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField3.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField3.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -919,8 +919,8 @@ namespace Client
                     {
                         this.tbHeader3.Visibility = Visibility.Visible;
                         this.tbHeader3.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader3, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader3, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader3, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader3, l_Field.HeaderTop);
                         this.tbHeader3.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader3.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader3.FontSize = l_Field.HeaderFontSize;
@@ -941,13 +941,13 @@ namespace Client
                 if (this.Field4Enabled == true)
                 {
                     this.txtField4.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField4, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField4, (double)l_Field.FieldTop);
-                    this.txtField4.Width = (double)l_Field.FieldWidth;
-                    this.txtField4.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField4, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField4, l_Field.FieldTop);
+                    this.txtField4.Width = l_Field.FieldWidth;
+                    this.txtField4.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField4.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField4.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField4.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -959,8 +959,8 @@ namespace Client
                     {
                         this.tbHeader4.Visibility = Visibility.Visible;
                         this.tbHeader4.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader4, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader4, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader4, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader4, l_Field.HeaderTop);
                         this.tbHeader4.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader4.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader4.FontSize = l_Field.HeaderFontSize;
@@ -981,13 +981,13 @@ namespace Client
                 if (this.Field5Enabled == true)
                 {
                     this.txtField5.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField5, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField5, (double)l_Field.FieldTop);
-                    this.txtField5.Width = (double)l_Field.FieldWidth;
-                    this.txtField5.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField5, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField5, l_Field.FieldTop);
+                    this.txtField5.Width = l_Field.FieldWidth;
+                    this.txtField5.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField5.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField5.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField5.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -999,8 +999,8 @@ namespace Client
                     {
                         this.tbHeader5.Visibility = Visibility.Visible;
                         this.tbHeader5.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader5, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader5, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader5, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader5, l_Field.HeaderTop);
                         this.tbHeader5.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader5.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader5.FontSize = l_Field.HeaderFontSize;
@@ -1021,13 +1021,13 @@ namespace Client
                 if (this.Field6Enabled == true)
                 {
                     this.txtField6.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField6, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField6, (double)l_Field.FieldTop);
-                    this.txtField6.Width = (double)l_Field.FieldWidth;
-                    this.txtField6.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField6, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField6, l_Field.FieldTop);
+                    this.txtField6.Width = l_Field.FieldWidth;
+                    this.txtField6.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField6.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField6.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField6.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -1039,8 +1039,8 @@ namespace Client
                     {
                         this.tbHeader6.Visibility = Visibility.Visible;
                         this.tbHeader6.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader6, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader6, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader6, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader6, l_Field.HeaderTop);
                         this.tbHeader6.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader6.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader6.FontSize = l_Field.HeaderFontSize;
@@ -1061,13 +1061,13 @@ namespace Client
                 if (this.Field7Enabled == true)
                 {
                     this.txtField7.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField7, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField7, (double)l_Field.FieldTop);
-                    this.txtField7.Width = (double)l_Field.FieldWidth;
-                    this.txtField7.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField7, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField7, l_Field.FieldTop);
+                    this.txtField7.Width = l_Field.FieldWidth;
+                    this.txtField7.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField7.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField7.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField7.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -1079,8 +1079,8 @@ namespace Client
                     {
                         this.tbHeader7.Visibility = Visibility.Visible;
                         this.tbHeader7.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader7, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader7, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader7, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader7, l_Field.HeaderTop);
                         this.tbHeader7.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader7.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader7.FontSize = l_Field.HeaderFontSize;
@@ -1101,13 +1101,13 @@ namespace Client
                 if (this.Field8Enabled == true)
                 {
                     this.txtField8.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField8, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField8, (double)l_Field.FieldTop);
-                    this.txtField8.Width = (double)l_Field.FieldWidth;
-                    this.txtField8.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField8, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField8, l_Field.FieldTop);
+                    this.txtField8.Width = l_Field.FieldWidth;
+                    this.txtField8.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField8.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField8.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField8.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -1119,8 +1119,8 @@ namespace Client
                     {
                         this.tbHeader8.Visibility = Visibility.Visible;
                         this.tbHeader8.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader8, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader8, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader8, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader8, l_Field.HeaderTop);
                         this.tbHeader8.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader8.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader8.FontSize = l_Field.HeaderFontSize;
@@ -1141,13 +1141,13 @@ namespace Client
                 if (this.Field9Enabled == true)
                 {
                     this.txtField9.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField9, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField9, (double)l_Field.FieldTop);
-                    this.txtField9.Width = (double)l_Field.FieldWidth;
-                    this.txtField9.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField9, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField9, l_Field.FieldTop);
+                    this.txtField9.Width = l_Field.FieldWidth;
+                    this.txtField9.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField9.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField9.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField9.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -1159,8 +1159,8 @@ namespace Client
                     {
                         this.tbHeader9.Visibility = Visibility.Visible;
                         this.tbHeader9.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader9, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader9, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader9, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader9, l_Field.HeaderTop);
                         this.tbHeader9.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader9.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader9.FontSize = l_Field.HeaderFontSize;
@@ -1181,13 +1181,13 @@ namespace Client
                 if (this.Field10Enabled == true)
                 {
                     this.txtField10.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(this.txtField10, (double)l_Field.FieldLeft);
-                    Canvas.SetTop(this.txtField10, (double)l_Field.FieldTop);
-                    this.txtField10.Width = (double)l_Field.FieldWidth;
-                    this.txtField10.Height = (double)l_Field.FieldHeight;
+                    Canvas.SetLeft(this.txtField10, l_Field.FieldLeft);
+                    Canvas.SetTop(this.txtField10, l_Field.FieldTop);
+                    this.txtField10.Width = l_Field.FieldWidth;
+                    this.txtField10.Height = l_Field.FieldHeight;
                     this.Resources["BorderColor"] = (Color)ColorConverter.ConvertFromString(l_Field.BorderColor);
-                    this.Resources["BorderThickness"] = new Thickness((double)l_Field.BorderThickness);
-                    this.Resources["CornerRadius"] = new CornerRadius((double)l_Field.CornerRadius);
+                    this.Resources["BorderThickness"] = new Thickness(l_Field.BorderThickness);
+                    this.Resources["CornerRadius"] = new CornerRadius(l_Field.CornerRadius);
                     this.txtField10.Opacity = 1.0 - (l_Field.FieldOpacity / 100.0);
                     this.txtField10.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.FieldForeColor));
                     this.txtField10.FontFamily = new System.Windows.Media.FontFamily(l_Field.FieldFontName);
@@ -1199,8 +1199,8 @@ namespace Client
                     {
                         this.tbHeader10.Visibility = Visibility.Visible;
                         this.tbHeader10.Text = l_Field.HeaderText;
-                        Canvas.SetLeft(this.tbHeader10, (double)l_Field.HeaderLeft);
-                        Canvas.SetTop(this.tbHeader10, (double)l_Field.HeaderTop);
+                        Canvas.SetLeft(this.tbHeader10, l_Field.HeaderLeft);
+                        Canvas.SetTop(this.tbHeader10, l_Field.HeaderTop);
                         this.tbHeader10.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(l_Field.HeaderColor));
                         this.tbHeader10.FontFamily = new System.Windows.Media.FontFamily(l_Field.HeaderFontName);
                         this.tbHeader10.FontSize = l_Field.HeaderFontSize;
