@@ -107,7 +107,7 @@ namespace Scenes
             encoder.Frames.Add(BitmapFrame.Create(objPicture));
 
             encoder.Save(ms);
-            return ms.GetBuffer();
+            return ms.ToArray();
         }
 
         private BitmapImage ByteToBitmapImage(byte[] objPicture)
@@ -153,14 +153,16 @@ namespace Scenes
 
             try
             {
-                BinaryWriter bw = new BinaryWriter(File.Open(m_VideoFileName, FileMode.Create));
-                bw.Write(buffer);
-                bw.Close();
-                bw.Dispose();
+                using (BinaryWriter bw = new BinaryWriter(File.Open(m_VideoFileName, FileMode.Create)))
+                {
+                    bw.Write(buffer);
+                    bw.Close();
+                }
             }
             catch
             {
-
+                // no video file to play
+                m_VideoFileName = "";
             }
         }
 
