@@ -37,30 +37,32 @@ using System.Runtime.CompilerServices;
 		public bool SaveVersion()
 		{
 			string query = Resources.StringTable.GetString(5542);
-			System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(App.Licensing.LicenseStore.Connection);
-			command.CommandText = query;
-			
-			System.Data.SQLite.SQLiteDataAdapter ps = new System.Data.SQLite.SQLiteDataAdapter(command);
-			ps.InsertCommand = new System.Data.SQLite.SQLiteCommand(Resources.StringTable.GetString(5608), App.Licensing.LicenseStore.Connection);
-			ps.InsertCommand.Parameters.Add(Resources.StringTable.GetString(5726), System.Data.DbType.String, 255, Resources.StringTable.GetString(5746));
-			ps.UpdateCommand = new System.Data.SQLite.SQLiteCommand(Resources.StringTable.GetString(5764), App.Licensing.LicenseStore.Connection);
-			ps.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(5726), System.Data.DbType.String, 255, Resources.StringTable.GetString(5746));
-			
-			var dataSet = new System.Data.DataSet(Resources.StringTable.GetString(5858));
-			ps.Fill(dataSet);
-			var dataTable = dataSet.Tables[0];
-			DataRow dr;
-			if( isNewRecord )
+			using (System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(App.Licensing.LicenseStore.Connection))
+			using (System.Data.SQLite.SQLiteDataAdapter ps = new System.Data.SQLite.SQLiteDataAdapter(command))
 			{
-				dr = dataTable.NewRow();
-				dataTable.Rows.Add(dr);
+				command.CommandText = query;
+				
+				ps.InsertCommand = new System.Data.SQLite.SQLiteCommand(Resources.StringTable.GetString(5608), App.Licensing.LicenseStore.Connection);
+				ps.InsertCommand.Parameters.Add(Resources.StringTable.GetString(5726), System.Data.DbType.String, 255, Resources.StringTable.GetString(5746));
+				ps.UpdateCommand = new System.Data.SQLite.SQLiteCommand(Resources.StringTable.GetString(5764), App.Licensing.LicenseStore.Connection);
+				ps.UpdateCommand.Parameters.Add(Resources.StringTable.GetString(5726), System.Data.DbType.String, 255, Resources.StringTable.GetString(5746));
+				
+				var dataSet = new System.Data.DataSet(Resources.StringTable.GetString(5858));
+				ps.Fill(dataSet);
+				var dataTable = dataSet.Tables[0];
+				DataRow dr;
+				if( isNewRecord )
+				{
+					dr = dataTable.NewRow();
+					dataTable.Rows.Add(dr);
+				}
+				else
+				{
+					dr = dataTable.Rows[0];
+				}
+				dr[Resources.StringTable.GetString(5746)] = version;
+				ps.Update(dataSet);
 			}
-			else
-			{
-				dr = dataTable.Rows[0];
-			}
-			dr[Resources.StringTable.GetString(5746)] = version;
-			ps.Update(dataSet);
 			return true;
 		}
 		

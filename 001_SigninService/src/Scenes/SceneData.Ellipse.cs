@@ -42,14 +42,16 @@ namespace Scenes
 
         private void SaveEllipsePicture()
         {
-            SQLiteCommand sqlCommand = new SQLiteCommand(LicenseStore.Connection);
-            sqlCommand.CommandText = "update Scene set " + string.Join(",", ellipseColumns.Select(c => c + "=@" + c)) + " where ID=@ID";
-            sqlCommand.Parameters.AddWithValue("@ID", this.SceneID);
-            foreach (string column in ellipseColumns)
+            using (SQLiteCommand sqlCommand = new SQLiteCommand(LicenseStore.Connection))
             {
-                sqlCommand.Parameters.AddWithValue("@" + column, GetType().GetProperty(column).GetValue(this, null));
+                sqlCommand.CommandText = "update Scene set " + string.Join(",", ellipseColumns.Select(c => c + "=@" + c)) + " where ID=@ID";
+                sqlCommand.Parameters.AddWithValue("@ID", this.SceneID);
+                foreach (string column in ellipseColumns)
+                {
+                    sqlCommand.Parameters.AddWithValue("@" + column, GetType().GetProperty(column).GetValue(this, null));
+                }
+                sqlCommand.ExecuteNonQuery();
             }
-            sqlCommand.ExecuteNonQuery();
         }
 
         private void LoadEllipsePicture()
