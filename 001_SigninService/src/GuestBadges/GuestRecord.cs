@@ -398,9 +398,11 @@ namespace GuestBadges
 			adapter.DeleteCommand=new SQLiteCommand(Resources.StringTable.GetString(7610),LicenseStore.Connection);
 			adapter.DeleteCommand.Parameters.Add(Resources.StringTable.GetString(6648),DbType.Int32,4,Resources.StringTable.GetString(6668));
 			table.TableName=Resources.StringTable.GetString(7700);
-			SQLiteTransaction transaction=LicenseStore.Connection.BeginTransaction();
-			adapter.Update(table);
-			transaction.Commit();
+			using(SQLiteTransaction transaction=LicenseStore.Connection.BeginTransaction())
+			{
+				adapter.Update(table);
+				transaction.Commit();
+			}
 			RunPostUpdateStatements();
 		}
 
