@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SigninService;
+using UserData2;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -70,6 +71,13 @@ namespace Tests
             Assert.Equal(new[] { "kiosk2" }, service.GetUsers().Select(u => u.UserName));
             Assert.Equal("Hall C", service.GetUserMemo("kiosk2"));
             Assert.Equal("", service.GetUserMemo("kiosk1"));
+            // a new user saved twice is inserted once, then updated
+            UserRecord user = new UserRecord { UserID = 2, UserName = "kiosk3", Password = "c", Memo = "Hall D" };
+            user.SetIsNew(true);
+            user.Save();
+            user.Memo = "Hall E";
+            user.Save();
+            Assert.Equal(new[] { "Hall C", "Hall E" }, service.GetUsers().Select(u => u.Memo));
         }
 
         [Fact]

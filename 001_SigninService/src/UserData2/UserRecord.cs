@@ -94,6 +94,7 @@ namespace UserData2
             drNew["Memo"] = m_Memo;
 
             sqlDataAdapter.Update(dsData);
+            m_IsNewRecord = false;
             return true;
         }
 
