@@ -288,6 +288,7 @@ namespace SigninService
                 ClientGuestData data = new ClientGuestData();
                 CopyProperties(guest, data);
                 data.Photo = guest.PhotoFile.Length > 0 ? File.ReadAllBytes(guest.PhotoFile) : null;
+                DeletePhotoFile(guest.PhotoFile);
                 list.Add(data);
             }
             return list;
@@ -310,6 +311,7 @@ namespace SigninService
             {
                 if (barcode != null && guest.Barcode != barcode)
                 {
+                    DeletePhotoFile(guest.PhotoFile);
                     continue;
                 }
                 AttendanceRecord record = new AttendanceRecord();
@@ -325,6 +327,15 @@ namespace SigninService
             }
             guest.CloseReader();
             return list;
+        }
+
+        // the photo file that reading a guest wrote, once nobody holds its name
+        private static void DeletePhotoFile(string photoFile)
+        {
+            if (photoFile.Length > 0)
+            {
+                File.Delete(photoFile);
+            }
         }
 
         public bool SaveGuests(List<ServerGuestData> guestList)
