@@ -35,9 +35,10 @@ namespace Server
 
 		public BitmapImage Bitmap
 		{
-			get { return LoadBitmapFile(); }
-			set { Bitmap = value; }
+			get { return _Bitmap ?? LoadBitmapFile(); }
+			set { _Bitmap = value; }
 		}
+		private BitmapImage _Bitmap;
 
 		
 		public string FileName;
