@@ -230,7 +230,7 @@ namespace Server
                 case RichEditControlStringId.CmdAlignTextRightDefaultText:
                     return "Align &Right";
                 case RichEditControlStringId.CmdAlignTextJustifyDefaultText:
-                    return "C&ustomize Toolbar...";
+                    return "&Justify";
                 case RichEditControlStringId.CmdFormatDecreaseIndentDefaultText:
                     return "Decrease Indent";
                 case RichEditControlStringId.CmdFormatIncreaseIndentDefaultText:
