@@ -420,7 +420,7 @@ namespace Server
                 case RichEditControlStringId.UnprotectDocumentButtonText:
                     return "Unprotect Document";
                 case RichEditControlStringId.OtherDocumentFormattingEditingRestrictionDescriptionFormattingLimits:
-                    return @"This document prevents use of unapproved styles.\r\nThe <b>Styles</b> gallery is limited to formats you can use.";
+                    return "This document prevents use of unapproved styles.\r\nThe <b>Styles</b> gallery is limited to formats you can use.";
                 case RichEditControlStringId.CmdInsertTableMoreParametersTooltip:
                     return "Insert Table";
                 case RichEditControlStringId.FormattingEditingRestrictionButtonText:
