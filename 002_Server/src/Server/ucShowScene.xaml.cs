@@ -1651,7 +1651,7 @@ namespace Server
                 Storyboard.SetTargetProperty(daHeight, new PropertyPath("Height"));
 
                 (element as ucRotateImage).Visibility = System.Windows.Visibility.Visible;
-                (element as ucRotateImage).AnimationDuration = (int)this.sptEllipsePictureEnlargeDuration.Value * 1000;
+                (element as ucRotateImage).AnimationDuration = (int)(this.sptEllipsePictureEnlargeDuration.Value * 1000);
                 (element as ucRotateImage).BeginAnimation(showtype);
                 storyboard.Begin((element as ucRotateImage), true);
                 this.bAnimationState = true;
@@ -1699,7 +1699,7 @@ namespace Server
                 Storyboard.SetTargetProperty(daHeight, new PropertyPath("Height"));
 
                 (element as ucRotateImage).Visibility = System.Windows.Visibility.Visible;
-                (element as ucRotateImage).AnimationDuration = (int)this.sptEllipsePictureEnlargeDuration.Value * 1000;
+                (element as ucRotateImage).AnimationDuration = (int)(this.sptEllipsePictureEnlargeDuration.Value * 1000);
                 (element as ucRotateImage).BeginAnimation(showtype);
                 storyboard.Begin((element as ucRotateImage), true);
                 this.bAnimationState = true;
