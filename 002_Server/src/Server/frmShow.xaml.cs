@@ -719,10 +719,10 @@ namespace Server
                 }
             }
 
-            //电子墨水文件检查
+            //圆周图片文件检查
             if (isEllipsePictureEnable)
             {
-                if (pt == PictureType.Ink)
+                if (pt == (ellipsePictureType == 0 ? PictureType.Ink : PictureType.Picture))
                 {
                     for (int i = 0; i < ellipsePictureList.Count; i++)
                     {
