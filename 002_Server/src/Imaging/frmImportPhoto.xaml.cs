@@ -109,8 +109,10 @@ namespace Server
                             {
                                 MessageBox.Show("Photo is too large to be imported in Dravinia Server as indicated below:\n\nFile Name: " + file.FullName +
                                                 "\nImage Width: " + bmpPic.Width + " (max allowed is 2160)\nImage Height: " + bmpPic.Height + " (max allowed is 3840)", App.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                                bmpPic.Dispose();
                                 break;
                             }
+                            bmpPic.Dispose();
 
                             frmGuests.GuestList[i].PhotoFile = file.FullName;
                             frmGuests.GuestList[i].Photo = new BitmapImage(new Uri("/Images/NoPhoto2.png", UriKind.Relative));
@@ -239,8 +241,10 @@ namespace Server
                             {
                                 txtPreview.Text = txtPreview.Text + strFile + ": Photo is too large to be imported in Dravinia Server (Width: " + bmpPic.Width + ", " +
                                                   "Height: " + bmpPic.Height + ")\n";
+                                bmpPic.Dispose();
                                 break;
                             }
+                            bmpPic.Dispose();
 
                             this.txtPreview.Text = this.txtPreview.Text + strFile + " - Photo will be imported\n";
                             nCount++;
