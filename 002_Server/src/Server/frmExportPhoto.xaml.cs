@@ -90,12 +90,13 @@ namespace Server
 		private string GetImageExt(string sFile)
 		{
 			string sExt = ".jpg";
-			System.Drawing.Image img = System.Drawing.Image.FromFile(sFile);
-
-			if(ImageFormat.Jpeg.Equals(img.RawFormat)) { sExt = ".jpg"; }
-			else if(ImageFormat.Bmp.Equals(img.RawFormat)) { sExt = ".bmp"; }
-			else if(ImageFormat.Gif.Equals(img.RawFormat)) { sExt = ".gif"; }
-			else if(ImageFormat.Png.Equals(img.RawFormat)) { sExt = ".png"; }
+			using(System.Drawing.Image img = System.Drawing.Image.FromFile(sFile))
+			{
+				if(ImageFormat.Jpeg.Equals(img.RawFormat)) { sExt = ".jpg"; }
+				else if(ImageFormat.Bmp.Equals(img.RawFormat)) { sExt = ".bmp"; }
+				else if(ImageFormat.Gif.Equals(img.RawFormat)) { sExt = ".gif"; }
+				else if(ImageFormat.Png.Equals(img.RawFormat)) { sExt = ".png"; }
+			}
 
 			return sExt;
 		}
