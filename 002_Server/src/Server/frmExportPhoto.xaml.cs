@@ -37,42 +37,51 @@ namespace Server
 			string fieldvalue = "";
 
 			Mouse.OverrideCursor = Cursors.Wait;
-			foreach(var guest in frmGuests.GuestList)
+			try
 			{
-				if(guest.PhotoFile.Length > 0)
+				foreach(var guest in frmGuests.GuestList)
 				{
-					if(!optAll.IsChecked.Value)
+					if(guest.PhotoFile.Length > 0)
 					{
-						bool include = (optSigned.IsChecked.Value && guest.Status != null) || (optUnsigned.IsChecked.Value && guest.Status == null);
-						if(!include)
-							continue;
-					}
+						if(!optAll.IsChecked.Value)
+						{
+							bool include = (optSigned.IsChecked.Value && guest.Status != null) || (optUnsigned.IsChecked.Value && guest.Status == null);
+							if(!include)
+								continue;
+						}
 
-					switch(FieldIDList[cmbField.SelectedIndex])
-					{
-						case 1:  fieldvalue = guest.Field1; break;
-						case 2:  fieldvalue = guest.Field2; break;
-						case 3:  fieldvalue = guest.Field3; break;
-						case 4:  fieldvalue = guest.Field4; break;
-						case 5:  fieldvalue = guest.Field5; break;
-						case 6:  fieldvalue = guest.Field6; break;
-						case 7:  fieldvalue = guest.Field7; break;
-						case 8:  fieldvalue = guest.Field8; break;
-						case 9:  fieldvalue = guest.Field9; break;
-						case 10: fieldvalue = guest.Field10; break;
-						case 101: fieldvalue = guest.Barcode;break;
-						case 102: fieldvalue = guest.Seat;break;
-					}
-					fieldvalue = App.DoRemoveNotAllowCharacters(fieldvalue);
-					if(fieldvalue.Length > 0)
-					{
-						string sext = GetImageExt(guest.PhotoFile);
-						fieldvalue += sext;
+						switch(FieldIDList[cmbField.SelectedIndex])
+						{
+							case 1:  fieldvalue = guest.Field1; break;
+							case 2:  fieldvalue = guest.Field2; break;
+							case 3:  fieldvalue = guest.Field3; break;
+							case 4:  fieldvalue = guest.Field4; break;
+							case 5:  fieldvalue = guest.Field5; break;
+							case 6:  fieldvalue = guest.Field6; break;
+							case 7:  fieldvalue = guest.Field7; break;
+							case 8:  fieldvalue = guest.Field8; break;
+							case 9:  fieldvalue = guest.Field9; break;
+							case 10: fieldvalue = guest.Field10; break;
+							case 101: fieldvalue = guest.Barcode;break;
+							case 102: fieldvalue = guest.Seat;break;
+						}
+						fieldvalue = App.DoRemoveNotAllowCharacters(fieldvalue);
+						if(fieldvalue.Length > 0)
+						{
+							string sext = GetImageExt(guest.PhotoFile);
+							fieldvalue += sext;
 
-						File.Copy(guest.PhotoFile, txtFolder.Text + fieldvalue, true);
-						count++;
+							File.Copy(guest.PhotoFile, txtFolder.Text + fieldvalue, true);
+							count++;
+						}
 					}
 				}
+			}
+			catch(Exception ex)
+			{
+				Mouse.OverrideCursor = null;
+				MessageBox.Show("匯出照片失敗!\r\n\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+				return;
 			}
 			Mouse.OverrideCursor = null;
 
