@@ -35,6 +35,7 @@ namespace Server
 
 			int count = 0;
 			string fieldvalue = "";
+			HashSet<string> exported = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 			Mouse.OverrideCursor = Cursors.Wait;
 			try
@@ -70,6 +71,9 @@ namespace Server
 						{
 							string sext = GetImageExt(guest.PhotoFile);
 							fieldvalue += sext;
+							// a second guest with the same file name would overwrite the first one's photo
+							if(!exported.Add(fieldvalue))
+								continue;
 
 							File.Copy(guest.PhotoFile, txtFolder.Text + fieldvalue, true);
 							count++;
