@@ -75,7 +75,7 @@ namespace Server
 							if(!exported.Add(fieldvalue))
 								continue;
 
-							File.Copy(guest.PhotoFile, txtFolder.Text + fieldvalue, true);
+							File.Copy(guest.PhotoFile, Path.Combine(txtFolder.Text, fieldvalue), true);
 							count++;
 						}
 					}
