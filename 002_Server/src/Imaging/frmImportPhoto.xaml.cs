@@ -36,6 +36,12 @@ namespace Server
 
         private void cmdOK_Click(object sender, RoutedEventArgs e)
         {
+            if (!Directory.Exists(this.txtFolder.Text))
+            {
+                cmdFolder.Focus();
+                return;
+            }
+
             Mouse.OverrideCursor = Cursors.Wait;
 
             string strValue = "";
@@ -160,7 +166,7 @@ namespace Server
 
         private void txtFolder_TextChanged(object sender, EditValueChangedEventArgs e)
         {
-            if (this.txtFolder.Text.Length == 0)
+            if (!Directory.Exists(this.txtFolder.Text))
             {
                 return;
             }
