@@ -321,25 +321,30 @@ namespace RDeQL8gCLwUdlesLDL
                     CXnSbuQPy9 = this.pSU2pNNGVw(Path,CXnSbuQPy9);
                 }
 
-                if (!Xml)
+                try
                 {
-                    this.ksQ2bAF7eE(false, false).fgJDxjbZ7X(Path);
+                    if (!Xml)
+                    {
+                        this.ksQ2bAF7eE(false, false).fgJDxjbZ7X(Path);
+                    }
+                    else
+                    {
+                        byte[] data        =this.VRa2EYRhhF();
+
+                        System.IO.FileStream file    =new System.IO.FileStream(Path,System.IO.FileMode.Create,System.IO.FileAccess.ReadWrite);
+                        file.Write(data,0,data.Length);
+                        file.Close();
+                    }
                 }
-                else
+                finally
                 {
-                    byte[] data        =this.VRa2EYRhhF();
-
-                    System.IO.FileStream file    =new System.IO.FileStream(Path,System.IO.FileMode.Create,System.IO.FileAccess.ReadWrite);
-                    file.Write(data,0,data.Length);
-                    file.Close();
+                    Go1S7bPNeT =sip;
+                    WVU2zg2nFT = tom;
+                    CXnSbuQPy9=sip1;
+                    KDeSEtP5wL = pat;
+                    s0WSXROGcy = ses;
+                    rmiS4RtFg6 =cus;
                 }
-
-                Go1S7bPNeT =sip;
-                WVU2zg2nFT = tom;
-                CXnSbuQPy9=sip1;
-                KDeSEtP5wL = pat;
-                s0WSXROGcy = ses;
-                rmiS4RtFg6 =cus;
             }
         }
     }
