@@ -157,6 +157,7 @@ namespace Client
             }
             catch (Exception ex)
             {
+                System.Windows.Input.Mouse.OverrideCursor = null;   //show default cursor
                 System.Windows.MessageBox.Show("Prjoje yazılırken hata! Nedeni: " + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
