@@ -28,6 +28,7 @@ namespace Client
 
         private void SaveFieldLayouts()
         {
+            double fontSize; // a font size box that holds no number keeps the size its field or header shows
             FieldRecord field = new FieldRecord();
             field.DeleteAll();
             field = null;
@@ -48,7 +49,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor1.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName1.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize1.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize1.Text, out fontSize) ? fontSize : txtField1.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold1.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic1.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader1.IsChecked.Value; // BOOLEAN
@@ -57,7 +58,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop1.Value; // INT
             field.HeaderColor = HeaderColor1.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName1.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize1.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize1.Text, out fontSize) ? fontSize : tbHeader1.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold1.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic1.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -79,7 +80,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor2.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName2.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize2.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize2.Text, out fontSize) ? fontSize : txtField2.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold2.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic2.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader2.IsChecked.Value; // BOOLEAN
@@ -88,7 +89,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop2.Value; // INT
             field.HeaderColor = HeaderColor2.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName2.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize2.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize2.Text, out fontSize) ? fontSize : tbHeader2.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold2.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic2.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -110,7 +111,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor3.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName3.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize3.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize3.Text, out fontSize) ? fontSize : txtField3.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold3.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic3.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader3.IsChecked.Value; // BOOLEAN
@@ -119,7 +120,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop3.Value; // INT
             field.HeaderColor = HeaderColor3.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName3.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize3.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize3.Text, out fontSize) ? fontSize : tbHeader3.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold3.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic3.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -141,7 +142,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor4.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName4.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize4.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize4.Text, out fontSize) ? fontSize : txtField4.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold4.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic4.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader4.IsChecked.Value; // BOOLEAN
@@ -150,7 +151,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop4.Value; // INT
             field.HeaderColor = HeaderColor4.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName4.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize4.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize4.Text, out fontSize) ? fontSize : tbHeader4.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold4.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic4.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -172,7 +173,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor5.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName5.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize5.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize5.Text, out fontSize) ? fontSize : txtField5.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold5.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic5.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader5.IsChecked.Value; // BOOLEAN
@@ -181,7 +182,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop5.Value; // INT
             field.HeaderColor = HeaderColor5.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName5.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize5.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize5.Text, out fontSize) ? fontSize : tbHeader5.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold5.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic5.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -203,7 +204,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor6.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName6.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize6.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize6.Text, out fontSize) ? fontSize : txtField6.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold6.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic6.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader6.IsChecked.Value; // BOOLEAN
@@ -212,7 +213,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop6.Value; // INT
             field.HeaderColor = HeaderColor6.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName6.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize6.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize6.Text, out fontSize) ? fontSize : tbHeader6.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold6.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic6.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -234,7 +235,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor7.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName7.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize7.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize7.Text, out fontSize) ? fontSize : txtField7.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold7.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic7.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader7.IsChecked.Value; // BOOLEAN
@@ -243,7 +244,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop7.Value; // INT
             field.HeaderColor = HeaderColor7.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName7.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize7.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize7.Text, out fontSize) ? fontSize : tbHeader7.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold7.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic7.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -265,7 +266,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor8.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName8.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize8.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize8.Text, out fontSize) ? fontSize : txtField8.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold8.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic8.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader8.IsChecked.Value; // BOOLEAN
@@ -274,7 +275,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop8.Value; // INT
             field.HeaderColor = HeaderColor8.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName8.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize8.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize8.Text, out fontSize) ? fontSize : tbHeader8.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold8.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic8.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -296,7 +297,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor9.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName9.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize9.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize9.Text, out fontSize) ? fontSize : txtField9.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold9.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic9.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader9.IsChecked.Value; // BOOLEAN
@@ -305,7 +306,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop9.Value; // INT
             field.HeaderColor = HeaderColor9.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName9.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize9.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize9.Text, out fontSize) ? fontSize : tbHeader9.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold9.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic9.IsChecked.Value; // BOOLEAN
             field.Save();
@@ -327,7 +328,7 @@ namespace Client
             field.FieldBackColor = ""; // TEXT
             field.FieldForeColor = FieldForeColor10.Color.ToString(); // TEXT
             field.FieldFontName = cmbFieldFontName10.Text; // TEXT
-            field.FieldFontSize = double.Parse(cmbFieldFontSize10.Text); // REAL
+            field.FieldFontSize = double.TryParse(cmbFieldFontSize10.Text, out fontSize) ? fontSize : txtField10.FontSize; // REAL
             field.FieldFontBold = chkFieldFontBold10.IsChecked.Value; // BOOLEAN
             field.FieldFontItalic = chkFieldFontItalic10.IsChecked.Value; // BOOLEAN
             field.HeaderVisible = chkHeader10.IsChecked.Value; // BOOLEAN
@@ -336,7 +337,7 @@ namespace Client
             field.HeaderTop = (int)sptHeaderTop10.Value; // INT
             field.HeaderColor = HeaderColor10.Color.ToString(); // TEXT
             field.HeaderFontName = cmbHeaderFontName10.Text; // TEXT
-            field.HeaderFontSize = double.Parse(cmbHeaderFontSize10.Text); // REAL
+            field.HeaderFontSize = double.TryParse(cmbHeaderFontSize10.Text, out fontSize) ? fontSize : tbHeader10.FontSize; // REAL
             field.HeaderFontBold = chkHeaderFontBold10.IsChecked.Value; // BOOLEAN
             field.HeaderFontItalic = chkHeaderFontItalic10.IsChecked.Value; // BOOLEAN
             field.Save();
