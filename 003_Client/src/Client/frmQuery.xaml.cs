@@ -143,6 +143,7 @@ namespace Client
             txtSeat.Text = "";
             tbPrompt.Text = "";
             tbPosition.Text = "";
+            imgPhoto.Source = null;
 
             cmdFirstRecord.IsEnabled = false;
             cmdPreviousRecord.IsEnabled = false;
@@ -191,6 +192,7 @@ namespace Client
             txtSeat.Text = "";
             tbPrompt.Text = "";
             tbPosition.Text = "";
+            imgPhoto.Source = null;
 
             cmdFirstRecord.IsEnabled = false;
             cmdPreviousRecord.IsEnabled = false;
