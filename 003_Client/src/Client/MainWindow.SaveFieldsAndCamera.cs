@@ -460,6 +460,7 @@ namespace Client
             }
             cmbResolution.SelectedIndex = uIndex;
 
+            if (CaptureTimer != null) CaptureTimer.Stop();
             CaptureTimer = new System.Windows.Threading.DispatcherTimer(System.Windows.Threading.DispatcherPriority.Normal, this.Dispatcher);
             CaptureTimer.Interval = new TimeSpan(0, 0, 0, 0, 100);
             CaptureTimer.Tick += new EventHandler(OnFramerateTimerTick);
