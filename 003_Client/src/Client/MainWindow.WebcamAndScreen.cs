@@ -373,6 +373,7 @@ The photo you imported is " + image.PixelWidth.ToString() + @"x" + image.PixelHe
         {
             PhotoMaskBitmap = null;
             webcam.OpacityMask = null;
+            imgPhotoFrame.OpacityMask = null;
             IsModified = true;
         }
         private void OnVideoEnabledChanged(object sender, EditValueChangedEventArgs e)
