@@ -401,91 +401,97 @@ namespace Client
         {
             BoothSettings settings = new BoothSettings();
             settings.OpenReader();
-            settings.LoadRecord();
+            try
+            {
+                settings.LoadRecord();
 
-            this.cvBack.Width = settings.WindowWidth;
-            this.cvBack.Height = settings.WindowHeight;
-            this.chkWebcamEnabled.IsChecked = settings.WebcamEnabled;
-            if (settings.WebcamEnabled)
-            {
-                if (settings.WebcamIndex < WebcamCap.CapDevice.DeviceMonikers.Length)
+                this.cvBack.Width = settings.WindowWidth;
+                this.cvBack.Height = settings.WindowHeight;
+                this.chkWebcamEnabled.IsChecked = settings.WebcamEnabled;
+                if (settings.WebcamEnabled)
                 {
-                    this.cmbCamera.SelectedIndex = settings.WebcamIndex;
+                    if (settings.WebcamIndex < WebcamCap.CapDevice.DeviceMonikers.Length)
+                    {
+                        this.cmbCamera.SelectedIndex = settings.WebcamIndex;
+                    }
                 }
+                else
+                {
+                    this.cmbCamera.SelectedIndex = -1;
+                }
+                this.sptWebcamLeft.EditValue = settings.PhotoLeft;
+                this.sptWebcamTop.EditValue = settings.PhotoTop;
+                this.sptWebcamWidth.EditValue = settings.PhotoWidth;
+                this.sptWebcamHeight.EditValue = settings.PhotoHeight;
+                this.sptWebcamAngle.EditValue = settings.PhotoAngle;
+                this.sptWebcamOpacity.EditValue = settings.PhotoOpacity;
+                if (settings.ResolutionIndex < this.cmbResolution.Items.Count)
+                {
+                    this.cmbResolution.SelectedIndex = settings.ResolutionIndex;
+                }            
+                this.chkFrameEnabled.IsChecked = settings.FrameEnabled;            
+                PhotoFrameBitmap = settings.FramePicture;
+                this.sptFrameOpacity.EditValue = settings.FrameOpacity;
+                this.chkPhotoMaskEnabled.IsChecked = settings.PhotoMaskEnabled;            
+                PhotoMaskBitmap = settings.PhotoMaskPicture;
+                this.sptWindowLeft.EditValue = settings.WindowLeft;
+                this.sptWindowTop.EditValue = settings.WindowTop;
+                this.sptWindowWidth.EditValue = settings.WindowWidth;
+                this.sptWindowHeight.EditValue = settings.WindowHeight;
+                this.chkFullScreen.IsChecked = settings.FullScreen;
+                if (this.chkFullScreen.IsChecked.Value)
+                {
+                    OnFullScreenChanged(null, null);
+                }
+                this.OnWindowSizeChanged(null, null);
+                this.BackColor.Color = (Color)ColorConverter.ConvertFromString(settings.BackColor);
+                BackgroundBitmap = settings.BackPicture;
+                this.chkVideoEnabled.IsChecked = settings.VideoEnabled;
+                this.sptVideoLeft.EditValue = settings.VideoLeft;
+                this.sptVideoTop.EditValue = settings.VideoTop;
+                this.sptVideoWidth.EditValue = settings.VideoWidth;
+                this.sptVideoHeight.EditValue = settings.VideoHeight;
+                this.sptVideoAngle.EditValue = settings.VideoAngle;
+                this.sptVideoOpacity.EditValue = settings.VideoOpacity;
+                CurrentFileName = settings.GetTempVideoPath();
+                this.chkVideoMaskEnabled.IsChecked = settings.VideoMaskEnabled;
+                VideoMaskBitmap = settings.VideoMaskPicture;
+                this.chkTimeEnabled.IsChecked = settings.TimeEnabled;
+                this.cmbTimeFormat.EditValue = settings.TimeFormat;
+                this.sptTimeLeft.EditValue = settings.TimeLeft;
+                this.sptTimeTop.EditValue = settings.TimeTop;
+                this.sptTimeAngle.EditValue = settings.TimeAngle;
+                this.cmbTimeFontName.EditValue = settings.TimeFontName;
+                this.cmbTimeFontSize.EditValue = settings.TimeFontSize;
+                this.chkTimeFontBold.IsChecked = settings.TimeFontBold;
+                this.chkTimeFontItalic.IsChecked = settings.TimeFontItalic;
+                this.TimeColor.Color = (Color)ColorConverter.ConvertFromString(settings.TimeColor);
+                this.chkWriteEnabled.IsChecked = settings.WriteEnabled;
+                this.cmbStylusTip.SelectedIndex = settings.StylusTip;
+                this.sptWriteWidth.EditValue = settings.WriteWidth;
+                this.sptWriteHeight.EditValue = settings.WriteHeight;
+                this.WriteColor1.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor1);
+                this.WriteColor2.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor2);
+                this.WriteColor3.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor3);
+                this.WriteColor4.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor4);
+                this.WriteColor5.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor5);
+                this.WriteColor6.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor6);
+                this.WriteColor7.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor7);
+                this.WriteColor8.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor8);
+                this.cmbDefaultWriteColorIndex.SelectedIndex = settings.DefaultWriteColorIndex;            
+                this.sptJpegQualityPhoto.EditValue = settings.PhotoJpegQuality;
+                this.sptJpegQualityWindow.EditValue = settings.WindowJpegQuality;            
+                this.chkPhotoFileRequired.IsChecked = settings.PhotoFileRequired;
+                this.chkWindowFileRequired.IsChecked = settings.WindowFileRequired;
+                this.chkInkFileRequired.IsChecked = settings.InkFileRequired;
+                this.optQueryInput.IsChecked = (settings.InputMode == 0 ? true : false);
+                this.chkSaveSuccessfullMessage.IsChecked = settings.SaveSuccessfullMessage; 
+                this.chkPassportPhotoEnabled.IsChecked = settings.PassportPhotoEnabled;
             }
-            else
+            finally
             {
-                this.cmbCamera.SelectedIndex = -1;
+                settings.CloseReader();
             }
-            this.sptWebcamLeft.EditValue = settings.PhotoLeft;
-            this.sptWebcamTop.EditValue = settings.PhotoTop;
-            this.sptWebcamWidth.EditValue = settings.PhotoWidth;
-            this.sptWebcamHeight.EditValue = settings.PhotoHeight;
-            this.sptWebcamAngle.EditValue = settings.PhotoAngle;
-            this.sptWebcamOpacity.EditValue = settings.PhotoOpacity;
-            if (settings.ResolutionIndex < this.cmbResolution.Items.Count)
-            {
-                this.cmbResolution.SelectedIndex = settings.ResolutionIndex;
-            }            
-            this.chkFrameEnabled.IsChecked = settings.FrameEnabled;            
-            PhotoFrameBitmap = settings.FramePicture;
-            this.sptFrameOpacity.EditValue = settings.FrameOpacity;
-            this.chkPhotoMaskEnabled.IsChecked = settings.PhotoMaskEnabled;            
-            PhotoMaskBitmap = settings.PhotoMaskPicture;
-            this.sptWindowLeft.EditValue = settings.WindowLeft;
-            this.sptWindowTop.EditValue = settings.WindowTop;
-            this.sptWindowWidth.EditValue = settings.WindowWidth;
-            this.sptWindowHeight.EditValue = settings.WindowHeight;
-            this.chkFullScreen.IsChecked = settings.FullScreen;
-            if (this.chkFullScreen.IsChecked.Value)
-            {
-                OnFullScreenChanged(null, null);
-            }
-            this.OnWindowSizeChanged(null, null);
-            this.BackColor.Color = (Color)ColorConverter.ConvertFromString(settings.BackColor);
-            BackgroundBitmap = settings.BackPicture;
-            this.chkVideoEnabled.IsChecked = settings.VideoEnabled;
-            this.sptVideoLeft.EditValue = settings.VideoLeft;
-            this.sptVideoTop.EditValue = settings.VideoTop;
-            this.sptVideoWidth.EditValue = settings.VideoWidth;
-            this.sptVideoHeight.EditValue = settings.VideoHeight;
-            this.sptVideoAngle.EditValue = settings.VideoAngle;
-            this.sptVideoOpacity.EditValue = settings.VideoOpacity;
-            CurrentFileName = settings.GetTempVideoPath();
-            this.chkVideoMaskEnabled.IsChecked = settings.VideoMaskEnabled;
-            VideoMaskBitmap = settings.VideoMaskPicture;
-            this.chkTimeEnabled.IsChecked = settings.TimeEnabled;
-            this.cmbTimeFormat.EditValue = settings.TimeFormat;
-            this.sptTimeLeft.EditValue = settings.TimeLeft;
-            this.sptTimeTop.EditValue = settings.TimeTop;
-            this.sptTimeAngle.EditValue = settings.TimeAngle;
-            this.cmbTimeFontName.EditValue = settings.TimeFontName;
-            this.cmbTimeFontSize.EditValue = settings.TimeFontSize;
-            this.chkTimeFontBold.IsChecked = settings.TimeFontBold;
-            this.chkTimeFontItalic.IsChecked = settings.TimeFontItalic;
-            this.TimeColor.Color = (Color)ColorConverter.ConvertFromString(settings.TimeColor);
-            this.chkWriteEnabled.IsChecked = settings.WriteEnabled;
-            this.cmbStylusTip.SelectedIndex = settings.StylusTip;
-            this.sptWriteWidth.EditValue = settings.WriteWidth;
-            this.sptWriteHeight.EditValue = settings.WriteHeight;
-            this.WriteColor1.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor1);
-            this.WriteColor2.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor2);
-            this.WriteColor3.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor3);
-            this.WriteColor4.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor4);
-            this.WriteColor5.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor5);
-            this.WriteColor6.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor6);
-            this.WriteColor7.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor7);
-            this.WriteColor8.Color = (Color)ColorConverter.ConvertFromString(settings.WriteColor8);
-            this.cmbDefaultWriteColorIndex.SelectedIndex = settings.DefaultWriteColorIndex;            
-            this.sptJpegQualityPhoto.EditValue = settings.PhotoJpegQuality;
-            this.sptJpegQualityWindow.EditValue = settings.WindowJpegQuality;            
-            this.chkPhotoFileRequired.IsChecked = settings.PhotoFileRequired;
-            this.chkWindowFileRequired.IsChecked = settings.WindowFileRequired;
-            this.chkInkFileRequired.IsChecked = settings.InkFileRequired;
-            this.optQueryInput.IsChecked = (settings.InputMode == 0 ? true : false);
-            this.chkSaveSuccessfullMessage.IsChecked = settings.SaveSuccessfullMessage; 
-            this.chkPassportPhotoEnabled.IsChecked = settings.PassportPhotoEnabled;
-            settings.CloseReader();
         }
     }
 }
