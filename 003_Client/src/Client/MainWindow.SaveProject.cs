@@ -42,9 +42,16 @@ namespace Client
         {
             Persistence.VersionRecord version = new Persistence.VersionRecord();
             version.OpenConfigReader();
-            version.NewRecord = true;
-            version.Version = StringLookup.ResourceStrings.GetString(13972);
-            version.Save();
+            try
+            {
+                version.NewRecord = true;
+                version.Version = StringLookup.ResourceStrings.GetString(13972);
+                version.Save();
+            }
+            finally
+            {
+                version.CloseReader();
+            }
             version = null;
         }
 
