@@ -188,100 +188,102 @@ namespace FieldSettings
         public bool Save()
         {
             String sSQL = "select * from TblProjectPlanFields where FieldID = " + fieldId;
-            SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL };
-            SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
-            adapter.InsertCommand = new SQLiteCommand("Insert Into TblProjectPlanFields (FieldID, FieldEnabled, FieldNotNull, FieldLeft, FieldTop, FieldWidth, FieldHeight, BorderColor, BorderThickness, CornerRadius, FieldOpacity, FieldBackColor, FieldForeColor, FieldFontName, FieldFontSize, FieldFontBold, FieldFontItalic, HeaderVisible, HeaderText, HeaderLeft, HeaderTop, HeaderColor, HeaderFontName, HeaderFontSize, HeaderFontBold , HeaderFontItalic) VALUES (@FieldID, @FieldEnabled, @FieldNotNull, @FieldLeft, @FieldTop, @FieldWidth, @FieldHeight, @BorderColor, @BorderThickness, @CornerRadius, @FieldOpacity, @FieldBackColor, @FieldForeColor, @FieldFontName, @FieldFontSize, @FieldFontBold, @FieldFontItalic, @HeaderVisible, @HeaderText, @HeaderLeft, @HeaderTop, @HeaderColor, @HeaderFontName, @HeaderFontSize, @HeaderFontBold, @HeaderFontItalic)", Client.App.ConnectionProject);
-            adapter.InsertCommand.Parameters.Add("@FieldID", DbType.Int32, 4, "FieldID");
-            adapter.InsertCommand.Parameters.Add("@FieldEnabled", DbType.Int32, 4, "FieldEnabled");
-            adapter.InsertCommand.Parameters.Add("@FieldNotNull", DbType.Int32, 4, "FieldNotNull");
-            adapter.InsertCommand.Parameters.Add("@FieldLeft", DbType.Int32, 4, "FieldLeft");
-            adapter.InsertCommand.Parameters.Add("@FieldTop", DbType.Int32, 4, "FieldTop");
-            adapter.InsertCommand.Parameters.Add("@FieldWidth", DbType.Int32, 4, "FieldWidth");
-            adapter.InsertCommand.Parameters.Add("@FieldHeight", DbType.Int32, 4, "FieldHeight");
-            adapter.InsertCommand.Parameters.Add("@BorderColor", DbType.String, 16, "BorderColor");
-            adapter.InsertCommand.Parameters.Add("@BorderThickness", DbType.Int32, 4, "BorderThickness");
-            adapter.InsertCommand.Parameters.Add("@CornerRadius", DbType.Int32, 4, "CornerRadius");
-            adapter.InsertCommand.Parameters.Add("@FieldOpacity", DbType.Double, 8, "FieldOpacity");
-            adapter.InsertCommand.Parameters.Add("@FieldBackColor", DbType.String, 16, "FieldBackColor");
-            adapter.InsertCommand.Parameters.Add("@FieldForeColor", DbType.String, 16, "FieldForeColor");
-            adapter.InsertCommand.Parameters.Add("@FieldFontName", DbType.String, 255, "FieldFontName");
-            adapter.InsertCommand.Parameters.Add("@FieldFontSize", DbType.Double, 8, "FieldFontSize");
-            adapter.InsertCommand.Parameters.Add("@FieldFontBold", DbType.Int32, 4, "FieldFontBold");
-            adapter.InsertCommand.Parameters.Add("@FieldFontItalic", DbType.Int32, 4, "FieldFontItalic");
-            adapter.InsertCommand.Parameters.Add("@HeaderVisible", DbType.Int32, 4, "HeaderVisible");
-            adapter.InsertCommand.Parameters.Add("@HeaderText", DbType.String, 255, "HeaderText");
-            adapter.InsertCommand.Parameters.Add("@HeaderLeft", DbType.Int32, 4, "HeaderLeft");
-            adapter.InsertCommand.Parameters.Add("@HeaderTop", DbType.Int32, 4, "HeaderTop");
-            adapter.InsertCommand.Parameters.Add("@HeaderColor", DbType.String, 16, "HeaderColor");
-            adapter.InsertCommand.Parameters.Add("@HeaderFontName", DbType.String, 255, "HeaderFontName");
-            adapter.InsertCommand.Parameters.Add("@HeaderFontSize", DbType.Double, 8, "HeaderFontSize");
-            adapter.InsertCommand.Parameters.Add("@HeaderFontBold", DbType.Int32, 4, "HeaderFontBold");
-            adapter.InsertCommand.Parameters.Add("@HeaderFontItalic", DbType.Int32, 4, "HeaderFontItalic");
-            adapter.UpdateCommand = new SQLiteCommand("UPDATE TblProjectPlanFields set FieldEnabled=@FieldEnabled, FieldNotNull=@FieldNotNull, FieldLeft=@FieldLeft, FieldTop=@FieldTop, FieldWidth=@FieldWidth, FieldHeight=@FieldHeight, BorderColor=@BorderColor, BorderThickness=@BorderThickness, CornerRadius=@CornerRadius, FieldOpacity=@FieldOpacity, FieldBackColor=@FieldBackColor, FieldForeColor=@FieldForeColor, FieldFontName=@FieldFontName, FieldFontSize=@FieldFontSize, FieldFontBold=@FieldFontBold, FieldFontItalic=@FieldFontItalic, HeaderVisible=@HeaderVisible, HeaderText=@HeaderText, HeaderLeft=@HeaderLeft, HeaderTop=@HeaderTop, HeaderColor=@HeaderColor, HeaderFontName=@HeaderFontName, HeaderFontSize=@HeaderFontSize, HeaderFontBold=@HeaderFontBold, HeaderFontItalic=@HeaderFontItalic WHERE (FieldID=@FieldID)", Client.App.ConnectionProject);
-            adapter.UpdateCommand.Parameters.Add("@FieldID", DbType.Int32, 4, "FieldID");
-            adapter.UpdateCommand.Parameters.Add("@FieldEnabled", DbType.Int32, 4, "FieldEnabled");
-            adapter.UpdateCommand.Parameters.Add("@FieldNotNull", DbType.Int32, 4, "FieldNotNull");
-            adapter.UpdateCommand.Parameters.Add("@FieldLeft", DbType.Int32, 4, "FieldLeft");
-            adapter.UpdateCommand.Parameters.Add("@FieldTop", DbType.Int32, 4, "FieldTop");
-            adapter.UpdateCommand.Parameters.Add("@FieldWidth", DbType.Int32, 4, "FieldWidth");
-            adapter.UpdateCommand.Parameters.Add("@FieldHeight", DbType.Int32, 4, "FieldHeight");
-            adapter.UpdateCommand.Parameters.Add("@BorderColor", DbType.String, 16, "BorderColor");
-            adapter.UpdateCommand.Parameters.Add("@BorderThickness", DbType.Int32, 4, "BorderThickness");
-            adapter.UpdateCommand.Parameters.Add("@CornerRadius", DbType.Int32, 4, "CornerRadius");
-            adapter.UpdateCommand.Parameters.Add("@FieldOpacity", DbType.Double, 8, "FieldOpacity");
-            adapter.UpdateCommand.Parameters.Add("@FieldBackColor", DbType.String, 16, "FieldBackColor");
-            adapter.UpdateCommand.Parameters.Add("@FieldForeColor", DbType.String, 16, "FieldForeColor");
-            adapter.UpdateCommand.Parameters.Add("@FieldFontName", DbType.String, 255, "FieldFontName");
-            adapter.UpdateCommand.Parameters.Add("@FieldFontSize", DbType.Double, 8, "FieldFontSize");
-            adapter.UpdateCommand.Parameters.Add("@FieldFontBold", DbType.Int32, 4, "FieldFontBold");
-            adapter.UpdateCommand.Parameters.Add("@FieldFontItalic", DbType.Int32, 4, "FieldFontItalic");
-            adapter.UpdateCommand.Parameters.Add("@HeaderVisible", DbType.Int32, 4, "HeaderVisible");
-            adapter.UpdateCommand.Parameters.Add("@HeaderText", DbType.String, 255, "HeaderText");
-            adapter.UpdateCommand.Parameters.Add("@HeaderLeft", DbType.Int32, 4, "HeaderLeft");
-            adapter.UpdateCommand.Parameters.Add("@HeaderTop", DbType.Int32, 4, "HeaderTop");
-            adapter.UpdateCommand.Parameters.Add("@HeaderColor", DbType.String, 16, "HeaderColor");
-            adapter.UpdateCommand.Parameters.Add("@HeaderFontName", DbType.String, 255, "HeaderFontName");
-            adapter.UpdateCommand.Parameters.Add("@HeaderFontSize", DbType.Double, 8, "HeaderFontSize");
-            adapter.UpdateCommand.Parameters.Add("@HeaderFontBold", DbType.Int32, 4, "HeaderFontBold");
-            adapter.UpdateCommand.Parameters.Add("@HeaderFontItalic", DbType.Int32, 4, "HeaderFontItalic");
-            DataSet ds = new DataSet("TblProjectPlanFields");
-            adapter.Fill(ds);
-            DataTable table = ds.Tables[0];
-            DataRow row;
-            if (newRecord)
+            using (SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL })
+            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
             {
-                row = table.NewRow();
-                table.Rows.Add(row);
-                row["FieldID"] = fieldId;
+                adapter.InsertCommand = new SQLiteCommand("Insert Into TblProjectPlanFields (FieldID, FieldEnabled, FieldNotNull, FieldLeft, FieldTop, FieldWidth, FieldHeight, BorderColor, BorderThickness, CornerRadius, FieldOpacity, FieldBackColor, FieldForeColor, FieldFontName, FieldFontSize, FieldFontBold, FieldFontItalic, HeaderVisible, HeaderText, HeaderLeft, HeaderTop, HeaderColor, HeaderFontName, HeaderFontSize, HeaderFontBold , HeaderFontItalic) VALUES (@FieldID, @FieldEnabled, @FieldNotNull, @FieldLeft, @FieldTop, @FieldWidth, @FieldHeight, @BorderColor, @BorderThickness, @CornerRadius, @FieldOpacity, @FieldBackColor, @FieldForeColor, @FieldFontName, @FieldFontSize, @FieldFontBold, @FieldFontItalic, @HeaderVisible, @HeaderText, @HeaderLeft, @HeaderTop, @HeaderColor, @HeaderFontName, @HeaderFontSize, @HeaderFontBold, @HeaderFontItalic)", Client.App.ConnectionProject);
+                adapter.InsertCommand.Parameters.Add("@FieldID", DbType.Int32, 4, "FieldID");
+                adapter.InsertCommand.Parameters.Add("@FieldEnabled", DbType.Int32, 4, "FieldEnabled");
+                adapter.InsertCommand.Parameters.Add("@FieldNotNull", DbType.Int32, 4, "FieldNotNull");
+                adapter.InsertCommand.Parameters.Add("@FieldLeft", DbType.Int32, 4, "FieldLeft");
+                adapter.InsertCommand.Parameters.Add("@FieldTop", DbType.Int32, 4, "FieldTop");
+                adapter.InsertCommand.Parameters.Add("@FieldWidth", DbType.Int32, 4, "FieldWidth");
+                adapter.InsertCommand.Parameters.Add("@FieldHeight", DbType.Int32, 4, "FieldHeight");
+                adapter.InsertCommand.Parameters.Add("@BorderColor", DbType.String, 16, "BorderColor");
+                adapter.InsertCommand.Parameters.Add("@BorderThickness", DbType.Int32, 4, "BorderThickness");
+                adapter.InsertCommand.Parameters.Add("@CornerRadius", DbType.Int32, 4, "CornerRadius");
+                adapter.InsertCommand.Parameters.Add("@FieldOpacity", DbType.Double, 8, "FieldOpacity");
+                adapter.InsertCommand.Parameters.Add("@FieldBackColor", DbType.String, 16, "FieldBackColor");
+                adapter.InsertCommand.Parameters.Add("@FieldForeColor", DbType.String, 16, "FieldForeColor");
+                adapter.InsertCommand.Parameters.Add("@FieldFontName", DbType.String, 255, "FieldFontName");
+                adapter.InsertCommand.Parameters.Add("@FieldFontSize", DbType.Double, 8, "FieldFontSize");
+                adapter.InsertCommand.Parameters.Add("@FieldFontBold", DbType.Int32, 4, "FieldFontBold");
+                adapter.InsertCommand.Parameters.Add("@FieldFontItalic", DbType.Int32, 4, "FieldFontItalic");
+                adapter.InsertCommand.Parameters.Add("@HeaderVisible", DbType.Int32, 4, "HeaderVisible");
+                adapter.InsertCommand.Parameters.Add("@HeaderText", DbType.String, 255, "HeaderText");
+                adapter.InsertCommand.Parameters.Add("@HeaderLeft", DbType.Int32, 4, "HeaderLeft");
+                adapter.InsertCommand.Parameters.Add("@HeaderTop", DbType.Int32, 4, "HeaderTop");
+                adapter.InsertCommand.Parameters.Add("@HeaderColor", DbType.String, 16, "HeaderColor");
+                adapter.InsertCommand.Parameters.Add("@HeaderFontName", DbType.String, 255, "HeaderFontName");
+                adapter.InsertCommand.Parameters.Add("@HeaderFontSize", DbType.Double, 8, "HeaderFontSize");
+                adapter.InsertCommand.Parameters.Add("@HeaderFontBold", DbType.Int32, 4, "HeaderFontBold");
+                adapter.InsertCommand.Parameters.Add("@HeaderFontItalic", DbType.Int32, 4, "HeaderFontItalic");
+                adapter.UpdateCommand = new SQLiteCommand("UPDATE TblProjectPlanFields set FieldEnabled=@FieldEnabled, FieldNotNull=@FieldNotNull, FieldLeft=@FieldLeft, FieldTop=@FieldTop, FieldWidth=@FieldWidth, FieldHeight=@FieldHeight, BorderColor=@BorderColor, BorderThickness=@BorderThickness, CornerRadius=@CornerRadius, FieldOpacity=@FieldOpacity, FieldBackColor=@FieldBackColor, FieldForeColor=@FieldForeColor, FieldFontName=@FieldFontName, FieldFontSize=@FieldFontSize, FieldFontBold=@FieldFontBold, FieldFontItalic=@FieldFontItalic, HeaderVisible=@HeaderVisible, HeaderText=@HeaderText, HeaderLeft=@HeaderLeft, HeaderTop=@HeaderTop, HeaderColor=@HeaderColor, HeaderFontName=@HeaderFontName, HeaderFontSize=@HeaderFontSize, HeaderFontBold=@HeaderFontBold, HeaderFontItalic=@HeaderFontItalic WHERE (FieldID=@FieldID)", Client.App.ConnectionProject);
+                adapter.UpdateCommand.Parameters.Add("@FieldID", DbType.Int32, 4, "FieldID");
+                adapter.UpdateCommand.Parameters.Add("@FieldEnabled", DbType.Int32, 4, "FieldEnabled");
+                adapter.UpdateCommand.Parameters.Add("@FieldNotNull", DbType.Int32, 4, "FieldNotNull");
+                adapter.UpdateCommand.Parameters.Add("@FieldLeft", DbType.Int32, 4, "FieldLeft");
+                adapter.UpdateCommand.Parameters.Add("@FieldTop", DbType.Int32, 4, "FieldTop");
+                adapter.UpdateCommand.Parameters.Add("@FieldWidth", DbType.Int32, 4, "FieldWidth");
+                adapter.UpdateCommand.Parameters.Add("@FieldHeight", DbType.Int32, 4, "FieldHeight");
+                adapter.UpdateCommand.Parameters.Add("@BorderColor", DbType.String, 16, "BorderColor");
+                adapter.UpdateCommand.Parameters.Add("@BorderThickness", DbType.Int32, 4, "BorderThickness");
+                adapter.UpdateCommand.Parameters.Add("@CornerRadius", DbType.Int32, 4, "CornerRadius");
+                adapter.UpdateCommand.Parameters.Add("@FieldOpacity", DbType.Double, 8, "FieldOpacity");
+                adapter.UpdateCommand.Parameters.Add("@FieldBackColor", DbType.String, 16, "FieldBackColor");
+                adapter.UpdateCommand.Parameters.Add("@FieldForeColor", DbType.String, 16, "FieldForeColor");
+                adapter.UpdateCommand.Parameters.Add("@FieldFontName", DbType.String, 255, "FieldFontName");
+                adapter.UpdateCommand.Parameters.Add("@FieldFontSize", DbType.Double, 8, "FieldFontSize");
+                adapter.UpdateCommand.Parameters.Add("@FieldFontBold", DbType.Int32, 4, "FieldFontBold");
+                adapter.UpdateCommand.Parameters.Add("@FieldFontItalic", DbType.Int32, 4, "FieldFontItalic");
+                adapter.UpdateCommand.Parameters.Add("@HeaderVisible", DbType.Int32, 4, "HeaderVisible");
+                adapter.UpdateCommand.Parameters.Add("@HeaderText", DbType.String, 255, "HeaderText");
+                adapter.UpdateCommand.Parameters.Add("@HeaderLeft", DbType.Int32, 4, "HeaderLeft");
+                adapter.UpdateCommand.Parameters.Add("@HeaderTop", DbType.Int32, 4, "HeaderTop");
+                adapter.UpdateCommand.Parameters.Add("@HeaderColor", DbType.String, 16, "HeaderColor");
+                adapter.UpdateCommand.Parameters.Add("@HeaderFontName", DbType.String, 255, "HeaderFontName");
+                adapter.UpdateCommand.Parameters.Add("@HeaderFontSize", DbType.Double, 8, "HeaderFontSize");
+                adapter.UpdateCommand.Parameters.Add("@HeaderFontBold", DbType.Int32, 4, "HeaderFontBold");
+                adapter.UpdateCommand.Parameters.Add("@HeaderFontItalic", DbType.Int32, 4, "HeaderFontItalic");
+                DataSet ds = new DataSet("TblProjectPlanFields");
+                adapter.Fill(ds);
+                DataTable table = ds.Tables[0];
+                DataRow row;
+                if (newRecord)
+                {
+                    row = table.NewRow();
+                    table.Rows.Add(row);
+                    row["FieldID"] = fieldId;
+                }
+                else
+                    row = table.Rows[0];
+                row["FieldEnabled"] = fieldEnabled == true ? 1 : 0;
+                row["FieldNotNull"] = fieldNotNull == true ? 1 : 0;
+                row["FieldLeft"] = fieldLeft;
+                row["FieldTop"] = fieldTop;
+                row["FieldWidth"] = fieldWidth;
+                row["FieldHeight"] = fieldHeight;
+                row["BorderColor"] = borderColor;
+                row["BorderThickness"] = borderThickness;
+                row["CornerRadius"] = cornerRadius;
+                row["FieldOpacity"] = fieldOpacity;
+                row["FieldBackColor"] = fieldBackColor;
+                row["FieldForeColor"] = fieldForeColor;
+                row["FieldFontName"] = fieldFontName;
+                row["FieldFontSize"] = fieldFontSize;
+                row["FieldFontBold"] = fieldFontBold == true ? 1 : 0;
+                row["FieldFontItalic"] = fieldFontItalic == true ? 1 : 0;
+                row["HeaderVisible"] = headerVisible == true ? 1 : 0;
+                row["HeaderText"] = headerText;
+                row["HeaderLeft"] = headerLeft;
+                row["HeaderTop"] = headerTop;
+                row["HeaderColor"] = headerColor;
+                row["HeaderFontName"] = headerFontName;
+                row["HeaderFontSize"] = headerFontSize;
+                row["HeaderFontBold"] = headerFontBold == true ? 1 : 0;
+                row["HeaderFontItalic"] = headerFontItalic == true ? 1 : 0;
+                adapter.Update(ds);
             }
-            else
-                row = table.Rows[0];
-            row["FieldEnabled"] = fieldEnabled == true ? 1 : 0;
-            row["FieldNotNull"] = fieldNotNull == true ? 1 : 0;
-            row["FieldLeft"] = fieldLeft;
-            row["FieldTop"] = fieldTop;
-            row["FieldWidth"] = fieldWidth;
-            row["FieldHeight"] = fieldHeight;
-            row["BorderColor"] = borderColor;
-            row["BorderThickness"] = borderThickness;
-            row["CornerRadius"] = cornerRadius;
-            row["FieldOpacity"] = fieldOpacity;
-            row["FieldBackColor"] = fieldBackColor;
-            row["FieldForeColor"] = fieldForeColor;
-            row["FieldFontName"] = fieldFontName;
-            row["FieldFontSize"] = fieldFontSize;
-            row["FieldFontBold"] = fieldFontBold == true ? 1 : 0;
-            row["FieldFontItalic"] = fieldFontItalic == true ? 1 : 0;
-            row["HeaderVisible"] = headerVisible == true ? 1 : 0;
-            row["HeaderText"] = headerText;
-            row["HeaderLeft"] = headerLeft;
-            row["HeaderTop"] = headerTop;
-            row["HeaderColor"] = headerColor;
-            row["HeaderFontName"] = headerFontName;
-            row["HeaderFontSize"] = headerFontSize;
-            row["HeaderFontBold"] = headerFontBold == true ? 1 : 0;
-            row["HeaderFontItalic"] = headerFontItalic == true ? 1 : 0;
-            adapter.Update(ds);
             return true;
         }
         public bool ReadRecord()
@@ -370,8 +372,10 @@ namespace FieldSettings
         public void DeleteAll()
         {
             String sSQL = "Delete From TblProjectPlanFields";
-            SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL };
-            cmd.ExecuteNonQuery();
+            using (SQLiteCommand cmd = new SQLiteCommand(Client.App.ConnectionProject) { CommandText = sSQL })
+            {
+                cmd.ExecuteNonQuery();
+            }
         }
         #endregion
         #region NEW & DISPOSE
