@@ -46,29 +46,32 @@ namespace Persistence
             SQL = "Select version from Config";
             SQLiteCommand dc = new SQLiteCommand(App.ConnectionProject);
             dc.CommandText = SQL;
-            SQLiteDataAdapter da = new SQLiteDataAdapter(dc);
-            da.InsertCommand = new SQLiteCommand("insert into Config(version) values(@version)", App.ConnectionProject);
-            da.InsertCommand.Parameters.Add("@version", DbType.String, 255, "version"); 
-            da.UpdateCommand = new SQLiteCommand("update Config set version =@version", App.ConnectionProject);
-            da.UpdateCommand.Parameters.Add("@version", DbType.String, 255, "version"); 
-            DataSet ds = new DataSet("Config");
-            da.Fill(ds);
-            DataTable dt = ds.Tables[0];
-            DataRow dr;
-            if (this._newRecord)
+            using (dc)
+            using (SQLiteDataAdapter da = new SQLiteDataAdapter(dc))
             {
-                dr = dt.NewRow();
-                dt.Rows.Add(dr);
-            }
-            else
-            {
-                dr = dt.Rows[0];
-            }
+                da.InsertCommand = new SQLiteCommand("insert into Config(version) values(@version)", App.ConnectionProject);
+                da.InsertCommand.Parameters.Add("@version", DbType.String, 255, "version"); 
+                da.UpdateCommand = new SQLiteCommand("update Config set version =@version", App.ConnectionProject);
+                da.UpdateCommand.Parameters.Add("@version", DbType.String, 255, "version"); 
+                DataSet ds = new DataSet("Config");
+                da.Fill(ds);
+                DataTable dt = ds.Tables[0];
+                DataRow dr;
+                if (this._newRecord)
+                {
+                    dr = dt.NewRow();
+                    dt.Rows.Add(dr);
+                }
+                else
+                {
+                    dr = dt.Rows[0];
+                }
         
 
-            dr["version"] = this._version;
+                dr["version"] = this._version;
         
-            da.Update(ds);
+                da.Update(ds);
+            }
 
                 return true;
          
