@@ -36,21 +36,23 @@ namespace Client
                 query = @"UPDATE PassportDesign SET Text = @Text, FontName = @FontName, FontSize = @FontSize, FontBold = @FontBold, FontItalic = @FontItalic, Color = @Color, Left = @Left, Top = @Top, Direction = @Direction, Angle = @Angle WHERE PassportID = @PassportID AND TextID = @TextID";
             }
 
-            var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject);
-            sqlCmd.CommandText = query;
-            sqlCmd.Parameters.AddWithValue("@PassportID", PassportID);
-            sqlCmd.Parameters.AddWithValue("@TextID", TextID);
-            sqlCmd.Parameters.AddWithValue("@Text", Text);
-            sqlCmd.Parameters.AddWithValue("@FontName", FontName);
-            sqlCmd.Parameters.AddWithValue("@FontSize", FontSize);
-            sqlCmd.Parameters.AddWithValue("@FontBold", FontBold ? 1 : 0);
-            sqlCmd.Parameters.AddWithValue("@FontItalic", FontItalic ? 1 : 0);
-            sqlCmd.Parameters.AddWithValue("@Color", Color);
-            sqlCmd.Parameters.AddWithValue("@Left", Left);
-            sqlCmd.Parameters.AddWithValue("@Top", Top);
-            sqlCmd.Parameters.AddWithValue("@Direction", Direction);
-            sqlCmd.Parameters.AddWithValue("@Angle", Angle);
-            return sqlCmd.ExecuteNonQuery() == 1;
+            using (var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject))
+            {
+                sqlCmd.CommandText = query;
+                sqlCmd.Parameters.AddWithValue("@PassportID", PassportID);
+                sqlCmd.Parameters.AddWithValue("@TextID", TextID);
+                sqlCmd.Parameters.AddWithValue("@Text", Text);
+                sqlCmd.Parameters.AddWithValue("@FontName", FontName);
+                sqlCmd.Parameters.AddWithValue("@FontSize", FontSize);
+                sqlCmd.Parameters.AddWithValue("@FontBold", FontBold ? 1 : 0);
+                sqlCmd.Parameters.AddWithValue("@FontItalic", FontItalic ? 1 : 0);
+                sqlCmd.Parameters.AddWithValue("@Color", Color);
+                sqlCmd.Parameters.AddWithValue("@Left", Left);
+                sqlCmd.Parameters.AddWithValue("@Top", Top);
+                sqlCmd.Parameters.AddWithValue("@Direction", Direction);
+                sqlCmd.Parameters.AddWithValue("@Angle", Angle);
+                return sqlCmd.ExecuteNonQuery() == 1;
+            }
         }
 
         public void GetData(int passportID)
@@ -92,10 +94,12 @@ namespace Client
 
         public Int32 DeleteData(int passportID)
         {
-            var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject);
-            sqlCmd.CommandText = @"DELETE FROM PassportDesign WHERE PassportID = @PassportID";
-            sqlCmd.Parameters.AddWithValue("@PassportID", passportID);
-            return sqlCmd.ExecuteNonQuery();
+            using (var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject))
+            {
+                sqlCmd.CommandText = @"DELETE FROM PassportDesign WHERE PassportID = @PassportID";
+                sqlCmd.Parameters.AddWithValue("@PassportID", passportID);
+                return sqlCmd.ExecuteNonQuery();
+            }
         }
 
         public PassportTextRecord()
