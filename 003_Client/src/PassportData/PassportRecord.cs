@@ -34,51 +34,53 @@ namespace PassportData {
             SQLiteCommand CMD = new SQLiteCommand(Client.App.ConnectionProject);
             CMD.CommandText = SQL_SelectPassport;
             if (!NewRecord) { CMD.Parameters.AddWithValue("@PassportID", PassportID); }
-            SQLiteDataAdapter DataAdapter = new SQLiteDataAdapter(CMD);
+            using (CMD)
+            using (SQLiteDataAdapter DataAdapter = new SQLiteDataAdapter(CMD)) {
 
-            DataAdapter.InsertCommand = new SQLiteCommand(@"INSERT INTO Passport (PassportID,PassportName,PassportWidth,PassportHeight,UsePhoto,PhotoWidth,PhotoHeight,PhotoLeft,PhotoTop) VALUES (@PassportID,@PassportName,@PassportWidth,@PassportHeight,@UsePhoto,@PhotoWidth,@PhotoHeight,@PhotoLeft,@PhotoTop)", Client.App.ConnectionProject);
-            DataAdapter.InsertCommand.Parameters.Add("@PassportID", DbType.Int32, sizeof(int), "PassportID");
-            DataAdapter.InsertCommand.Parameters.Add("@PassportName", DbType.String, 200, "PassportName");
-            DataAdapter.InsertCommand.Parameters.Add("@PassportWidth", DbType.Double, sizeof(double), "PassportWidth");
-            DataAdapter.InsertCommand.Parameters.Add("@PassportHeight", DbType.Double, sizeof(double), "PassportHeight");
-            DataAdapter.InsertCommand.Parameters.Add("@UsePhoto", DbType.Int32, sizeof(int), "UsePhoto");
-            DataAdapter.InsertCommand.Parameters.Add("@PhotoWidth", DbType.Double, sizeof(double), "PhotoWidth");
-            DataAdapter.InsertCommand.Parameters.Add("@PhotoHeight", DbType.Double, sizeof(double), "PhotoHeight");
-            DataAdapter.InsertCommand.Parameters.Add("@PhotoLeft", DbType.Double, sizeof(double), "PhotoLeft");
-            DataAdapter.InsertCommand.Parameters.Add("@PhotoTop", DbType.Double, sizeof(double), "PhotoTop");
+                DataAdapter.InsertCommand = new SQLiteCommand(@"INSERT INTO Passport (PassportID,PassportName,PassportWidth,PassportHeight,UsePhoto,PhotoWidth,PhotoHeight,PhotoLeft,PhotoTop) VALUES (@PassportID,@PassportName,@PassportWidth,@PassportHeight,@UsePhoto,@PhotoWidth,@PhotoHeight,@PhotoLeft,@PhotoTop)", Client.App.ConnectionProject);
+                DataAdapter.InsertCommand.Parameters.Add("@PassportID", DbType.Int32, sizeof(int), "PassportID");
+                DataAdapter.InsertCommand.Parameters.Add("@PassportName", DbType.String, 200, "PassportName");
+                DataAdapter.InsertCommand.Parameters.Add("@PassportWidth", DbType.Double, sizeof(double), "PassportWidth");
+                DataAdapter.InsertCommand.Parameters.Add("@PassportHeight", DbType.Double, sizeof(double), "PassportHeight");
+                DataAdapter.InsertCommand.Parameters.Add("@UsePhoto", DbType.Int32, sizeof(int), "UsePhoto");
+                DataAdapter.InsertCommand.Parameters.Add("@PhotoWidth", DbType.Double, sizeof(double), "PhotoWidth");
+                DataAdapter.InsertCommand.Parameters.Add("@PhotoHeight", DbType.Double, sizeof(double), "PhotoHeight");
+                DataAdapter.InsertCommand.Parameters.Add("@PhotoLeft", DbType.Double, sizeof(double), "PhotoLeft");
+                DataAdapter.InsertCommand.Parameters.Add("@PhotoTop", DbType.Double, sizeof(double), "PhotoTop");
 
-            DataAdapter.UpdateCommand = new SQLiteCommand(@"UPDATE Passport SET PassportID = @PassportID,PassportName = @PassportName,PassportWidth = @PassportWidth,PassportHeight = @PassportHeight,UsePhoto = @UsePhoto,PhotoWidth = @PhotoWidth,PhotoHeight = @PhotoHeight,PhotoLeft = @PhotoLeft,PhotoTop = @PhotoTop WHERE PassportID = @PassportID", Client.App.ConnectionProject);
-            DataAdapter.UpdateCommand.Parameters.Add("@PassportID", DbType.Int32, sizeof(int), "PassportID");
-            DataAdapter.UpdateCommand.Parameters.Add("@PassportName", DbType.String, 200, "PassportName");
-            DataAdapter.UpdateCommand.Parameters.Add("@PassportWidth", DbType.Double, sizeof(double), "PassportWidth");
-            DataAdapter.UpdateCommand.Parameters.Add("@PassportHeight", DbType.Double, sizeof(double), "PassportHeight");
-            DataAdapter.UpdateCommand.Parameters.Add("@UsePhoto", DbType.Int32, sizeof(int), "UsePhoto");
-            DataAdapter.UpdateCommand.Parameters.Add("@PhotoWidth", DbType.Double, sizeof(double), "PhotoWidth");
-            DataAdapter.UpdateCommand.Parameters.Add("@PhotoHeight", DbType.Double, sizeof(double), "PhotoHeight");
-            DataAdapter.UpdateCommand.Parameters.Add("@PhotoLeft", DbType.Double, sizeof(double), "PhotoLeft");
-            DataAdapter.UpdateCommand.Parameters.Add("@PhotoTop", DbType.Double, sizeof(double), "PhotoTop");
+                DataAdapter.UpdateCommand = new SQLiteCommand(@"UPDATE Passport SET PassportID = @PassportID,PassportName = @PassportName,PassportWidth = @PassportWidth,PassportHeight = @PassportHeight,UsePhoto = @UsePhoto,PhotoWidth = @PhotoWidth,PhotoHeight = @PhotoHeight,PhotoLeft = @PhotoLeft,PhotoTop = @PhotoTop WHERE PassportID = @PassportID", Client.App.ConnectionProject);
+                DataAdapter.UpdateCommand.Parameters.Add("@PassportID", DbType.Int32, sizeof(int), "PassportID");
+                DataAdapter.UpdateCommand.Parameters.Add("@PassportName", DbType.String, 200, "PassportName");
+                DataAdapter.UpdateCommand.Parameters.Add("@PassportWidth", DbType.Double, sizeof(double), "PassportWidth");
+                DataAdapter.UpdateCommand.Parameters.Add("@PassportHeight", DbType.Double, sizeof(double), "PassportHeight");
+                DataAdapter.UpdateCommand.Parameters.Add("@UsePhoto", DbType.Int32, sizeof(int), "UsePhoto");
+                DataAdapter.UpdateCommand.Parameters.Add("@PhotoWidth", DbType.Double, sizeof(double), "PhotoWidth");
+                DataAdapter.UpdateCommand.Parameters.Add("@PhotoHeight", DbType.Double, sizeof(double), "PhotoHeight");
+                DataAdapter.UpdateCommand.Parameters.Add("@PhotoLeft", DbType.Double, sizeof(double), "PhotoLeft");
+                DataAdapter.UpdateCommand.Parameters.Add("@PhotoTop", DbType.Double, sizeof(double), "PhotoTop");
 
-            DataSet DataSet = new DataSet("DataSet");
-            DataAdapter.Fill(DataSet);
-            DataTable DataTable = DataSet.Tables[0];
+                DataSet DataSet = new DataSet("DataSet");
+                DataAdapter.Fill(DataSet);
+                DataTable DataTable = DataSet.Tables[0];
 
-            DataRow DataRow;
-            if (NewRecord) {
-                DataRow = DataTable.NewRow();
-                DataTable.Rows.Add(DataRow);
-                DataRow["PassportID"] = PassportID;
+                DataRow DataRow;
+                if (NewRecord) {
+                    DataRow = DataTable.NewRow();
+                    DataTable.Rows.Add(DataRow);
+                    DataRow["PassportID"] = PassportID;
+                }
+                else { DataRow = DataTable.Rows[0]; }
+
+                DataRow["PassportName"] = PassportName;
+                DataRow["PassportWidth"] = PassportWidth;
+                DataRow["PassportHeight"] = PassportHeight;
+                DataRow["UsePhoto"] = UsePhoto?1:0;
+                DataRow["PhotoWidth"] = PhotoWidth;
+                DataRow["PhotoHeight"] = PhotoHeight;
+                DataRow["PhotoLeft"] = PhotoLeft;
+                DataRow["PhotoTop"] = PhotoTop;
+                DataAdapter.Update(DataSet);
             }
-            else { DataRow = DataTable.Rows[0]; }
-
-            DataRow["PassportName"] = PassportName;
-            DataRow["PassportWidth"] = PassportWidth;
-            DataRow["PassportHeight"] = PassportHeight;
-            DataRow["UsePhoto"] = UsePhoto?1:0;
-            DataRow["PhotoWidth"] = PhotoWidth;
-            DataRow["PhotoHeight"] = PhotoHeight;
-            DataRow["PhotoLeft"] = PhotoLeft;
-            DataRow["PhotoTop"] = PhotoTop;
-            DataAdapter.Update(DataSet);
 
             return true;
         }

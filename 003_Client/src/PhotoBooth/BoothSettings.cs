@@ -672,580 +672,583 @@ namespace PhotoBooth
             string sql = StringLookup.ResourceStrings.GetString(22908);
             SQLiteCommand command = new SQLiteCommand(App.ConnectionProject);
             command.CommandText = sql;
-            SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
-
-
-
-            SQLiteParameter backPictureParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(22960));
-            byte[] backPictureBytes = null;
-            if (backPicture != null)
+            using (command)
+            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
             {
-                backPictureBytes = ImageToBytes(backPicture);
+
+
+
+                SQLiteParameter backPictureParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(22960));
+                byte[] backPictureBytes = null;
+                if (backPicture != null)
+                {
+                    backPictureBytes = ImageToBytes(backPicture);
+                }
+                backPictureParameter.Value = backPictureBytes;
+
+
+
+                SQLiteParameter framePictureParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(22988));
+                byte[] framePictureBytes = null;
+                if (framePicture != null)
+                {
+                    framePictureBytes = ImageToBytes(framePicture);
+                }
+                framePictureParameter.Value = framePictureBytes;
+
+
+                SQLiteParameter photoMaskParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(23018));
+                byte[] photoMaskBytes = null;
+                if (photoMaskPicture != null)
+                {
+                    photoMaskBytes = ImageToBytes(photoMaskPicture);
+                }
+                photoMaskParameter.Value = photoMaskBytes;
+
+
+                SQLiteParameter videoMaskParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(23056));
+                byte[] videoMaskBytes = null;
+                if (VideoMaskPicture != null)
+                {
+                    videoMaskBytes = ImageToBytes(VideoMaskPicture);
+                }
+                videoMaskParameter.Value = videoMaskBytes;
+
+
+                SQLiteParameter videoParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(23094));
+                byte[] videoBytes = null;
+                if (videoFile.Length > 0)
+                {
+                    videoBytes = ReadFileBytes(videoFile);
+                }
+                videoParameter.Value = videoBytes;
+
+
+                adapter.InsertCommand = new SQLiteCommand(
+                    StringLookup.ResourceStrings.GetString(23110), App.ConnectionProject);
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27416), DbType.String, 255, StringLookup.ResourceStrings.GetString(27438));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27458), DbType.String, 255, StringLookup.ResourceStrings.GetString(27484));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27508), DbType.String, 16, StringLookup.ResourceStrings.GetString(27532));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27554), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27580));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27604), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27630));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27654), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27678));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27728));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27754), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27784));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27812), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27844));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27874), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27902));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27928), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27964));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27998), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28036));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28072), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28108));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28142), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28166));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28188), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28210));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28230), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28256));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28280), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28308));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28334), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28360));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28384), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28414));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28442), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28488));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28532), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28580));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28626), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28664));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28730));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28758), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28788));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28816), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28844));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28870), DbType.String, 255, StringLookup.ResourceStrings.GetString(28896));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28920), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28942));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28962), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28982));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29000), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29024));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29046), DbType.String, 16, StringLookup.ResourceStrings.GetString(29070));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29092), DbType.String, 255, StringLookup.ResourceStrings.GetString(29122));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29150), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29180));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29208), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29238));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29266), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29300));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29332), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29374));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29414), DbType.String, 255, StringLookup.ResourceStrings.GetString(29438));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29460), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29490));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29518), DbType.String, 255, StringLookup.ResourceStrings.GetString(29542));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29564), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29588));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29610), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29632));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29652), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29678));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29702), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29730));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29756), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29782));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29806), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29836));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29864), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29902));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29938), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29968));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29996), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30022));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30046), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30074));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30100), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30124));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30146), DbType.String, 16, StringLookup.ResourceStrings.GetString(30174));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30200), DbType.String, 16, StringLookup.ResourceStrings.GetString(30228));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30254), DbType.String, 16, StringLookup.ResourceStrings.GetString(30282));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30308), DbType.String, 16, StringLookup.ResourceStrings.GetString(30336));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30362), DbType.String, 16, StringLookup.ResourceStrings.GetString(30390));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30416), DbType.String, 16, StringLookup.ResourceStrings.GetString(30444));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30470), DbType.String, 16, StringLookup.ResourceStrings.GetString(30498));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30524), DbType.String, 16, StringLookup.ResourceStrings.GetString(30552));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30578), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30628));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30676), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30714));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30750), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30788));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30824), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30864));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30902), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30942));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30980), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31022));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31062), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31098));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31132), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31156));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31178), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31228));
+                adapter.InsertCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31276), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(278));
+                adapter.InsertCommand.Parameters.Add(backPictureParameter);
+                adapter.InsertCommand.Parameters.Add(framePictureParameter);
+                adapter.InsertCommand.Parameters.Add(photoMaskParameter);
+                adapter.InsertCommand.Parameters.Add(videoMaskParameter);
+                adapter.InsertCommand.Parameters.Add(videoParameter);
+
+
+                adapter.UpdateCommand = new SQLiteCommand(
+                    StringLookup.ResourceStrings.GetString(31322), App.ConnectionProject);
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27416), DbType.String, 255, StringLookup.ResourceStrings.GetString(27438));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27458), DbType.String, 255, StringLookup.ResourceStrings.GetString(27484));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27508), DbType.String, 16, StringLookup.ResourceStrings.GetString(27532));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27554), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27580));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27604), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27630));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27654), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27678));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27728));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27754), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27784));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27812), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27844));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27874), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27902));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27928), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27964));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(27998), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28036));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28072), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28108));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28142), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28166));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28188), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28210));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29046), DbType.String, 16, StringLookup.ResourceStrings.GetString(29070));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28230), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28256));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28280), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28308));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28334), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28360));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28384), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28414));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28442), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28488));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28532), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28580));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28626), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28664));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28730));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28758), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28788));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28816), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28844));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28870), DbType.String, 255, StringLookup.ResourceStrings.GetString(28896));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28920), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28942));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(28962), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28982));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29000), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29024));
+
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29092), DbType.String, 255, StringLookup.ResourceStrings.GetString(29122));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29150), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29180));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29208), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29238));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29266), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29300));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29332), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29374));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29414), DbType.String, 255, StringLookup.ResourceStrings.GetString(29438));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29460), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29490));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29518), DbType.String, 255, StringLookup.ResourceStrings.GetString(29542));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29564), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29588));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29610), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29632));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29652), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29678));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29702), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29730));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29756), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29782));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29806), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29836));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29864), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29902));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29938), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29968));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(29996), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30022));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30046), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30074));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30100), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30124));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30146), DbType.String, 16, StringLookup.ResourceStrings.GetString(30174));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30200), DbType.String, 16, StringLookup.ResourceStrings.GetString(30228));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30254), DbType.String, 16, StringLookup.ResourceStrings.GetString(30282));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30308), DbType.String, 16, StringLookup.ResourceStrings.GetString(30336));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30362), DbType.String, 16, StringLookup.ResourceStrings.GetString(30390));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30416), DbType.String, 16, StringLookup.ResourceStrings.GetString(30444));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30470), DbType.String, 16, StringLookup.ResourceStrings.GetString(30498));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30524), DbType.String, 16, StringLookup.ResourceStrings.GetString(30552));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30578), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30628));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30676), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30714));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30750), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30788));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30824), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30864));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30902), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30942));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(30980), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31022));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31062), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31098));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31132), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31156));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31178), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31228));
+                adapter.UpdateCommand.Parameters.Add(
+                    StringLookup.ResourceStrings.GetString(31276), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(278));
+                adapter.UpdateCommand.Parameters.Add(backPictureParameter);
+                adapter.UpdateCommand.Parameters.Add(framePictureParameter);
+                adapter.UpdateCommand.Parameters.Add(photoMaskParameter);
+                adapter.UpdateCommand.Parameters.Add(videoMaskParameter);
+                adapter.UpdateCommand.Parameters.Add(videoParameter);
+
+
+
+                DataSet dataSet = new DataSet(StringLookup.ResourceStrings.GetString(35462));
+                adapter.Fill(dataSet);
+
+                DataTable table = dataSet.Tables[0];
+
+                DataRow row;
+                if (newRecord)
+                {
+                    row = table.NewRow();
+                    table.Rows.Add(row);
+                }
+                else
+                {
+                    row = table.Rows[0];
+                }
+
+                row[StringLookup.ResourceStrings.GetString(27438)] =
+                    password;
+                row[StringLookup.ResourceStrings.GetString(27484)] =
+                    saveFolder;
+                row[StringLookup.ResourceStrings.GetString(27532)] =
+                    backColor;
+                row[StringLookup.ResourceStrings.GetString(27580)] =
+                    (fullScreen ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(27630)] =
+                    windowLeft;
+                row[StringLookup.ResourceStrings.GetString(27678)] =
+                    windowTop;
+                row[StringLookup.ResourceStrings.GetString(27728)] =
+                    windowWidth;
+                row[StringLookup.ResourceStrings.GetString(27784)] =
+                    windowHeight;
+                row[StringLookup.ResourceStrings.GetString(27844)] =
+                    (webcamEnabled ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(27902)] =
+                    webcamIndex;
+                row[StringLookup.ResourceStrings.GetString(27964)] =
+                    resolutionWidth;
+                row[StringLookup.ResourceStrings.GetString(28036)] =
+                    resolutionHeight;
+                row[StringLookup.ResourceStrings.GetString(28108)] =
+                    resolutionIndex;
+                row[StringLookup.ResourceStrings.GetString(28166)] =
+                    photoLeft;
+                row[StringLookup.ResourceStrings.GetString(28210)] =
+                    photoTop;
+                row[StringLookup.ResourceStrings.GetString(28256)] =
+                    photoWidth;
+                row[StringLookup.ResourceStrings.GetString(28308)] =
+                    photoHeight;
+                row[StringLookup.ResourceStrings.GetString(28360)] =
+                    photoAngle;
+                row[StringLookup.ResourceStrings.GetString(28414)] =
+                    photoOpacity;
+                row[StringLookup.ResourceStrings.GetString(28488)] =
+                    photoRotationEnabled;
+                row[StringLookup.ResourceStrings.GetString(28580)] =
+                    photoRotationMaxAngle;
+                row[StringLookup.ResourceStrings.GetString(28664)] =
+                    (photoMaskEnabled ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(28730)] =
+                    frameEnabled;
+                row[StringLookup.ResourceStrings.GetString(28788)] =
+                    frameOpacity;
+                row[StringLookup.ResourceStrings.GetString(28844)] =
+                    timeEnabled;
+                row[StringLookup.ResourceStrings.GetString(28896)] =
+                    timeFormat;
+                row[StringLookup.ResourceStrings.GetString(28942)] =
+                    timeLeft;
+                row[StringLookup.ResourceStrings.GetString(28982)] =
+                    timeTop;
+                row[StringLookup.ResourceStrings.GetString(29024)] =
+                    timeAngle;
+                row[StringLookup.ResourceStrings.GetString(29070)] =
+                    timeColor;
+                row[StringLookup.ResourceStrings.GetString(29122)] =
+                    timeFontName;
+                row[StringLookup.ResourceStrings.GetString(29180)] =
+                    timeFontSize;
+
+                row[StringLookup.ResourceStrings.GetString(29238)] =
+                    timeFontBold;
+                row[StringLookup.ResourceStrings.GetString(29300)] =
+                    timeFontItalic;
+                row[StringLookup.ResourceStrings.GetString(29374)] =
+                    selectThemeEnabled;
+                row[StringLookup.ResourceStrings.GetString(29438)] =
+                    themeFile;
+                row[StringLookup.ResourceStrings.GetString(29490)] =
+                    videoEnabled;
+                row[StringLookup.ResourceStrings.GetString(29542)] =
+                    GetFileName(videoFile);
+                row[StringLookup.ResourceStrings.GetString(29588)] =
+                    videoLeft;
+                row[StringLookup.ResourceStrings.GetString(29632)] =
+                    videoTop;
+                row[StringLookup.ResourceStrings.GetString(29678)] =
+                    videoWidth;
+                row[StringLookup.ResourceStrings.GetString(29730)] =
+                    videoHeight;
+                row[StringLookup.ResourceStrings.GetString(29782)] =
+                    videoAngle;
+                row[StringLookup.ResourceStrings.GetString(29836)] =
+                    videoOpacity;
+                row[StringLookup.ResourceStrings.GetString(29902)] =
+                    (videoMaskEnabled ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(29968)] =
+                    writeEnabled;
+                row[StringLookup.ResourceStrings.GetString(30022)] =
+                    writeWidth;
+                row[StringLookup.ResourceStrings.GetString(30074)] =
+                    writeHeight;
+                row[StringLookup.ResourceStrings.GetString(30124)] =
+                    stylusTip;
+                row[StringLookup.ResourceStrings.GetString(30174)] =
+                    writeColor1;
+                row[StringLookup.ResourceStrings.GetString(30228)] =
+                    writeColor2;
+                row[StringLookup.ResourceStrings.GetString(30282)] =
+                    writeColor3;
+                row[StringLookup.ResourceStrings.GetString(30336)] =
+                    writeColor4;
+                row[StringLookup.ResourceStrings.GetString(30390)] =
+                    writeColor5;
+                row[StringLookup.ResourceStrings.GetString(30444)] =
+                    writeColor6;
+                row[StringLookup.ResourceStrings.GetString(30498)] =
+                    writeColor7;
+                row[StringLookup.ResourceStrings.GetString(30552)] =
+                    writeColor8;
+                row[StringLookup.ResourceStrings.GetString(30628)] =
+                    defaultWriteColorIndex;
+                row[StringLookup.ResourceStrings.GetString(30714)] =
+                    seatGuideEnabled;
+                row[StringLookup.ResourceStrings.GetString(30788)] =
+                    photoJpegQuality;
+                row[StringLookup.ResourceStrings.GetString(30864)] =
+                    windowJpegQuality;
+                row[StringLookup.ResourceStrings.GetString(30942)] =
+                    (photoFileRequired ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(31022)] =
+                    (windowFileRequired ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(31098)] =
+                    (inkFileRequired ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(31156)] =
+                    inputMode;
+                row[StringLookup.ResourceStrings.GetString(31228)] =
+                    (saveSuccessfullMessage ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(28896)] =
+                    timeFormat;
+                row[StringLookup.ResourceStrings.GetString(28942)] =
+                    timeLeft;
+                row[StringLookup.ResourceStrings.GetString(28982)] =
+                    timeTop;
+                row[StringLookup.ResourceStrings.GetString(29024)] =
+                    timeAngle;
+                row[StringLookup.ResourceStrings.GetString(29070)] =
+                    timeColor;
+                row[StringLookup.ResourceStrings.GetString(29122)] =
+                    timeFontName;
+                row[StringLookup.ResourceStrings.GetString(29180)] =
+                    timeFontSize;
+
+                row[StringLookup.ResourceStrings.GetString(29238)] =
+                    timeFontBold;
+                row[StringLookup.ResourceStrings.GetString(29300)] =
+                    timeFontItalic;
+                row[StringLookup.ResourceStrings.GetString(29374)] =
+                    selectThemeEnabled;
+                row[StringLookup.ResourceStrings.GetString(29438)] =
+                    themeFile;
+                row[StringLookup.ResourceStrings.GetString(29490)] =
+                    videoEnabled;
+                row[StringLookup.ResourceStrings.GetString(29542)] =
+                    GetFileName(videoFile);
+                row[StringLookup.ResourceStrings.GetString(29588)] =
+                    videoLeft;
+                row[StringLookup.ResourceStrings.GetString(29632)] =
+                    videoTop;
+                row[StringLookup.ResourceStrings.GetString(29678)] =
+                    videoWidth;
+                row[StringLookup.ResourceStrings.GetString(29730)] =
+                    videoHeight;
+                row[StringLookup.ResourceStrings.GetString(29782)] =
+                    videoAngle;
+                row[StringLookup.ResourceStrings.GetString(29836)] =
+                    videoOpacity;
+                row[StringLookup.ResourceStrings.GetString(29902)] =
+                    (videoMaskEnabled ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(29968)] =
+                    writeEnabled;
+                row[StringLookup.ResourceStrings.GetString(30022)] =
+                    writeWidth;
+                row[StringLookup.ResourceStrings.GetString(30074)] =
+                    writeHeight;
+                row[StringLookup.ResourceStrings.GetString(30124)] =
+                    stylusTip;
+                row[StringLookup.ResourceStrings.GetString(30174)] =
+                    writeColor1;
+                row[StringLookup.ResourceStrings.GetString(30228)] =
+                    writeColor2;
+                row[StringLookup.ResourceStrings.GetString(30282)] =
+                    writeColor3;
+                row[StringLookup.ResourceStrings.GetString(30336)] =
+                    writeColor4;
+                row[StringLookup.ResourceStrings.GetString(30390)] =
+                    writeColor5;
+                row[StringLookup.ResourceStrings.GetString(30444)] =
+                    writeColor6;
+                row[StringLookup.ResourceStrings.GetString(30498)] =
+                    writeColor7;
+                row[StringLookup.ResourceStrings.GetString(30552)] =
+                    writeColor8;
+                row[StringLookup.ResourceStrings.GetString(30628)] =
+                    defaultWriteColorIndex;
+                row[StringLookup.ResourceStrings.GetString(30714)] =
+                    seatGuideEnabled;
+                row[StringLookup.ResourceStrings.GetString(30788)] =
+                    photoJpegQuality;
+                row[StringLookup.ResourceStrings.GetString(30864)] =
+                    windowJpegQuality;
+                row[StringLookup.ResourceStrings.GetString(30942)] =
+                    (photoFileRequired ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(31022)] =
+                    (windowFileRequired ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(31098)] =
+                    (inkFileRequired ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(31156)] =
+                    inputMode;
+                row[StringLookup.ResourceStrings.GetString(31228)] =
+                    (saveSuccessfullMessage ? 1 : 0);
+                row[StringLookup.ResourceStrings.GetString(278)] =
+                    (passportPhotoEnabled ? 1 : 0);
+
+                adapter.Update(dataSet);
             }
-            backPictureParameter.Value = backPictureBytes;
-
-
-
-            SQLiteParameter framePictureParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(22988));
-            byte[] framePictureBytes = null;
-            if (framePicture != null)
-            {
-                framePictureBytes = ImageToBytes(framePicture);
-            }
-            framePictureParameter.Value = framePictureBytes;
-
-
-            SQLiteParameter photoMaskParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(23018));
-            byte[] photoMaskBytes = null;
-            if (photoMaskPicture != null)
-            {
-                photoMaskBytes = ImageToBytes(photoMaskPicture);
-            }
-            photoMaskParameter.Value = photoMaskBytes;
-
-
-            SQLiteParameter videoMaskParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(23056));
-            byte[] videoMaskBytes = null;
-            if (VideoMaskPicture != null)
-            {
-                videoMaskBytes = ImageToBytes(VideoMaskPicture);
-            }
-            videoMaskParameter.Value = videoMaskBytes;
-
-
-            SQLiteParameter videoParameter = new SQLiteParameter(StringLookup.ResourceStrings.GetString(23094));
-            byte[] videoBytes = null;
-            if (videoFile.Length > 0)
-            {
-                videoBytes = ReadFileBytes(videoFile);
-            }
-            videoParameter.Value = videoBytes;
-
-
-            adapter.InsertCommand = new SQLiteCommand(
-                StringLookup.ResourceStrings.GetString(23110), App.ConnectionProject);
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27416), DbType.String, 255, StringLookup.ResourceStrings.GetString(27438));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27458), DbType.String, 255, StringLookup.ResourceStrings.GetString(27484));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27508), DbType.String, 16, StringLookup.ResourceStrings.GetString(27532));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27554), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27580));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27604), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27630));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27654), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27678));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27728));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27754), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27784));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27812), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27844));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27874), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27902));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27928), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27964));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27998), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28036));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28072), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28108));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28142), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28166));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28188), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28210));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28230), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28256));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28280), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28308));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28334), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28360));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28384), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28414));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28442), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28488));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28532), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28580));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28626), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28664));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28730));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28758), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28788));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28816), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28844));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28870), DbType.String, 255, StringLookup.ResourceStrings.GetString(28896));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28920), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28942));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28962), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28982));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29000), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29024));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29046), DbType.String, 16, StringLookup.ResourceStrings.GetString(29070));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29092), DbType.String, 255, StringLookup.ResourceStrings.GetString(29122));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29150), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29180));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29208), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29238));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29266), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29300));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29332), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29374));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29414), DbType.String, 255, StringLookup.ResourceStrings.GetString(29438));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29460), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29490));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29518), DbType.String, 255, StringLookup.ResourceStrings.GetString(29542));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29564), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29588));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29610), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29632));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29652), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29678));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29702), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29730));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29756), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29782));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29806), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29836));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29864), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29902));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29938), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29968));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29996), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30022));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30046), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30074));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30100), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30124));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30146), DbType.String, 16, StringLookup.ResourceStrings.GetString(30174));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30200), DbType.String, 16, StringLookup.ResourceStrings.GetString(30228));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30254), DbType.String, 16, StringLookup.ResourceStrings.GetString(30282));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30308), DbType.String, 16, StringLookup.ResourceStrings.GetString(30336));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30362), DbType.String, 16, StringLookup.ResourceStrings.GetString(30390));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30416), DbType.String, 16, StringLookup.ResourceStrings.GetString(30444));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30470), DbType.String, 16, StringLookup.ResourceStrings.GetString(30498));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30524), DbType.String, 16, StringLookup.ResourceStrings.GetString(30552));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30578), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30628));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30676), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30714));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30750), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30788));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30824), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30864));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30902), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30942));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30980), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31022));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31062), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31098));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31132), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31156));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31178), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31228));
-            adapter.InsertCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31276), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(278));
-            adapter.InsertCommand.Parameters.Add(backPictureParameter);
-            adapter.InsertCommand.Parameters.Add(framePictureParameter);
-            adapter.InsertCommand.Parameters.Add(photoMaskParameter);
-            adapter.InsertCommand.Parameters.Add(videoMaskParameter);
-            adapter.InsertCommand.Parameters.Add(videoParameter);
-
-
-            adapter.UpdateCommand = new SQLiteCommand(
-                StringLookup.ResourceStrings.GetString(31322), App.ConnectionProject);
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27416), DbType.String, 255, StringLookup.ResourceStrings.GetString(27438));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27458), DbType.String, 255, StringLookup.ResourceStrings.GetString(27484));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27508), DbType.String, 16, StringLookup.ResourceStrings.GetString(27532));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27554), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27580));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27604), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27630));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27654), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27678));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27728));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27754), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27784));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27812), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27844));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27874), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27902));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27928), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(27964));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(27998), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28036));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28072), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28108));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28142), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28166));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28188), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28210));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29046), DbType.String, 16, StringLookup.ResourceStrings.GetString(29070));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28230), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28256));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28280), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28308));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28334), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28360));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28384), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28414));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28442), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28488));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28532), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28580));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28626), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28664));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28700), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28730));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28758), DbType.Double, 8, StringLookup.ResourceStrings.GetString(28788));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28816), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28844));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28870), DbType.String, 255, StringLookup.ResourceStrings.GetString(28896));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28920), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28942));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(28962), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(28982));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29000), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29024));
-
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29092), DbType.String, 255, StringLookup.ResourceStrings.GetString(29122));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29150), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29180));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29208), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29238));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29266), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29300));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29332), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29374));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29414), DbType.String, 255, StringLookup.ResourceStrings.GetString(29438));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29460), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29490));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29518), DbType.String, 255, StringLookup.ResourceStrings.GetString(29542));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29564), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29588));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29610), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29632));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29652), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29678));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29702), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29730));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29756), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29782));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29806), DbType.Double, 8, StringLookup.ResourceStrings.GetString(29836));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29864), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29902));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29938), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(29968));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(29996), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30022));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30046), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30074));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30100), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30124));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30146), DbType.String, 16, StringLookup.ResourceStrings.GetString(30174));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30200), DbType.String, 16, StringLookup.ResourceStrings.GetString(30228));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30254), DbType.String, 16, StringLookup.ResourceStrings.GetString(30282));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30308), DbType.String, 16, StringLookup.ResourceStrings.GetString(30336));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30362), DbType.String, 16, StringLookup.ResourceStrings.GetString(30390));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30416), DbType.String, 16, StringLookup.ResourceStrings.GetString(30444));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30470), DbType.String, 16, StringLookup.ResourceStrings.GetString(30498));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30524), DbType.String, 16, StringLookup.ResourceStrings.GetString(30552));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30578), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30628));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30676), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30714));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30750), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30788));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30824), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30864));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30902), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(30942));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(30980), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31022));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31062), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31098));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31132), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31156));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31178), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(31228));
-            adapter.UpdateCommand.Parameters.Add(
-                StringLookup.ResourceStrings.GetString(31276), DbType.Int32, 4, StringLookup.ResourceStrings.GetString(278));
-            adapter.UpdateCommand.Parameters.Add(backPictureParameter);
-            adapter.UpdateCommand.Parameters.Add(framePictureParameter);
-            adapter.UpdateCommand.Parameters.Add(photoMaskParameter);
-            adapter.UpdateCommand.Parameters.Add(videoMaskParameter);
-            adapter.UpdateCommand.Parameters.Add(videoParameter);
-
-
-
-            DataSet dataSet = new DataSet(StringLookup.ResourceStrings.GetString(35462));
-            adapter.Fill(dataSet);
-
-            DataTable table = dataSet.Tables[0];
-
-            DataRow row;
-            if (newRecord)
-            {
-                row = table.NewRow();
-                table.Rows.Add(row);
-            }
-            else
-            {
-                row = table.Rows[0];
-            }
-
-            row[StringLookup.ResourceStrings.GetString(27438)] =
-                password;
-            row[StringLookup.ResourceStrings.GetString(27484)] =
-                saveFolder;
-            row[StringLookup.ResourceStrings.GetString(27532)] =
-                backColor;
-            row[StringLookup.ResourceStrings.GetString(27580)] =
-                (fullScreen ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(27630)] =
-                windowLeft;
-            row[StringLookup.ResourceStrings.GetString(27678)] =
-                windowTop;
-            row[StringLookup.ResourceStrings.GetString(27728)] =
-                windowWidth;
-            row[StringLookup.ResourceStrings.GetString(27784)] =
-                windowHeight;
-            row[StringLookup.ResourceStrings.GetString(27844)] =
-                (webcamEnabled ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(27902)] =
-                webcamIndex;
-            row[StringLookup.ResourceStrings.GetString(27964)] =
-                resolutionWidth;
-            row[StringLookup.ResourceStrings.GetString(28036)] =
-                resolutionHeight;
-            row[StringLookup.ResourceStrings.GetString(28108)] =
-                resolutionIndex;
-            row[StringLookup.ResourceStrings.GetString(28166)] =
-                photoLeft;
-            row[StringLookup.ResourceStrings.GetString(28210)] =
-                photoTop;
-            row[StringLookup.ResourceStrings.GetString(28256)] =
-                photoWidth;
-            row[StringLookup.ResourceStrings.GetString(28308)] =
-                photoHeight;
-            row[StringLookup.ResourceStrings.GetString(28360)] =
-                photoAngle;
-            row[StringLookup.ResourceStrings.GetString(28414)] =
-                photoOpacity;
-            row[StringLookup.ResourceStrings.GetString(28488)] =
-                photoRotationEnabled;
-            row[StringLookup.ResourceStrings.GetString(28580)] =
-                photoRotationMaxAngle;
-            row[StringLookup.ResourceStrings.GetString(28664)] =
-                (photoMaskEnabled ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(28730)] =
-                frameEnabled;
-            row[StringLookup.ResourceStrings.GetString(28788)] =
-                frameOpacity;
-            row[StringLookup.ResourceStrings.GetString(28844)] =
-                timeEnabled;
-            row[StringLookup.ResourceStrings.GetString(28896)] =
-                timeFormat;
-            row[StringLookup.ResourceStrings.GetString(28942)] =
-                timeLeft;
-            row[StringLookup.ResourceStrings.GetString(28982)] =
-                timeTop;
-            row[StringLookup.ResourceStrings.GetString(29024)] =
-                timeAngle;
-            row[StringLookup.ResourceStrings.GetString(29070)] =
-                timeColor;
-            row[StringLookup.ResourceStrings.GetString(29122)] =
-                timeFontName;
-            row[StringLookup.ResourceStrings.GetString(29180)] =
-                timeFontSize;
-
-            row[StringLookup.ResourceStrings.GetString(29238)] =
-                timeFontBold;
-            row[StringLookup.ResourceStrings.GetString(29300)] =
-                timeFontItalic;
-            row[StringLookup.ResourceStrings.GetString(29374)] =
-                selectThemeEnabled;
-            row[StringLookup.ResourceStrings.GetString(29438)] =
-                themeFile;
-            row[StringLookup.ResourceStrings.GetString(29490)] =
-                videoEnabled;
-            row[StringLookup.ResourceStrings.GetString(29542)] =
-                GetFileName(videoFile);
-            row[StringLookup.ResourceStrings.GetString(29588)] =
-                videoLeft;
-            row[StringLookup.ResourceStrings.GetString(29632)] =
-                videoTop;
-            row[StringLookup.ResourceStrings.GetString(29678)] =
-                videoWidth;
-            row[StringLookup.ResourceStrings.GetString(29730)] =
-                videoHeight;
-            row[StringLookup.ResourceStrings.GetString(29782)] =
-                videoAngle;
-            row[StringLookup.ResourceStrings.GetString(29836)] =
-                videoOpacity;
-            row[StringLookup.ResourceStrings.GetString(29902)] =
-                (videoMaskEnabled ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(29968)] =
-                writeEnabled;
-            row[StringLookup.ResourceStrings.GetString(30022)] =
-                writeWidth;
-            row[StringLookup.ResourceStrings.GetString(30074)] =
-                writeHeight;
-            row[StringLookup.ResourceStrings.GetString(30124)] =
-                stylusTip;
-            row[StringLookup.ResourceStrings.GetString(30174)] =
-                writeColor1;
-            row[StringLookup.ResourceStrings.GetString(30228)] =
-                writeColor2;
-            row[StringLookup.ResourceStrings.GetString(30282)] =
-                writeColor3;
-            row[StringLookup.ResourceStrings.GetString(30336)] =
-                writeColor4;
-            row[StringLookup.ResourceStrings.GetString(30390)] =
-                writeColor5;
-            row[StringLookup.ResourceStrings.GetString(30444)] =
-                writeColor6;
-            row[StringLookup.ResourceStrings.GetString(30498)] =
-                writeColor7;
-            row[StringLookup.ResourceStrings.GetString(30552)] =
-                writeColor8;
-            row[StringLookup.ResourceStrings.GetString(30628)] =
-                defaultWriteColorIndex;
-            row[StringLookup.ResourceStrings.GetString(30714)] =
-                seatGuideEnabled;
-            row[StringLookup.ResourceStrings.GetString(30788)] =
-                photoJpegQuality;
-            row[StringLookup.ResourceStrings.GetString(30864)] =
-                windowJpegQuality;
-            row[StringLookup.ResourceStrings.GetString(30942)] =
-                (photoFileRequired ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(31022)] =
-                (windowFileRequired ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(31098)] =
-                (inkFileRequired ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(31156)] =
-                inputMode;
-            row[StringLookup.ResourceStrings.GetString(31228)] =
-                (saveSuccessfullMessage ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(28896)] =
-                timeFormat;
-            row[StringLookup.ResourceStrings.GetString(28942)] =
-                timeLeft;
-            row[StringLookup.ResourceStrings.GetString(28982)] =
-                timeTop;
-            row[StringLookup.ResourceStrings.GetString(29024)] =
-                timeAngle;
-            row[StringLookup.ResourceStrings.GetString(29070)] =
-                timeColor;
-            row[StringLookup.ResourceStrings.GetString(29122)] =
-                timeFontName;
-            row[StringLookup.ResourceStrings.GetString(29180)] =
-                timeFontSize;
-
-            row[StringLookup.ResourceStrings.GetString(29238)] =
-                timeFontBold;
-            row[StringLookup.ResourceStrings.GetString(29300)] =
-                timeFontItalic;
-            row[StringLookup.ResourceStrings.GetString(29374)] =
-                selectThemeEnabled;
-            row[StringLookup.ResourceStrings.GetString(29438)] =
-                themeFile;
-            row[StringLookup.ResourceStrings.GetString(29490)] =
-                videoEnabled;
-            row[StringLookup.ResourceStrings.GetString(29542)] =
-                GetFileName(videoFile);
-            row[StringLookup.ResourceStrings.GetString(29588)] =
-                videoLeft;
-            row[StringLookup.ResourceStrings.GetString(29632)] =
-                videoTop;
-            row[StringLookup.ResourceStrings.GetString(29678)] =
-                videoWidth;
-            row[StringLookup.ResourceStrings.GetString(29730)] =
-                videoHeight;
-            row[StringLookup.ResourceStrings.GetString(29782)] =
-                videoAngle;
-            row[StringLookup.ResourceStrings.GetString(29836)] =
-                videoOpacity;
-            row[StringLookup.ResourceStrings.GetString(29902)] =
-                (videoMaskEnabled ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(29968)] =
-                writeEnabled;
-            row[StringLookup.ResourceStrings.GetString(30022)] =
-                writeWidth;
-            row[StringLookup.ResourceStrings.GetString(30074)] =
-                writeHeight;
-            row[StringLookup.ResourceStrings.GetString(30124)] =
-                stylusTip;
-            row[StringLookup.ResourceStrings.GetString(30174)] =
-                writeColor1;
-            row[StringLookup.ResourceStrings.GetString(30228)] =
-                writeColor2;
-            row[StringLookup.ResourceStrings.GetString(30282)] =
-                writeColor3;
-            row[StringLookup.ResourceStrings.GetString(30336)] =
-                writeColor4;
-            row[StringLookup.ResourceStrings.GetString(30390)] =
-                writeColor5;
-            row[StringLookup.ResourceStrings.GetString(30444)] =
-                writeColor6;
-            row[StringLookup.ResourceStrings.GetString(30498)] =
-                writeColor7;
-            row[StringLookup.ResourceStrings.GetString(30552)] =
-                writeColor8;
-            row[StringLookup.ResourceStrings.GetString(30628)] =
-                defaultWriteColorIndex;
-            row[StringLookup.ResourceStrings.GetString(30714)] =
-                seatGuideEnabled;
-            row[StringLookup.ResourceStrings.GetString(30788)] =
-                photoJpegQuality;
-            row[StringLookup.ResourceStrings.GetString(30864)] =
-                windowJpegQuality;
-            row[StringLookup.ResourceStrings.GetString(30942)] =
-                (photoFileRequired ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(31022)] =
-                (windowFileRequired ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(31098)] =
-                (inkFileRequired ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(31156)] =
-                inputMode;
-            row[StringLookup.ResourceStrings.GetString(31228)] =
-                (saveSuccessfullMessage ? 1 : 0);
-            row[StringLookup.ResourceStrings.GetString(278)] =
-                (passportPhotoEnabled ? 1 : 0);
-
-            adapter.Update(dataSet);
 
             return true;
         }

@@ -56,55 +56,58 @@ namespace PictureStorage
             var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject);
             sqlCmd.CommandText = query;
             sqlCmd.Parameters.AddWithValue("@PictureID", PictureID);
-            var sqlDataAdapter = new SQLiteDataAdapter(sqlCmd);
-
-            SQLiteParameter insertPicture = new SQLiteParameter("@Picture");
-            byte[] bytePicture = imageToByteArray(this.Picture);
-            insertPicture.Value = bytePicture;
-            sqlDataAdapter.InsertCommand = new SQLiteCommand(@"INSERT INTO Passport_PictureList (PassportID, PictureName, Width, Height, Left, Top, Picture) VALUES (@PassportID, @PictureName, @Width, @Height, @Left, @Top, @Picture)", Client.App.ConnectionProject);
-            sqlDataAdapter.InsertCommand.Parameters.Add("@PictureID", System.Data.DbType.Int32, 4, "PictureID");
-            sqlDataAdapter.InsertCommand.Parameters.Add("@PassportID", System.Data.DbType.Int32, 4, "PassportID");
-            sqlDataAdapter.InsertCommand.Parameters.Add("@PictureName", System.Data.DbType.String, 200, "PictureName");
-            sqlDataAdapter.InsertCommand.Parameters.Add("@Width", System.Data.DbType.Double, 8, "Width");
-            sqlDataAdapter.InsertCommand.Parameters.Add("@Height", System.Data.DbType.Double, 8, "Height");
-            sqlDataAdapter.InsertCommand.Parameters.Add("@Left", System.Data.DbType.Double, 8, "Left");
-            sqlDataAdapter.InsertCommand.Parameters.Add("@Top", System.Data.DbType.Double, 8, "Top");
-            sqlDataAdapter.InsertCommand.Parameters.Add(insertPicture);
-
-            sqlDataAdapter.UpdateCommand = new SQLiteCommand(@"UPDATE Passport_PictureList SET PassportID = @PassportID, PictureName = @PictureName, Width = @Width, Height = @Height, Left = @Left, Top = @Top, Picture = @Picture WHERE PictureID = @PictureID", Client.App.ConnectionProject);
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@PictureID", System.Data.DbType.Int32, 4, "PictureID");
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@PassportID", System.Data.DbType.Int32, 4, "PassportID");
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@PictureName", System.Data.DbType.String, 200, "PictureName");
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@Width", System.Data.DbType.Double, 8, "Width");
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@Height", System.Data.DbType.Double, 8, "Height");
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@Left", System.Data.DbType.Double, 8, "Left");
-            sqlDataAdapter.UpdateCommand.Parameters.Add("@Top", System.Data.DbType.Double, 8, "Top");
-            sqlDataAdapter.UpdateCommand.Parameters.Add(insertPicture);
-
-            DataSet sqlDataSet = new DataSet("DataSet");
-            sqlDataAdapter.Fill(sqlDataSet);
-
-            DataTable sqlDataTable = sqlDataSet.Tables[0];
-            DataRow sqlDataRow = null;
-
-            if (NewRecord)
+            using (sqlCmd)
+            using (var sqlDataAdapter = new SQLiteDataAdapter(sqlCmd))
             {
-                sqlDataRow = sqlDataTable.NewRow();
-                sqlDataTable.Rows.Add(sqlDataRow);
-                sqlDataRow["PictureID"] = PictureID;
-            }
-            else
-            {
-                sqlDataRow = sqlDataTable.Rows[0];
-            }
 
-            sqlDataRow["PassportID"] = PassportID;
-            sqlDataRow["PictureName"] = PictureName;
-            sqlDataRow["Width"] = Width;
-            sqlDataRow["Height"] = Height;
-            sqlDataRow["Left"] = Left;
-            sqlDataRow["Top"] = Top;
-            sqlDataAdapter.Update(sqlDataSet);
+                SQLiteParameter insertPicture = new SQLiteParameter("@Picture");
+                byte[] bytePicture = imageToByteArray(this.Picture);
+                insertPicture.Value = bytePicture;
+                sqlDataAdapter.InsertCommand = new SQLiteCommand(@"INSERT INTO Passport_PictureList (PassportID, PictureName, Width, Height, Left, Top, Picture) VALUES (@PassportID, @PictureName, @Width, @Height, @Left, @Top, @Picture)", Client.App.ConnectionProject);
+                sqlDataAdapter.InsertCommand.Parameters.Add("@PictureID", System.Data.DbType.Int32, 4, "PictureID");
+                sqlDataAdapter.InsertCommand.Parameters.Add("@PassportID", System.Data.DbType.Int32, 4, "PassportID");
+                sqlDataAdapter.InsertCommand.Parameters.Add("@PictureName", System.Data.DbType.String, 200, "PictureName");
+                sqlDataAdapter.InsertCommand.Parameters.Add("@Width", System.Data.DbType.Double, 8, "Width");
+                sqlDataAdapter.InsertCommand.Parameters.Add("@Height", System.Data.DbType.Double, 8, "Height");
+                sqlDataAdapter.InsertCommand.Parameters.Add("@Left", System.Data.DbType.Double, 8, "Left");
+                sqlDataAdapter.InsertCommand.Parameters.Add("@Top", System.Data.DbType.Double, 8, "Top");
+                sqlDataAdapter.InsertCommand.Parameters.Add(insertPicture);
+
+                sqlDataAdapter.UpdateCommand = new SQLiteCommand(@"UPDATE Passport_PictureList SET PassportID = @PassportID, PictureName = @PictureName, Width = @Width, Height = @Height, Left = @Left, Top = @Top, Picture = @Picture WHERE PictureID = @PictureID", Client.App.ConnectionProject);
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@PictureID", System.Data.DbType.Int32, 4, "PictureID");
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@PassportID", System.Data.DbType.Int32, 4, "PassportID");
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@PictureName", System.Data.DbType.String, 200, "PictureName");
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@Width", System.Data.DbType.Double, 8, "Width");
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@Height", System.Data.DbType.Double, 8, "Height");
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@Left", System.Data.DbType.Double, 8, "Left");
+                sqlDataAdapter.UpdateCommand.Parameters.Add("@Top", System.Data.DbType.Double, 8, "Top");
+                sqlDataAdapter.UpdateCommand.Parameters.Add(insertPicture);
+
+                DataSet sqlDataSet = new DataSet("DataSet");
+                sqlDataAdapter.Fill(sqlDataSet);
+
+                DataTable sqlDataTable = sqlDataSet.Tables[0];
+                DataRow sqlDataRow = null;
+
+                if (NewRecord)
+                {
+                    sqlDataRow = sqlDataTable.NewRow();
+                    sqlDataTable.Rows.Add(sqlDataRow);
+                    sqlDataRow["PictureID"] = PictureID;
+                }
+                else
+                {
+                    sqlDataRow = sqlDataTable.Rows[0];
+                }
+
+                sqlDataRow["PassportID"] = PassportID;
+                sqlDataRow["PictureName"] = PictureName;
+                sqlDataRow["Width"] = Width;
+                sqlDataRow["Height"] = Height;
+                sqlDataRow["Left"] = Left;
+                sqlDataRow["Top"] = Top;
+                sqlDataAdapter.Update(sqlDataSet);
+            }
 
             return true;
         }
@@ -169,10 +172,12 @@ namespace PictureStorage
         public Int32 DeletePassportPicture(int passportID)
         {
             String query = @"DELETE FROM Passport_PictureList WHERE PassportID = @PassportID";
-            var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject);
-            sqlCmd.CommandText = query;
-            sqlCmd.Parameters.AddWithValue("@PassportID", passportID);
-            return sqlCmd.ExecuteNonQuery();
+            using (var sqlCmd = new SQLiteCommand(Client.App.ConnectionProject))
+            {
+                sqlCmd.CommandText = query;
+                sqlCmd.Parameters.AddWithValue("@PassportID", passportID);
+                return sqlCmd.ExecuteNonQuery();
+            }
         }
 
         public Int32 ClearAll()

@@ -108,50 +108,53 @@ namespace Storage
             SQLiteCommand command = new SQLiteCommand(App.ConnectionProject);
             command.CommandText = sql;
             command.Parameters.AddWithValue("@id", buttonId);
-            SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
-            SQLiteParameter pictureParameter = new SQLiteParameter("@Picture");
-            byte[] pictureBytes = null;
-            if (picture != null)
+            using (command)
+            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
             {
-                pictureBytes = ImageToBytes(picture);
+                SQLiteParameter pictureParameter = new SQLiteParameter("@Picture");
+                byte[] pictureBytes = null;
+                if (picture != null)
+                {
+                    pictureBytes = ImageToBytes(picture);
+                }
+                pictureParameter.Value = pictureBytes;
+                adapter.InsertCommand = new SQLiteCommand("INSERT INTO [MAINICONS] (id, Show, x, y, opacity, nnnn, Picture) VALUES (@id, @Show, @x, @y, @opacity, @nnnn, @Picture)", App.ConnectionProject);
+                adapter.InsertCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
+                adapter.InsertCommand.Parameters.Add("@Show", DbType.Int32, 4, "Show");
+                adapter.InsertCommand.Parameters.Add("@x", DbType.Int32, 4, "x");
+                adapter.InsertCommand.Parameters.Add("@y", DbType.Int32, 4, "y");
+                adapter.InsertCommand.Parameters.Add("@opacity", DbType.Double, 8, "opacity");
+                adapter.InsertCommand.Parameters.Add("@nnnn", DbType.Int32, 4, "nnnn");
+                adapter.InsertCommand.Parameters.Add(pictureParameter);
+                adapter.UpdateCommand = new SQLiteCommand("UPDATE MAINICONS SET id = @id, Show = @Show, x = @x, y = @y, opacity = @opacity, nnnn = @nnnn, Picture = @Picture WHERE rowid = @id", App.ConnectionProject);
+                adapter.UpdateCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
+                adapter.UpdateCommand.Parameters.Add("@Show", DbType.Int32, 4, "Show");
+                adapter.UpdateCommand.Parameters.Add("@x", DbType.Int32, 4, "x");
+                adapter.UpdateCommand.Parameters.Add("@y", DbType.Int32, 4, "y");
+                adapter.UpdateCommand.Parameters.Add("@opacity", DbType.Double, 8, "opacity");
+                adapter.UpdateCommand.Parameters.Add("@nnnn", DbType.Int32, 4, "nnnn");
+                adapter.UpdateCommand.Parameters.Add(pictureParameter);
+                DataSet dataSet = new DataSet("MAINICONS");
+                adapter.Fill(dataSet);
+                DataTable table = dataSet.Tables[0];
+                DataRow row;
+                if (newRecord)
+                {
+                    row = table.NewRow();
+                    table.Rows.Add(row);
+                    row["id"] = buttonId;
+                }
+                else
+                {
+                    row = table.Rows[0];
+                }
+                row["Show"] = visible ? 1 : 0;
+                row["x"] = left;
+                row["y"] = top;
+                row["opacity"] = opacity;
+                row["nnnn"] = animationStyle;
+                adapter.Update(dataSet);
             }
-            pictureParameter.Value = pictureBytes;
-            adapter.InsertCommand = new SQLiteCommand("INSERT INTO [MAINICONS] (id, Show, x, y, opacity, nnnn, Picture) VALUES (@id, @Show, @x, @y, @opacity, @nnnn, @Picture)", App.ConnectionProject);
-            adapter.InsertCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
-            adapter.InsertCommand.Parameters.Add("@Show", DbType.Int32, 4, "Show");
-            adapter.InsertCommand.Parameters.Add("@x", DbType.Int32, 4, "x");
-            adapter.InsertCommand.Parameters.Add("@y", DbType.Int32, 4, "y");
-            adapter.InsertCommand.Parameters.Add("@opacity", DbType.Double, 8, "opacity");
-            adapter.InsertCommand.Parameters.Add("@nnnn", DbType.Int32, 4, "nnnn");
-            adapter.InsertCommand.Parameters.Add(pictureParameter);
-            adapter.UpdateCommand = new SQLiteCommand("UPDATE MAINICONS SET id = @id, Show = @Show, x = @x, y = @y, opacity = @opacity, nnnn = @nnnn, Picture = @Picture WHERE rowid = @id", App.ConnectionProject);
-            adapter.UpdateCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
-            adapter.UpdateCommand.Parameters.Add("@Show", DbType.Int32, 4, "Show");
-            adapter.UpdateCommand.Parameters.Add("@x", DbType.Int32, 4, "x");
-            adapter.UpdateCommand.Parameters.Add("@y", DbType.Int32, 4, "y");
-            adapter.UpdateCommand.Parameters.Add("@opacity", DbType.Double, 8, "opacity");
-            adapter.UpdateCommand.Parameters.Add("@nnnn", DbType.Int32, 4, "nnnn");
-            adapter.UpdateCommand.Parameters.Add(pictureParameter);
-            DataSet dataSet = new DataSet("MAINICONS");
-            adapter.Fill(dataSet);
-            DataTable table = dataSet.Tables[0];
-            DataRow row;
-            if (newRecord)
-            {
-                row = table.NewRow();
-                table.Rows.Add(row);
-                row["id"] = buttonId;
-            }
-            else
-            {
-                row = table.Rows[0];
-            }
-            row["Show"] = visible ? 1 : 0;
-            row["x"] = left;
-            row["y"] = top;
-            row["opacity"] = opacity;
-            row["nnnn"] = animationStyle;
-            adapter.Update(dataSet);
             return true;
         }
 
@@ -220,9 +223,11 @@ namespace Storage
         public void DeleteAll()
         {
             string sql = "delete from MAINICONS";
-            SQLiteCommand command = new SQLiteCommand(App.ConnectionProject);
-            command.CommandText = sql;
-            command.ExecuteNonQuery();
+            using (SQLiteCommand command = new SQLiteCommand(App.ConnectionProject))
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
         }
 
         public ButtonRecord()
