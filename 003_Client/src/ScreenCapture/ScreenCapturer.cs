@@ -53,11 +53,17 @@ namespace ScreenCapture
 
             NativeWindowMethods.SetForegroundWindow(hwnd);
 
-            BitmapSource source = CaptureBitmap(hwnd, rect.X, rect.Y, rect.Width, rect.Height, true);
-
-            if (indicator != null)
+            BitmapSource source;
+            try
             {
-                indicator.Close();
+                source = CaptureBitmap(hwnd, rect.X, rect.Y, rect.Width, rect.Height, true);
+            }
+            finally
+            {
+                if (indicator != null)
+                {
+                    indicator.Close();
+                }
             }
 
             return source;
