@@ -56,7 +56,7 @@ namespace ScreenCapture
             BitmapSource source;
             try
             {
-                source = CaptureBitmap(hwnd, rect.X, rect.Y, rect.Width, rect.Height, true);
+                source = CaptureBitmap(hwnd, rect.X, rect.Y, rect.Width, rect.Height, false);
             }
             finally
             {
