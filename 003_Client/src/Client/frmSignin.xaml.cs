@@ -2141,7 +2141,7 @@ namespace Client
             PngBitmapEncoder l_Encoder = new PngBitmapEncoder();
             l_Encoder.Frames.Add(BitmapFrame.Create(bitmap));
             l_Encoder.Save(l_Stream);
-            return l_Stream.GetBuffer();
+            return l_Stream.ToArray();
         }
     }
 }
